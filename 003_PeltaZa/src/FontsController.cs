@@ -1,0 +1,20 @@
+using System.Windows.Media;
+
+namespace PeltaZa.Handlers.Fonts;
+
+internal static class FontsController
+{
+    #region Fields
+
+    public static FontFamily MainAppFont = new(new Uri("pack://application:,,,/Resources/Fonts/"), "./#Inter");
+    #endregion Fields
+
+    #region Public Methods
+
+    public static ICollection<FontFamily> GetAllFonts()
+    {
+        return Fonts.GetFontFamilies(new Uri("pack://application:,,,/"), "./Resources/Fonts/");
+    }
+    #endregion Public Methods
+
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using MELNOTIX.Libs.Common;
+using PeltaZa.BL.BL;
+using PeltaZa.BL.DTO;
+using PeltaZa.BL.DTO.BookKeeping.Protos;
+using PeltaZa.BL.DTO.BookKeeping.Warehouse;
+using PeltaZa.BL.DTO.Common;
+using PeltaZa.BL.DTO.Search;
+using PeltaZa.BL.Grpc.BookKeeping;
+using PeltaZa.BL.RequestWrappers;
+using PeltaZa.BL.Repository;
+using PeltaZa.Controls.GridEditManager;
+using PeltaZa.Controls.SearchGridControl.View;
+using PeltaZa.Dialogs.Common;
+using PeltaZa.Dialogs.MerchandiseDigDeep;
+using PeltaZa.Handlers.Alerts;
+using PeltaZa.Pages.BookKeeping.Suppliers.SupplierCard;
+using PeltaZa.Navigation;
+using PeltaZa.Navigation.NavigationManagement;
+using LB.Libs.Protos.BookKeeping.Merch;
+using LB.Libs.Protos.Common.Protos;
+using Microsoft.Extensions.DependencyInjection;
+using FilterGroup = PeltaZa.BL.DTO.Search.UxFilterGroup;
+
+namespace PeltaZa.Pages.Suppliers.SuppliersViewer
+{
+    internal class SuppliersViewerModel : INotifyPropertyChanged
+    {
+        public SearchGridControl<UxSupplier> _searchGridControl;
+        private SearchGridControlPatternInfo _currentSearchGridControlPattern;
+        public NavigationRouteItem ConnectedNavigationRouteItem { get; set; }
+        public List<KeyValuePair<string, object>> AnotherArgs { get; set; }
+
+        public UxSupplier SelectedUxSupplier { get; set; }
+
+        public async Task<object> Send(SearchGridControlPatternInfo searchGridControlPatternInfo)
+        {
+            _currentSearchGridControlPattern = searchGridControlPatternInfo;
+            var requestWrapper = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<SearchRequestsSender>();
+
+            var searchRequest = new UxSearchRequest
+            {
+                IsLiteSearch = false,
+                Type = EnumSearchType.StEqual,
+                SearchCriteria = new UxSearchCriteria
+                {
+                    Filter = new FilterGroup
+                    {
+                        Filters =
+                        [
+                            new UxFieldFilter
+                            {
+                                Field = EnumField.CommonString,
+                                Operator = EnumOperator.OpIn,
+                                Values = [searchGridControlPatternInfo.SearchPattern],
+                            }
+                        ]
+                    },
+
+                    Page = new UxPageRequest
+                    {
+                        Page = searchGridControlPatternInfo.PageIndex,
+                        PageSize = searchGridControlPatternInfo.PageSize,
+                    },
+
+                    FieldSortOrder =
+                    [
+                        new UxFieldSortOrder
+                        {
+                            Field = EnumField.CommonString,
+                            SortDirection = EnumSortDirection.SdAsc,
+                        }
+                    ]
+                }
+            };
+
+            var response = await requestWrapper.SendSearchRequest<UxSupplier>(searchRequest).ConfigureAwait(true);
+            return response;
+        }
+
+        public void SearchGridControl_SelectedItemChanged(object sender, object e)
+        {
+            SelectedUxSupplier = e as UxSupplier;
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(SelectedUxSupplier)));
+        }
+
+        public async void DeleteSelectedSupplier()
+        {
+            var deleteResponse = await ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<DeleteSupplierService>()
+                .CallApiHubAsync(new UxCommonIdsRequest { Ids = [SelectedUxSupplier?.SupplierId ?? -1] })
+                .ConfigureAwait(true);
+
+            if (deleteResponse?.Ids?.FirstOrDefault() > 0)
+            {
+                _searchGridControl.SearchWithLastPatternInfo(1);
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged = (_, _) => { };
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using PeltaZa.BL;
+using PeltaZa.BL.Repository;
+using PeltaZa.Navigation.NavigationManagement;
+using Wpf.Ui.Controls;
+
+namespace PeltaZa.Navigation.NavigationControllerPages
+{
+     internal class RootNavigationControllerAccountStatisticsPage : RootNavigationControllerBasePage
+    {
+        public RootNavigationControllerAccountStatisticsPage()
+        {
+            InitialPageUri = "/accountstatisticspage";
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using PeltaZa.BL;
+using PeltaZa.BL.Repository;
+using PeltaZa.Navigation.NavigationManagement;
+using PeltaZa.Pages.GroupsRightsPage;
+using Wpf.Ui.Controls;
+
+namespace PeltaZa.Navigation.NavigationControllerPages
+{
+    internal class RootNavigationControllerReportsPage : RootNavigationControllerBasePage
+    {
+        public RootNavigationControllerReportsPage()
+        {
+            InitialPageUri = "/reports";
+        }
+    }   
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Threading.Tasks;
+using AutoMapper;
+using Grpc.Core;
+using Grpc.Net.Client;
+using LB.Libs.Protos.Common.Protos;
+using PeltaZa.BL.Common;
+using PeltaZa.BL.DTO.Common;
+
+namespace PeltaZa.BL.Grpc.Admission.Rates
+{
+    public class DeleteRateService : ApiHubConnectorBase
+    {
+        private readonly IMapper _mapper;
+
+        public DeleteRateService(IMapper mapper)
+        {
+            _mapper = mapper;
+        }
+
+        protected override async Task<T> ExecuteApiCallAsync<T, TT>(TT request)
+        {
+            if (request is not UxCommonIdRequest uxRequest)
+            {
+                throw new ArgumentException("Request must be of type UxRateRequest", nameof(request));
+            }
+            
+            var protoRequest = MapToProtoFrom(uxRequest);
+
+            using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
+
+            var protoResponse = await GrpcServices.SendDeleteRate(channel, protoRequest).ConfigureAwait(false);
+
+            if (typeof(T) != typeof(UxCommonManageResponse))
+            {
+                throw new InvalidOperationException("Unsupported response type.");
+            }
+
+            try
+            {
+                return _mapper.Map<T>(protoResponse);
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidOperationException("Failed to map CommonManageResponse to UxCommonManageResponse", ex);
+            }
+        }
+        
+        
+        private CommonIdRequest MapToProtoFrom(UxCommonIdRequest request)
+        {
+            try
+            {
+                return _mapper.Map<CommonIdRequest>(request);
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidOperationException("Failed to map RateRequest", ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using AutoMapper;
+
+namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.BookKeeping.Rent;
+
+public class UxAccountRentProtoToDtoProfile : Profile
+{
+    public UxAccountRentProtoToDtoProfile()
+    {
+    }
+}

@@ -1,0 +1,52 @@
+using AutoMapper;
+using Grpc.Net.Client;
+
+using LB.Libs.Protos.Common.Protos;
+
+using PeltaZa.BL.Common;
+using PeltaZa.BL.DTO.Common;
+
+namespace PeltaZa.BL.Grpc.Admission.Holidays;
+
+public class DeleteHolidayService : ApiHubConnectorBase
+{
+    private readonly IMapper _mapper;
+
+    public DeleteHolidayService(IMapper mapper)
+    {
+        _mapper = mapper;
+    }
+
+    protected override async Task<T> ExecuteApiCallAsync<T, TT>(TT request)
+    {
+        if (request is not UxCommonIdsRequest) throw new ArgumentException("Request must be of type UxCommonIdRequest", nameof(request));
+
+        CommonIdsRequest libsProtoRequest = MapToProtoFrom((UxCommonIdsRequest)(object)request);
+        using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
+
+        CommonManageResponse _grpcResponse = await GrpcServices.SendDeleteHolidayRequest(channel, libsProtoRequest).ConfigureAwait(false);
+
+        if (typeof(T) != typeof(UxCommonManageResponse)) throw new InvalidOperationException("Unsupported response type.");
+
+        try
+        {
+            return _mapper.Map<T>(_grpcResponse);
+        }
+        catch (Exception exception)
+        {
+            throw new InvalidOperationException("Failed to map CommonManageResponse to UxCommonManageResponse", exception);
+        }
+    }
+
+    private CommonIdsRequest MapToProtoFrom(UxCommonIdsRequest request)
+    {
+        try
+        {
+            return _mapper.Map<CommonIdsRequest>(request);
+        }
+        catch (Exception exception)
+        {
+            throw new InvalidOperationException("Failed to map CommonIdRequest", exception);
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using AutoMapper;
+using PeltaZa.BL.Common;
+using PeltaZa.BL.DTO.Common;
+using LB.Libs.Protos.Common.Protos;
+
+namespace PeltaZa.BL.Grpc.BookKeeping.Companies
+{
+    public class DeleteCompanyService : ApiHubConnectorBase
+    {
+        private readonly IMapper _mapper;
+
+        public DeleteCompanyService(IMapper mapper)
+        {
+            _mapper = mapper;
+        }
+
+        protected override async Task<T> ExecuteApiCallAsync<T, TT>(TT request)
+        {
+            // Cast the generic request object to the expected request type
+            if (request is not UxCommonIdsRequest uxRequest)
+            {
+                throw new ArgumentException("Request must be of type UxCommonIdsRequest", nameof(request));
+            }
+
+            // Map the request object to the expected ProtoBuff format
+            CommonIdsRequest protoRequest = MapToProtoFrom(uxRequest);
+
+            using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
+
+            // Call API
+            CommonManageResponse response = await GrpcServices.SendDeleteCompanyRequest(channel, protoRequest)
+                .ConfigureAwait(false);
+
+            // In Nothing with Response - AutoMapper need the type mapping
+            if (typeof(T) != typeof(UxCommonManageResponse))
+            {
+                throw new InvalidOperationException("Unsupported response type.");
+            }
+
+            try
+            {
+                return _mapper.Map<T>(response);
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidOperationException(
+                    "Failed to map CommonManageResponse to UxCommonManageResponse",
+                    ex);
+            }
+        }
+
+        /// <summary>
+        /// Maps a request to the a CommonIdsRequest Object
+        /// </summary>
+        /// <param name="request">uxCommonIdsRequest</param>
+        /// <returns>CommonIdsRequest Object</returns>
+        /// <exception cref="InvalidOperationException"></exception>
+        private CommonIdsRequest MapToProtoFrom(UxCommonIdsRequest request)
+        {
+            try
+            {
+                return _mapper.Map<CommonIdsRequest>(request);
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidOperationException(
+                    "Failed to map CommonIdsRequest",
+                    ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using AutoMapper;
+using PeltaZa.BL.DTO.BookKeeping.Rent;
+using LB.Libs.Accounts;
+using LB.Libs.Protos.Accounts;
+
+namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.Rent
+{
+    public class RegisterSubscriptionEventDtoToProtoProfile : Profile
+    {
+        public RegisterSubscriptionEventDtoToProtoProfile()
+        {
+            this.CreateMap<UxRegisterSubscriptionEventRequest, RegisterSubscriptionEventRequest>().ForMember(d => d.AccountId, o => o.MapFrom(s => s.AccountId))
+                .ForMember(d => d.RateDetailId, o => o.MapFrom(s => s.RateDetailId))
+                .ForMember(d => d.AccountSubscriptionDetailId, o => o.MapFrom(s => s.AccountSubscriptionDetailId))
+                .ForMember(d => d.SubscriptionEventType, o => o.MapFrom(s =>(EnumSubscriptionEventType)s.SubscriptionEventType));
+        }
+    }
+}

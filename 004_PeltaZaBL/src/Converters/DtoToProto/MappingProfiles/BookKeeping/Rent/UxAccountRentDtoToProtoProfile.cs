@@ -1,0 +1,11 @@
+using AutoMapper;
+
+namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.Rent
+{
+    public class UxAccountRentDtoToProtoProfile : Profile
+    {
+        public UxAccountRentDtoToProtoProfile()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using LB.Libs.Protos.Common;
+using ProtoBuf;
+using System.Collections.Generic;
+
+namespace PeltaZa.BL.DTO.Search;
+
+[ProtoContract()]
+public class UxAdditionalFieldValue
+{
+    [ProtoMember(1)]
+    public IList<UxFieldValuePair> FieldValuePairs { get; set; }
+}

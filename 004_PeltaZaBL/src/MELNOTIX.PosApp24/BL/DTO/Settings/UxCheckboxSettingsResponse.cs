@@ -1,0 +1,16 @@
+using PeltaZa.BL.Common;
+using PeltaZa.BL.DTO.Common;
+using ProtoBuf;
+
+namespace PeltaZa.BL.DTO.Settings;
+
+[ProtoContract]
+public class UxCheckboxSettingsResponse: IWarningsErrorsApiHubResponse
+{
+    [ProtoMember(1)]
+    public UxCheckboxSettings CheckboxSettings { get; set; }
+    [ProtoMember(101)]
+    public IList<UxResponseWarning> Warnings { get; set; } = new List<UxResponseWarning>();
+    [ProtoMember(102)]
+    public IList<UxResponseError> Errors { get; set; } = new List<UxResponseError>();
+}

@@ -1,0 +1,8 @@
+namespace PeltaZa.BL.Pos;
+
+public enum PosOutcome
+{
+    Approved,
+    Declined,
+    Unknown
+}

@@ -1,0 +1,9 @@
+namespace PeltaZa.BL.Common.LocalSettings;
+
+public enum EnumCardReaderTarget
+{
+    CashDesk,
+    RentDesk,
+    AccountsDesk,
+    None
+}

@@ -1,0 +1,15 @@
+using AutoMapper;
+using LB.Libs.Protos.Accounts;
+using PeltaZa.BL.DTO.BookKeeping.Rent;
+
+
+namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Rent.GetRentServiceInfo;
+
+public class AccountRentServiceInfoRequestProfile: Profile
+{
+	public AccountRentServiceInfoRequestProfile() 
+	{
+		CreateMap<UxAccountRentServiceInfoRequest, AccountRentServiceInfoRequest>();
+		CreateMap<AccountRentServiceInfoRequest, UxAccountRentServiceInfoRequest>();
+	}
+}

@@ -1,0 +1,20 @@
+using AutoMapper;
+using LB.Libs.Protos.Common.Protos;
+using LB.Libs.Protos.Search;
+using PeltaZa.BL.DTO.Search;
+
+namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Search;
+
+public class SearchRequestMappingProfile: Profile
+{
+	public SearchRequestMappingProfile() 
+	{
+		CreateMap<UxSearchRequest, SearchRequest>()
+			.ForMember(x => x.Type, 
+				m => m.MapFrom(y => y.Type))
+			.ForMember(x => x.IsLiteSearch, 
+				m => m.MapFrom(y => y.IsLiteSearch))
+			.ForMember(x => x.SearchCriteria 
+				, m => m.MapFrom(y => y.SearchCriteria));
+	}
+}

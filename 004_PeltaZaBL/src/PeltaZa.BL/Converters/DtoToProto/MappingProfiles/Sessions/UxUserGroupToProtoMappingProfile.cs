@@ -1,0 +1,26 @@
+using AutoMapper;
+using PeltaZa.BL.DTO.Common;
+using PeltaZa.BL.DTO.Sessions;
+using LB.Libs.Protos;
+using LB.Libs.Protos.Users;
+using LB.Libs.Sessions;
+
+namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Sessions
+{
+    public class UxUserGroupToProtoMappingProfile : Profile
+    {
+        public UxUserGroupToProtoMappingProfile()
+        {
+            CreateMap<UxUserGroup, UserGroup>()
+                .ForMember(x => x.UserGroupId, m => m.MapFrom(y => y.Id))
+                .ForMember(x => x.Name, m => m.PreCondition(y => !string.IsNullOrEmpty(y.Name)))
+                .ForMember(x => x.BranchId, m => m.MapFrom(y => y.Branch.Id))
+                .ForMember(x => x.IsSystem, m => m.MapFrom(y => y.IsSystem))
+                .ForMember(x => x.IsSaleEligible, m => m.MapFrom(y => y.IsSaleEligible))
+                .ForMember(x => x.NumberOfUsers, m => m.MapFrom(y => y.NumberOfUsers))
+                .ForMember(x => x.GroupPermissions, m => m.MapFrom(y => y.GroupPermissions))
+                .ForMember(x => x.UserType, m => m.MapFrom(y => y.UserType.Value))
+                .ForMember(x => x.IsDeleted, m => m.Ignore());
+        }
+    }
+}

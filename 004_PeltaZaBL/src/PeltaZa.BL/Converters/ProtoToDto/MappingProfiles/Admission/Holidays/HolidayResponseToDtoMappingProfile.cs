@@ -1,0 +1,20 @@
+using PeltaZa.BL.DTO.Admission.Holidays;
+using BRIRAREN.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Sales;
+using Google.Protobuf.Collections;
+using AutoMapper;
+using PeltaZa.BL.Converters.ProtoToDto.Extensions;
+
+namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.Holidays
+{
+    class HolidayResponseToDtoMappingProfile : Profile
+    {
+        public HolidayResponseToDtoMappingProfile()
+        {
+            CreateMap<HolidaysResponse, UxHolidayResponse>()
+                .ForMember(x => x.Holidays, m => m.MapFrom(y => y.Holidays));           
+               
+               
+        }
+    }
+}

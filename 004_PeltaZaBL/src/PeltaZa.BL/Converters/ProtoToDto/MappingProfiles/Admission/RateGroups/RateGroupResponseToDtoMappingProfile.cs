@@ -1,0 +1,20 @@
+using PeltaZa.BL.DTO.Admission.RateGroups;
+using BRIRAREN.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Sales;
+using Google.Protobuf.Collections;
+using AutoMapper;
+using PeltaZa.BL.Converters.ProtoToDto.Extensions;
+
+namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.RateGroups
+{
+    class RateGroupResponseToDtoMappingProfile : Profile
+    {
+        public RateGroupResponseToDtoMappingProfile()
+        {
+            CreateMap<RateGroupsResponse, UxRateGroupResponse>()
+                .ForMember(x => x.RateGroups, m => m.MapFrom(y => y.RateGroups));
+
+
+        }
+    }
+}

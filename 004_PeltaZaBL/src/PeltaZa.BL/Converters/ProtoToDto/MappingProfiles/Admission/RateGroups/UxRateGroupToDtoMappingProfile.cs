@@ -1,0 +1,22 @@
+using PeltaZa.BL.DTO.Admission.RateGroups;
+using BRIRAREN.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Sales;
+using Google.Protobuf.Collections;
+using AutoMapper;
+using PeltaZa.BL.Converters.ProtoToDto.Extensions;
+
+namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.RateGroups;
+
+public class UxRateGroupToDtoMappingProfile : Profile
+{
+    public UxRateGroupToDtoMappingProfile()
+    {
+
+
+        CreateMap<RateGroup, UxRateGroup>()          
+            .ForMember(x => x.RateGroupId, m => m.MapFrom(y => y.RateGroupId))
+            .ForMember(x => x.Name, m => m.PreCondition( y => !string.IsNullOrEmpty( y.Name)))          
+            ;
+
+    }
+}

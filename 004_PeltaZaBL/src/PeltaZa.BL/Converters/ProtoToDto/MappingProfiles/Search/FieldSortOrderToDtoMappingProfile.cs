@@ -1,0 +1,17 @@
+using AutoMapper;
+using PeltaZa.BL.DTO.Search;
+using LB.Libs.Protos.Search;
+
+
+namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Search
+{
+    public class FieldSortOrderToDtoMappingProfile : Profile
+    {
+        public FieldSortOrderToDtoMappingProfile()
+        {
+            CreateMap<FieldSortOrder, UxFieldSortOrder>()
+                .ForMember(x => x.Field, m => m.MapFrom(f => f.Field))
+                .ForMember(x => x.SortDirection, m => m.MapFrom(f => f.SortDirection));
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using AutoMapper;
+using PeltaZa.BL.DTO.Search;
+using LB.Libs.Protos.Search;
+
+
+namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Search
+{
+    public class UxLiteSearchItemMappingProfile : Profile
+    {
+        public UxLiteSearchItemMappingProfile()
+        {
+            CreateMap<LiteSearchItem, UxLiteSearchItem>()
+               .ForMember(x => x.Id, m => m.MapFrom(y => y.Id))
+               .ForMember(x => x.Result, m => m.MapFrom(y => y.Result));
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using LB.Libs.Protos.Common.Protos;
+using ProtoBuf;
+
+
+
+namespace PeltaZa.BL.DTO.Admission.Rates
+{
+    [ProtoContract]
+    public class UxRateRequest
+    {
+        [ProtoMember(1)]
+        public int RateId { get; set; }
+    }
+}

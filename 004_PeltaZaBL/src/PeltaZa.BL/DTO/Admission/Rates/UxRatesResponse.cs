@@ -1,0 +1,16 @@
+using ProtoBuf;
+using System.Collections.Generic;
+using PeltaZa.BL.Common;
+using PeltaZa.BL.DTO.Common;
+
+namespace PeltaZa.BL.DTO.Admission.Rates
+{
+    
+    [ProtoContract]
+    public class UxRatesResponse : IWarningsErrorsApiHubResponse
+    {
+        [ProtoMember(1)] public IList<UxRate> Rates { get; set; } = new List<UxRate>();
+        [ProtoMember(101)] public IList<UxResponseWarning> Warnings { get; set; } = [];
+        [ProtoMember(102)] public IList<UxResponseError> Errors { get; set; } = [];
+    }
+}

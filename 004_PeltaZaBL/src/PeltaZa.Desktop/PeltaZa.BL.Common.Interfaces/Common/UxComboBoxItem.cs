@@ -1,0 +1,7 @@
+namespace PeltaZa.BL.DTO.Common.Wrappers;
+
+public interface IUserFacingEntity
+{
+    int Id { get; set; }
+    string Name { get; set; }
+}

@@ -1,0 +1,23 @@
+using PeltaZa.BL.Common;
+using PeltaZa.BL.DTO.Common;
+using PeltaZa.BL.DTO.Search;
+using ProtoBuf;
+
+namespace PeltaZa.BL.DTO.Accounts.Subscriptions
+{
+    [ProtoContract]
+    public class UxAccountSubscriptionsResponse : IWarningsErrorsApiHubResponse
+    {
+        [ProtoMember(1)]
+        public IList<UxAccountSubscription> AccountSubscriptions { get; set; } = new List<UxAccountSubscription>();
+
+        [ProtoMember(100)]
+        public UxPageResponse PageResponse { get; set; }
+
+        [ProtoMember(101)]
+        public IList<UxResponseWarning> Warnings { get; set; } = new List<UxResponseWarning>();
+
+        [ProtoMember(102)]
+        public IList<UxResponseError> Errors { get; set; } = new List<UxResponseError>();
+    }
+}

@@ -1,0 +1,24 @@
+using Microsoft.Extensions.Configuration;
+
+namespace MELNOTIX.Libs.Common.Config
+{
+	public class ApplicationConfigurationService
+	{
+		private readonly IConfiguration _configuration;
+
+		public ApplicationConfigurationService(IConfiguration configuration)
+		{
+			_configuration = configuration;
+		}
+
+		public string? GetConfigurationValue(string key)
+		{
+			return _configuration["LB_" + key] ?? _configuration[key];
+		}
+
+		public string? GetConnectionString(string key)
+		{
+			return _configuration["LB_" + key] ?? _configuration.GetConnectionString(key);
+		}
+	}
+}

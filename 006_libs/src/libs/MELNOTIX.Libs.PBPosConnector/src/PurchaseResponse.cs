@@ -1,0 +1,42 @@
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace MELNOTIX.Libs.PBPosConnector.DTO.Response;
+
+public class PurchaseResponse
+{
+    [JsonPropertyName("method")]
+    public string Method { get; set; } = "Purchase";
+
+    [JsonPropertyName("step")]
+    public int Step { get; set; }
+
+    [JsonPropertyName("params")]
+    public PurchaseResponseParams Params { get; set; } = new();
+
+    [JsonPropertyName("error")]
+    public bool Error { get; set; }
+
+    [JsonPropertyName("errorDescription")]
+    public string ErrorDescription { get; set; } = string.Empty;
+
+    private static readonly JsonSerializerOptions _jsonOptions = new()
+    { 
+        PropertyNameCaseInsensitive = true,
+        WriteIndented = false
+    };
+
+    public static bool TryParse(string json, out PurchaseResponse? resp, out string? error)
+    {
+        try
+        {
+            resp = JsonSerializer.Deserialize<PurchaseResponse>(json, _jsonOptions);
+            if (resp is null) { error = "Empty message"; return false; }
+            error = string.Empty;
+            return true;
+        }
+        catch (Exception ex) { resp = null; error = ex.Message; return false; }
+    }
+
+    public string ToJson() => JsonSerializer.Serialize(this, _jsonOptions);
+}

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.Accounts {
+namespace BRIRAREN.Libs.Accounts {
 
   /// <summary>Holder for reflection information generated from account_enums.proto</summary>
   public static class AccountEnumsReflection {
@@ -38,7 +38,7 @@ namespace LB.Libs.Accounts {
             "bnRUeXBlX0V4aXQQAkITqgIQTEIuTGlicy5BY2NvdW50c2IGcHJvdG8z"));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::LB.Libs.Accounts.EnumAccountType), typeof(global::LB.Libs.Accounts.EnumAccountStatus), typeof(global::LB.Libs.Accounts.EnumSubscriptionCancellationReason), typeof(global::LB.Libs.Accounts.EnumSubscriptionEventType), }, null, null));
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::BRIRAREN.Libs.Accounts.EnumAccountType), typeof(global::BRIRAREN.Libs.Accounts.EnumAccountStatus), typeof(global::BRIRAREN.Libs.Accounts.EnumSubscriptionCancellationReason), typeof(global::BRIRAREN.Libs.Accounts.EnumSubscriptionEventType), }, null, null));
     }
     #endregion
 

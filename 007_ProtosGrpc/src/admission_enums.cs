@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.Admission {
+namespace BRIRAREN.Libs.Admission {
 
   /// <summary>Holder for reflection information generated from admission_enums.proto</summary>
   public static class AdmissionEnumsReflection {
@@ -35,7 +35,7 @@ namespace LB.Libs.Admission {
             "LkxpYnMuQWRtaXNzaW9uYgZwcm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::LB.Libs.Admission.EnumRateType), typeof(global::LB.Libs.Admission.EnumStartTriggerType), typeof(global::LB.Libs.Admission.EnumVisitType), typeof(global::LB.Libs.Admission.EnumSellLifecycleAction), }, null, null));
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::BRIRAREN.Libs.Admission.EnumRateType), typeof(global::BRIRAREN.Libs.Admission.EnumStartTriggerType), typeof(global::BRIRAREN.Libs.Admission.EnumVisitType), typeof(global::BRIRAREN.Libs.Admission.EnumSellLifecycleAction), }, null, null));
     }
     #endregion
 

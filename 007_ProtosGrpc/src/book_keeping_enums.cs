@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.BookKeeping {
+namespace BRIRAREN.Libs.BookKeeping {
 
   /// <summary>Holder for reflection information generated from book_keeping_enums.proto</summary>
   public static class BookKeepingEnumsReflection {
@@ -86,7 +86,7 @@ namespace LB.Libs.BookKeeping {
             "bmdiBnByb3RvMw=="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::LB.Libs.BookKeeping.EnumAssetUnitType), typeof(global::LB.Libs.BookKeeping.EnumCostBasisType), typeof(global::LB.Libs.BookKeeping.EnumPackageCostAllocationType), typeof(global::LB.Libs.BookKeeping.AssetsPackageSourceType), typeof(global::LB.Libs.BookKeeping.EnumPaymentProvider), typeof(global::LB.Libs.BookKeeping.EnumPosBankImplementation), typeof(global::LB.Libs.BookKeeping.EnumPaymentType), typeof(global::LB.Libs.BookKeeping.EnumCashDeskTransactionType), typeof(global::LB.Libs.BookKeeping.EnumCashDeskShiftActionType), typeof(global::LB.Libs.BookKeeping.EnumCashDeskShiftActionStatusType), typeof(global::LB.Libs.BookKeeping.EnumPaymentStatus), typeof(global::LB.Libs.BookKeeping.EnumProductType), typeof(global::LB.Libs.BookKeeping.EnumFiscalizationStatus), }, null, null));
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::BRIRAREN.Libs.BookKeeping.EnumAssetUnitType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumCostBasisType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumPackageCostAllocationType), typeof(global::BRIRAREN.Libs.BookKeeping.AssetsPackageSourceType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumPaymentProvider), typeof(global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation), typeof(global::BRIRAREN.Libs.BookKeeping.EnumPaymentType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumCashDeskTransactionType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumPaymentStatus), typeof(global::BRIRAREN.Libs.BookKeeping.EnumProductType), typeof(global::BRIRAREN.Libs.BookKeeping.EnumFiscalizationStatus), }, null, null));
     }
     #endregion
 

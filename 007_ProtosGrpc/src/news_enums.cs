@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.News {
+namespace BRIRAREN.Libs.News {
 
   /// <summary>Holder for reflection information generated from news_enums.proto</summary>
   public static class NewsEnumsReflection {
@@ -27,7 +27,7 @@ namespace LB.Libs.News {
             "BnByb3RvMw=="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::LB.Libs.News.EnumNewsSearchCriteriaType), }, null, null));
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::BRIRAREN.Libs.News.EnumNewsSearchCriteriaType), }, null, null));
     }
     #endregion
 

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.LB.Libs.Notifications {
+namespace BRIRAREN.Libs.BRIRAREN.Libs.Notifications {
 
   /// <summary>Holder for reflection information generated from notification_enums.proto</summary>
   public static class NotificationEnumsReflection {
@@ -34,7 +34,7 @@ namespace LB.Libs.LB.Libs.Notifications {
             "cm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
-          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::LB.Libs.LB.Libs.Notifications.EnumNotificationChanelType), typeof(global::LB.Libs.LB.Libs.Notifications.EnumOtpActionType), }, null, null));
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::BRIRAREN.Libs.BRIRAREN.Libs.Notifications.EnumNotificationChanelType), typeof(global::BRIRAREN.Libs.BRIRAREN.Libs.Notifications.EnumOtpActionType), }, null, null));
     }
     #endregion
 

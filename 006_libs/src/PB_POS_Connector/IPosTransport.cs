@@ -11,7 +11,7 @@ namespace MELNOTIX.Libs.PBPosConnector
         string Name { get; }
 
         Task StartAsync(CancellationToken ct);
-        Task SendAsync(string data, CancellationToken ct);
+        Task SendAsync(string data, CancellationToken ct = default);
 
         ChannelReader<string> Incoming { get; }
     }

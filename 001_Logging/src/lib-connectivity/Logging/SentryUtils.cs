@@ -58,9 +58,9 @@ public static class SentryUtils
 		};
 		sentryEvent.Level = e.LogLevel switch
 		{
-			EnumLogEntryLevel.WARN => SentryLevel.Warning,
-			EnumLogEntryLevel.ERROR => SentryLevel.Error,
-			EnumLogEntryLevel.FATAL => SentryLevel.Fatal,
+			EnumLogEntryLevel.Warning => SentryLevel.Warning,
+			EnumLogEntryLevel.Error => SentryLevel.Error,
+			EnumLogEntryLevel.Fatal => SentryLevel.Fatal,
 			_ => SentryLevel.Warning
 		};
 		SentrySdk.CaptureEvent(sentryEvent);

@@ -29,9 +29,9 @@ namespace PeltaZa.ActionModel.Cashier
                 // Ensure duration type is always Day when a new rate instance is assigned
                 try
                 {
-                    if (_uxRate != null && _uxRate.DurationType != LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Day)
+                    if (_uxRate != null && _uxRate.DurationType != BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Day)
                     {
-                        _uxRate.DurationType = LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
+                        _uxRate.DurationType = BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
                     }
                 }
                 catch { }
@@ -96,8 +96,8 @@ namespace PeltaZa.ActionModel.Cashier
         {
             //show LiteSearchModalController
             var selectedRateGroup = LiteSearchModalController.ShowLightSearchWindowDialog<BL.DTO.Search.UxLiteSearchItem>(
-                LB.Libs.Protos.Common.Protos.EnumSearchType.RateGroup,
-                LB.Libs.Protos.Common.Protos.EnumField.Name,
+                BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.RateGroup,
+                BRIRAREN.Libs.Protos.Common.Protos.EnumField.Name,
                 null,
                 false);
 
@@ -122,7 +122,7 @@ namespace PeltaZa.ActionModel.Cashier
             // Ensure disabled fields are not sent with invalid values
             if (!IsDurationTypeEnabled)
             {
-                uxRate.DurationType = LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
+                uxRate.DurationType = BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
             }
             if (!IsDurationValueEnabled)
             {
@@ -134,11 +134,11 @@ namespace PeltaZa.ActionModel.Cashier
             }
             if (!IsSellingTypeEnabled)
             {
-                uxRate.SellingType = LB.Libs.Admission.EnumStartTriggerType.Invalid;
+                uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid;
             }
             if (!IsActivationTypeEnabled)
             {
-                uxRate.ActivationType = LB.Libs.Admission.EnumStartTriggerType.Invalid;
+                uxRate.ActivationType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid;
             }
             if (!IsPriceEnabled)
             {
@@ -161,14 +161,14 @@ namespace PeltaZa.ActionModel.Cashier
             IsDurationTypeEnabled = false;
             try
             {
-                if (uxRate != null && uxRate.DurationType != LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Day)
+                if (uxRate != null && uxRate.DurationType != BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Day)
                 {
-                    uxRate.DurationType = LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
+                    uxRate.DurationType = BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
                 }
             }
             catch { }
 
-            if (uxRate.RateType == LB.Libs.Admission.EnumRateType.Invalid)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Invalid)
             {
                 // Until a specific rate type is chosen, keep most editors disabled
                 IsDurationValueEnabled = false;
@@ -181,7 +181,7 @@ namespace PeltaZa.ActionModel.Cashier
                 IsCloseDateEnabled = true;
                 IsAssetSelectionEnabled = false;
             }
-            else if (uxRate.RateType == LB.Libs.Admission.EnumRateType.AssetRate)
+            else if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.AssetRate)
             {
                 IsDurationValueEnabled = true; // required for AssetRate
                 IsSellingTypeEnabled = false; // not applicable for AssetRate
@@ -195,8 +195,8 @@ namespace PeltaZa.ActionModel.Cashier
             }
             else
             {
-                bool isSessionRate = uxRate.RateType == LB.Libs.Admission.EnumRateType.SessionRate;
-                bool isRechargablePrepaidRate = uxRate.RateType == LB.Libs.Admission.EnumRateType.RechargablePrepaidRate;
+                bool isSessionRate = uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.SessionRate;
+                bool isRechargablePrepaidRate = uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.RechargablePrepaidRate;
                 // Non AssetRate rates
                 IsDurationValueEnabled = true; // required for all
                 IsSellingTypeEnabled = !isRechargablePrepaidRate; // not applicable for RechargablePrepaidRate
@@ -211,20 +211,20 @@ namespace PeltaZa.ActionModel.Cashier
                 if (isSessionRate)
                 {
                     // SessionRate specifics
-                    uxRate.ActivationType = LB.Libs.Admission.EnumStartTriggerType.Access;
+                    uxRate.ActivationType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Access;
                     // Keep SellingType disabled (not selectable)
-                    uxRate.SellingType = LB.Libs.Admission.EnumStartTriggerType.Purchase;
+                    uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Purchase;
                     IsSellingTypeEnabled = false;
                 }
                 else if (isRechargablePrepaidRate)
                 {
-                    uxRate.SellingType = LB.Libs.Admission.EnumStartTriggerType.Purchase;
+                    uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Purchase;
                 }
 
                 // Ensure disabled values are reset for consistency
                 if (!IsDurationTypeEnabled)
                 {
-                    uxRate.DurationType = LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
+                    uxRate.DurationType = BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Day;
                 }
                 if (!IsDurationValueEnabled)
                 {
@@ -239,16 +239,16 @@ namespace PeltaZa.ActionModel.Cashier
             bool datesValid = ((!IsOpenDateEnabled && !IsCloseDateEnabled) || (uxRate.OpenDate < uxRate.CloseDate));
 
             bool enumsValid = true;
-            if (IsDurationTypeEnabled && uxRate.DurationType == LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Invalid)
+            if (IsDurationTypeEnabled && uxRate.DurationType == BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Invalid)
                 enumsValid = false;
-            if (IsSellingTypeEnabled && uxRate.SellingType == LB.Libs.Admission.EnumStartTriggerType.Invalid)
+            if (IsSellingTypeEnabled && uxRate.SellingType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid)
                 enumsValid = false;
-            if (IsActivationTypeEnabled && uxRate.ActivationType == LB.Libs.Admission.EnumStartTriggerType.Invalid)
+            if (IsActivationTypeEnabled && uxRate.ActivationType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid)
                 enumsValid = false;
 
             bool rateGroupValid = uxRate.RateGroupId != 0;
 
-            CanSave = (uxRate.RateType != LB.Libs.Admission.EnumRateType.Invalid)
+            CanSave = (uxRate.RateType != BRIRAREN.Libs.Admission.EnumRateType.Invalid)
                 && !string.IsNullOrWhiteSpace(uxRate.Name)
                 && (!IsPriceEnabled || uxRate.Price > 0)
                 && datesValid
@@ -276,7 +276,7 @@ namespace PeltaZa.ActionModel.Cashier
             if (uxRate == null)
                 return false;
 
-            if (uxRate.RateType == LB.Libs.Admission.EnumRateType.Invalid)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Invalid)
                 return false;
 
             if (string.IsNullOrWhiteSpace(uxRate.Name))
@@ -286,15 +286,15 @@ namespace PeltaZa.ActionModel.Cashier
                 return false;
 
             // Rate type specific validations
-            if (uxRate.RateType == LB.Libs.Admission.EnumRateType.AssetRate)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.AssetRate)
             {
                 if (uxRate.AssignedAssetId == 0)
                     return false;
             }
 
-            if (uxRate.RateType == LB.Libs.Admission.EnumRateType.RechargablePrepaidRate)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.RechargablePrepaidRate)
             {
-                if (uxRate.ActivationType == LB.Libs.Admission.EnumStartTriggerType.Invalid)
+                if (uxRate.ActivationType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid)
                     return false;
 
             }
@@ -302,11 +302,11 @@ namespace PeltaZa.ActionModel.Cashier
             if ((IsOpenDateEnabled || IsCloseDateEnabled) && !(uxRate.OpenDate < uxRate.CloseDate))
                 return false;
 
-            if (uxRate.RateType == LB.Libs.Admission.EnumRateType.AssetRate)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.AssetRate)
             {
                 if (uxRate.OpenDate == default || uxRate.CloseDate == default)
                     return false;
-                if (uxRate.DurationType == LB.Libs.Protos.Common.Protos.EnumTimeDurationType.Invalid)
+                if (uxRate.DurationType == BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Invalid)
                     return false;
                 if (uxRate.DurationValue <= 0)
                     return false;

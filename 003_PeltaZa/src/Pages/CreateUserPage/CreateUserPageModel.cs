@@ -9,7 +9,7 @@ using PeltaZa.BL.Grpc.Notifications;
 using PeltaZa.BL.Grpc.Users;
 using PeltaZa.BL.Repository;
 using PeltaZa.Handlers.Alerts.InfoMessages;
-using LB.Libs.LB.Libs.Notifications;
+using BRIRAREN.Libs.BRIRAREN.Libs.Notifications;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;

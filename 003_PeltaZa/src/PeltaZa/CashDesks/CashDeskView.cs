@@ -1,7 +1,7 @@
 using PeltaZa.BL;
 using PeltaZa.BL.ValidatorsService;
 using PeltaZa.BL.DTO.Accounts;
-using LB.Libs.Protos.Messages;
+using BRIRAREN.Libs.Protos.Messages;
 using PeltaZa.BL.DTO.Admission.DuraTypes;
 
 using PeltaZa.BL.ErrorHandlingService;

@@ -99,7 +99,7 @@ internal class UsersOnVenuePage : Page, INavigationPage
             var request = new BL.DTO.BookKeeping.Rent.UxRegisterSubscriptionEventRequest
             {
                 AccountId = selected.AccountId,
-                SubscriptionEventType = LB.Libs.Accounts.EnumSubscriptionEventType.Exit,
+                SubscriptionEventType = BRIRAREN.Libs.Accounts.EnumSubscriptionEventType.Exit,
                 AccountSubscriptionDetailId = selected.AccountSubscriptionDetailId,
                 RateDetailId = selected.RateDetailId
             };

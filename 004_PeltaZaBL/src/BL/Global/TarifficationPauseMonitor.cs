@@ -7,7 +7,7 @@ using Grpc.Net.Client;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Threading;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 
 namespace PeltaZa.BL.Global
 {

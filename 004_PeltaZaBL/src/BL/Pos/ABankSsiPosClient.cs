@@ -1,6 +1,6 @@
 using MELNOTIX.Libs.Common.Logging;
 using MELNOTIX.Libs.SsiPosConnector;
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 
 namespace PeltaZa.BL.Pos;
 

@@ -1,5 +1,4 @@
 using PeltaZa.BL.Common.LocalSettings;
-using PeltaZa.BL.Models.Common;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using ProtoBuf;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using MessagePack;
 using ProtoBuf;
 
@@ -11,24 +11,24 @@ public class UxFieldFilter : UxFilter
     {
     }
 
-    public UxFieldFilter(LB.Libs.Protos.Common.Protos.EnumField field, LB.Libs.Protos.Common.Protos.EnumOperator op, string[] values)
+    public UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField field, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator op, string[] values)
     {
         Operator = op;
         Values = values;
         Field = field;
     }
 
-    public UxFieldFilter(LB.Libs.Protos.Common.Protos.EnumField field, LB.Libs.Protos.Common.Protos.EnumOperator op, string value)
+    public UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField field, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator op, string value)
         : this(field, op, new[] { value })
     {
     }
 
     [ProtoMember(1), Key(0)]
-    public LB.Libs.Protos.Common.Protos.EnumOperator Operator { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumOperator Operator { get; set; }
 
     [ProtoMember(2), Key(1)]
     public string[] Values { get; set; }
 
     [ProtoMember(3), Key(2)]
-    public LB.Libs.Protos.Common.Protos.EnumField Field { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumField Field { get; set; }
 }

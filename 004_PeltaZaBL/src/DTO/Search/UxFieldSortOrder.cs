@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using MessagePack;
 using ProtoBuf;
 namespace PeltaZa.BL.DTO.Search;
@@ -7,8 +7,8 @@ namespace PeltaZa.BL.DTO.Search;
 public class UxFieldSortOrder
 {
     [ProtoMember(1), Key(0)]
-    public LB.Libs.Protos.Common.Protos.EnumField Field { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumField Field { get; set; }
 
     [ProtoMember(2), Key(1)]
-    public LB.Libs.Protos.Common.Protos.EnumSortDirection SortDirection { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection SortDirection { get; set; }
 }

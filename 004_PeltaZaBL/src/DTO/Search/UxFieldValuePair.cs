@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Search;
@@ -7,7 +7,7 @@ namespace PeltaZa.BL.DTO.Search;
 public class UxFieldValuePair
 {
     [ProtoMember(1)]
-    public LB.Libs.Protos.Common.Protos.EnumField Key { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumField Key { get; set; }
     
     [ProtoMember(2)]
     public string Value { get; set; }

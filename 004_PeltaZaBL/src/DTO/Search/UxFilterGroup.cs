@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using MessagePack;
 using ProtoBuf;
 using System.Collections.Generic;
@@ -11,5 +11,5 @@ public class UxFilterGroup : UxFilter
     public IList<UxFilter> Filters { get; set; }
 
     [ProtoMember(2), Key(1)]
-    public LB.Libs.Protos.Common.Protos.EnumJoinOperator JoinOperator { get; set; } = LB.Libs.Protos.Common.Protos.EnumJoinOperator.And;
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator JoinOperator { get; set; } = BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator.And;
 }

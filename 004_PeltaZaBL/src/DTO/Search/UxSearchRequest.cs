@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using MessagePack;
 using ProtoBuf;
 using System;
@@ -8,7 +8,7 @@ namespace PeltaZa.BL.DTO.Search;
 public class UxSearchRequest
 {
     [ProtoMember(1), Key(0)]
-    public LB.Libs.Protos.Common.Protos.EnumSearchType Type { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType Type { get; set; }
 
     [ProtoMember(2), Key(1)]
     public UxSearchCriteria SearchCriteria { get; set; }

@@ -12,7 +12,7 @@ using PeltaZa.BL.DTO.BookKeeping.Warehouse;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.Assets;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using ProtoBuf;
 using System;
 using System.Collections;
@@ -23,9 +23,9 @@ namespace PeltaZa.BL.DTO.Search;
 public class UxSearchServiceResponse : IWarningsErrorsApiHubResponse
 {
     [ProtoMember(1)]
-    public LB.Libs.Protos.Common.Protos.EnumSearchServiceResponse Result { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumSearchServiceResponse Result { get; set; }
     [ProtoMember(2)]
-    public LB.Libs.Protos.Common.Protos.EnumSearchType Type { get; set; }
+    public BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType Type { get; set; }
     [ProtoMember(3)]
     public IList<UxLiteSearchItem> Items { get; set; } = new List<UxLiteSearchItem>();
 

@@ -1,6 +1,6 @@
 using PeltaZa.BL.DTO.Common.Wrappers;
-using LB.Libs.Protos.Common;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Protos.Common;
+using BRIRAREN.Libs.Sessions;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ public class GridIgnoreAttribute : Attribute
 {
     public EnumPages[] IgnorePagesArray;
 
-    public GridIgnoreAttribute(EnumPages[] ignorePagesArray)
+    public GridIgnoreAttribute(params EnumPages[] ignorePagesArray)
     {
         IgnorePagesArray = ignorePagesArray;
     }

@@ -1,10 +1,9 @@
 using MELNOTIX.Libs.Common.Extensions;
 using MELNOTIX.Libs.Common.Logging;
-using MELNOTIX.Libs.Common.Secutity;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Sessions;
 using PeltaZa.BL.Exceptions;
-using LB.Libs.Protos.Sessions;
+using BRIRAREN.Libs.Protos.Sessions;
 
 
 namespace PeltaZa.BL.Grpc.Session;

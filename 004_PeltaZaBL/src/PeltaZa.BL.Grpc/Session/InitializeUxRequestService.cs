@@ -16,7 +16,7 @@ public class InitializeUxRequestService(IMapper mapper) : ApiHubConnectorBase
         if (request is not UxCommonIdRequest uxRequest)
             throw new InvalidOperationException("Unsupported request type.");
 
-        var grpcRequest = _mapper.Map<LB.Libs.Protos.Common.Protos.CommonIdRequest>(uxRequest);
+        var grpcRequest = _mapper.Map<BRIRAREN.Libs.Protos.Common.Protos.CommonIdRequest>(uxRequest);
         using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer!);
         var response = await GrpcServices.SendInitializeUx(channel, grpcRequest).ConfigureAwait(false);
 

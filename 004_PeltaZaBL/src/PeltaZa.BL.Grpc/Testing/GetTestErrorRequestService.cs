@@ -1,5 +1,4 @@
 using PeltaZa.BL.Common;
-using MELNOTIX.Libs.Common.Errors;
 using AutoMapper;
 using Grpc.Net.Client;
 

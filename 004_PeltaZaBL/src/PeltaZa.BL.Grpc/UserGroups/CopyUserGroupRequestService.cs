@@ -3,7 +3,7 @@ using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.UserGroups;
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Users;
 
 
 namespace PeltaZa.BL.Grpc.UserGroups;

@@ -2,7 +2,7 @@ using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.UserGroups;
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Users;
 
 
 namespace PeltaZa.BL.Grpc.UserGroups;

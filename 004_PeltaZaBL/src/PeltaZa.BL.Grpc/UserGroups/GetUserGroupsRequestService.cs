@@ -3,7 +3,7 @@ using MELNOTIX.Libs.Common.Logging;
 using PeltaZa.BL.DTO.Sessions;
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Users;
 
 
 namespace PeltaZa.BL.Grpc.UserGroups;

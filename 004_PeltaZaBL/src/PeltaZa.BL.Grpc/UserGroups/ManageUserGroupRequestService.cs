@@ -3,8 +3,8 @@ using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Sessions;
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Users;
 
 
 namespace PeltaZa.BL.Grpc.UserGroups;

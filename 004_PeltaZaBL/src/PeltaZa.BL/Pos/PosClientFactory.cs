@@ -1,4 +1,4 @@
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 
 namespace PeltaZa.BL.Pos;
 

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using MELNOTIX.Libs.Common.Config;
+using MELNOTIX.Libs.Common.Extensions;
 using MELNOTIX.Libs.Common.Utils;
 using log4net.Config;
 

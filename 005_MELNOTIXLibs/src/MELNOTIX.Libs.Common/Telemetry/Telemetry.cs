@@ -48,9 +48,9 @@ public class Telemetry : IDisposable
     private static (RequestContext, Activity?) Trace(string name, RequestContext? parentContext)
     {
         var activity = ActivitySource.StartActivity(
-            name: name,
+            name,
             kind: ActivityKind.Internal,
-            context: new ActivityContext(
+            parentContext: new ActivityContext(
                 // 如果传入的 request 有 TraceId 则使用，否则生成新的
                 parentContext?.TraceId != null
                     ? CreateActivityTraceIdFromString(parentContext.TraceId)

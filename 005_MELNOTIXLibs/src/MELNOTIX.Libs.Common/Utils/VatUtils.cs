@@ -12,11 +12,11 @@ public static class VatUtils
         switch (vatType)
         {
              // INCLUSIVE
-            case EnumVatType.INCLUSIVE:
+            case EnumVatType.Inclusive:
                 var vatAmountInclusive = CalculateInclusiveVat(vatRate, price);
                 return (vatAmountInclusive, price - vatAmountInclusive);
              // EXCLUSIVE
-            case EnumVatType.EXCLUSIVE:
+            case EnumVatType.Exclusive:
                 return (CalculateExclusiveVat(vatRate, price), price);
             default:
                 return (0, price);

@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using System.Globalization;
 using System.Windows.Data;
 

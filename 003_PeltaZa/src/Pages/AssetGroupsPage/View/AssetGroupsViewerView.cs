@@ -76,7 +76,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
         {
             Controls.IconicButton button = new Controls.IconicButton(new Wpf.Ui.Controls.SymbolIcon(Wpf.Ui.Controls.SymbolRegular.List24, 24));
             button.ToolTip = MessagesRepository.Instance.Get("AssetGroupsView_Assign");
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
             button.Clicked += _model.AssignClicked;
             button.SetBinding(IsEnabledProperty, new Binding("selectedUxAssetGroup") { Converter = new Converters.NullToBoolConverter() });
             _assetsGridControl.AddMenuElement(button);
@@ -90,7 +90,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
             });
             button.ToolTip = MessagesRepository.Instance.Get("AssetGroupsView_UnAssign");
             button.SetBinding(IsEnabledProperty, new Binding("selectedUxAsset") { Converter = new Converters.NullToBoolConverter() });
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
             _assetsGridControl.AddMenuElement(button);
         }
 
@@ -110,7 +110,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
                     new List<KeyValuePair<string, object>> { 
                         new("EditWindowMode", BL.Enums.EnumEditWindowMode.Add) });
             };
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
             _assetGroupsSearchGridControl.AddMenuElement(button);
         }
         private void CreateEditButton()
@@ -127,7 +127,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
                         new("id", _model.selectedUxAssetGroup.AssetGroupId),
                         new("uxAssetGroup_name", _model.selectedUxAssetGroup.Name) }); 
             };
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
         }
         public void NavigatedBack()
         {
@@ -143,7 +143,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
             button.ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton");
             _assetGroupsSearchGridControl.AddMenuElement(button);
             button.SetBinding(IsEnabledProperty, new Binding("selectedUxAssetGroup") { Converter = new Converters.NullToBoolConverter() });
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
         }
     }
 }

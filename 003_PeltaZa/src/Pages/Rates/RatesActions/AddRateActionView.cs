@@ -5,7 +5,7 @@ using PeltaZa.BL.Grpc.Admission.Rates;
 using PeltaZa.BL.Repository;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using LB.Libs.Admission;
+using BRIRAREN.Libs.Admission;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 using System.ComponentModel;

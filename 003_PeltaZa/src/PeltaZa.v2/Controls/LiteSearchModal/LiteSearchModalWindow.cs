@@ -11,7 +11,7 @@ using Wpf.Ui.Controls;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.RequestWrappers;
 using PeltaZa.Controls.SearchGridControl.View;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using PeltaZa.Converters;
 
 namespace PeltaZa.Controls.LiteSearchModal

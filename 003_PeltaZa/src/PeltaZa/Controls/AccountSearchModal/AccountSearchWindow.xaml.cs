@@ -198,19 +198,19 @@ namespace PeltaZa.Controls.AccountSearchModal
 
             UxFilterGroup patternFilterGroup = new UxFilterGroup
             {
-                JoinOperator = LB.Libs.Protos.Common.Protos.EnumJoinOperator.Or,
+                JoinOperator = BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator.Or,
                 Filters = new List<UxFilter>
                  {
-                     new UxFieldFilter(LB.Libs.Protos.Common.Protos.EnumField.AccountCode, LB.Libs.Protos.Common.Protos.EnumOperator.Contains, pattern),
-                     new UxFieldFilter(LB.Libs.Protos.Common.Protos.EnumField.PersonFirstName, LB.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern),
-                     new UxFieldFilter(LB.Libs.Protos.Common.Protos.EnumField.PersonLastName, LB.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern),
-                     new UxFieldFilter(LB.Libs.Protos.Common.Protos.EnumField.PersonFatherName, LB.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern)
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.AccountCode, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Contains, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonFirstName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonLastName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonFatherName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern)
                  }
             };
 
             UxSearchRequest request = new UxSearchRequest
             {
-                Type = LB.Libs.Protos.Common.Protos.EnumSearchType.Accounts,
+                Type = BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.Accounts,
                 SearchCriteria = new UxSearchCriteria
                 {
                     Filter = new UxFilterGroup
@@ -223,8 +223,8 @@ namespace PeltaZa.Controls.AccountSearchModal
                     {
                         new UxFieldSortOrder
                         {
-                            Field = LB.Libs.Protos.Common.Protos.EnumField.PersonFirstName,
-                            SortDirection = LB.Libs.Protos.Common.Protos.EnumSortDirection.Asc
+                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonFirstName,
+                            SortDirection = BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection.Asc
                         },
                     },
                     Page = new UxPageRequest { Page = e != null ? e.PageIndex : 1, PageSize = e != null ? e.PageSize : 10 },

@@ -1,7 +1,7 @@
 using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.Controls.SearchGridControl.View;
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 using System.Collections.ObjectModel;
 
 namespace PeltaZa.Controls.LiteSearchModal

@@ -10,7 +10,7 @@ using PeltaZa.BL.Repository;
 using PeltaZa.Controls;
 using PeltaZa.Handlers.Themes;
 using PeltaZa.Navigation.NavigationManagement;
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 
 namespace PeltaZa.Pages.CashDesks
 {
@@ -26,7 +26,7 @@ namespace PeltaZa.Pages.CashDesks
             }
 
             // Cash payment type is not relevant here, so hide button
-            if( _selectedPaymentType == LB.Libs.BookKeeping.EnumPaymentType.Cash )
+            if( _selectedPaymentType == BRIRAREN.Libs.BookKeeping.EnumPaymentType.Cash )
             {
                 _btnPayWithRest.Visibility = System.Windows.Visibility.Collapsed;
                 return;

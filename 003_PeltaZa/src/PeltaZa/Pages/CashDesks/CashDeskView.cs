@@ -11,11 +11,11 @@ namespace PeltaZa.Pages.CashDesks
     using PeltaZa.Handlers;
     using PeltaZa.Handlers.Fonts;
     using PeltaZa.Handlers.Themes;
-    using LB.Libs.BookKeeping;
-    using LB.Libs.Configuration;
-    using LB.Libs.Connector.GRPC;
-    using LB.Libs.DevicesPb;
-    using LB.Libs.Sessions;
+    using BRIRAREN.Libs.BookKeeping;
+    using BRIRAREN.Libs.Configuration;
+    using BRIRAREN.Libs.Connector.GRPC;
+    using BRIRAREN.Libs.DevicesPb;
+    using BRIRAREN.Libs.Sessions;
     using LB.Protos;
     using LB.Protos.BookKeeping;
     using Microsoft.Extensions.DependencyInjection;
@@ -29,7 +29,7 @@ namespace PeltaZa.Pages.CashDesks
     using System.Windows.Data;
     using Google.Protobuf.Collections;
     using PeltaZa.Navigation.NavigationManagement;
-    using LB.Libs.BL.Common.Server;
+    using BRIRAREN.Libs.BL.Common.Server;
     using LB.Protos.Common;
     using Syncfusion.UI.Xaml.Grid;
     using Syncfusion.Windows.Shared;

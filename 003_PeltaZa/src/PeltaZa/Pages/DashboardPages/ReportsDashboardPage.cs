@@ -7,7 +7,7 @@ using PeltaZa.Controls.Common;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.TarifficationPause;
 using PeltaZa.Windows.Reports;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using Microsoft.Extensions.DependencyInjection;
 using Wpf.Ui.Controls;
 

@@ -15,7 +15,7 @@ using PeltaZa.Navigation.NavigationControllerPages;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.LoadingPage;
 
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 
 using Wpf.Ui.Appearance;
 using Wpf.Ui.Controls;

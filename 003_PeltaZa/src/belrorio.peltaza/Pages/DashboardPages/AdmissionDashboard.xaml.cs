@@ -2,7 +2,7 @@ using PeltaZa.BL.Repository;
 using PeltaZa.Controls.Common;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.TarifficationPause;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using System.Collections.Generic;
 using System.Windows;
 using Wpf.Ui.Controls;

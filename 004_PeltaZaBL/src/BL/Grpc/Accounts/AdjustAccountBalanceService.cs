@@ -2,7 +2,7 @@ using AutoMapper;
 
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts;
@@ -23,7 +23,7 @@ public class AdjustAccountBalanceService : ApiHubConnectorBase
     {
         if (request is not UxAdjustAccountBalanceRequest) throw new ArgumentException("Request must be of type UxAdjustAccountBalanceRequest", nameof(request));
 
-        LB.Libs.Protos.Accounts.AdjustAccountBalanceRequest libsProtoRequest = _mapper.Map<LB.Libs.Protos.Accounts.AdjustAccountBalanceRequest>(request);
+        BRIRAREN.Libs.Protos.Accounts.AdjustAccountBalanceRequest libsProtoRequest = _mapper.Map<BRIRAREN.Libs.Protos.Accounts.AdjustAccountBalanceRequest>(request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
         CommonManageResponse grpcResponse = await GrpcServices.SendAdjustAccountBalance(channel, libsProtoRequest).ConfigureAwait(false);
 

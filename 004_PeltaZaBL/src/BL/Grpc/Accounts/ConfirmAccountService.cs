@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts;

@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts;
@@ -22,7 +22,7 @@ public class CreateAdditionalAccountService : ApiHubConnectorBase
     {
         if (request is not UxAdditionalAccountRequest) throw new ArgumentException("Request must be of type UxAdditionalAccountRequest", nameof(request));
 
-        LB.Libs.Protos.Accounts.AdditionalAccountRequest libsProtoRequest = MapToProtoFrom((UxAdditionalAccountRequest)(object)request);
+        BRIRAREN.Libs.Protos.Accounts.AdditionalAccountRequest libsProtoRequest = MapToProtoFrom((UxAdditionalAccountRequest)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
         CommonManageResponse _grpcResponse = await GrpcServices.SendCreateAdditionalAccount(channel, libsProtoRequest).ConfigureAwait(false);
@@ -39,11 +39,11 @@ public class CreateAdditionalAccountService : ApiHubConnectorBase
         }
     }
 
-    private LB.Libs.Protos.Accounts.AdditionalAccountRequest MapToProtoFrom(UxAdditionalAccountRequest request)
+    private BRIRAREN.Libs.Protos.Accounts.AdditionalAccountRequest MapToProtoFrom(UxAdditionalAccountRequest request)
     {
         try
         {
-            return _mapper.Map<LB.Libs.Protos.Accounts.AdditionalAccountRequest>(request);
+            return _mapper.Map<BRIRAREN.Libs.Protos.Accounts.AdditionalAccountRequest>(request);
         }
         catch (Exception exception)
         {

@@ -4,7 +4,7 @@ using MELNOTIX.Libs.Common.Logging;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Exceptions.Errors;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 
 namespace PeltaZa.BL.Grpc.Accounts

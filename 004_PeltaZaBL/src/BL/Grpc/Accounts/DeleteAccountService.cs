@@ -2,7 +2,7 @@ using AutoMapper;
 using Grpc.Net.Client;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 
 namespace PeltaZa.BL.Grpc.Accounts

@@ -3,7 +3,7 @@ using Grpc.Net.Client;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts.Subscriptions;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 namespace PeltaZa.BL.Grpc.Accounts
 {

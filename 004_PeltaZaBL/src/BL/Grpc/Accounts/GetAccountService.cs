@@ -3,8 +3,8 @@ using Grpc.Net.Client;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Accounts;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 
 namespace PeltaZa.BL.Grpc.Accounts

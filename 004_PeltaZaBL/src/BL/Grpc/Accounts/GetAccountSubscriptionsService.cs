@@ -2,7 +2,7 @@ using AutoMapper;
 using Grpc.Net.Client;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts.Subscriptions;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 
 namespace PeltaZa.BL.Grpc.Accounts

@@ -4,7 +4,7 @@ using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Accounts.Subscriptions;
 using PeltaZa.BL.DTO.Accounts.Transactions;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 
 namespace PeltaZa.BL.Grpc.Accounts

@@ -50,11 +50,11 @@ namespace MessagePack
                 {
                     {typeof(global::System.Collections.Generic.IList<global::PeltaZa.BL.DTO.Search.UxFieldSortOrder>), 0 },
                     {typeof(global::System.Collections.Generic.IList<global::PeltaZa.BL.DTO.Search.UxFilter>), 1 },
-                    {typeof(global::LB.Libs.Protos.Common.Protos.EnumField), 2 },
-                    {typeof(global::LB.Libs.Protos.Common.Protos.EnumJoinOperator), 3 },
-                    {typeof(global::LB.Libs.Protos.Common.Protos.EnumOperator), 4 },
-                    {typeof(global::LB.Libs.Protos.Common.Protos.EnumSearchType), 5 },
-                    {typeof(global::LB.Libs.Protos.Common.Protos.EnumSortDirection), 6 },
+                    {typeof(global::BRIRAREN.Libs.Protos.Common.Protos.EnumField), 2 },
+                    {typeof(global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator), 3 },
+                    {typeof(global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator), 4 },
+                    {typeof(global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType), 5 },
+                    {typeof(global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection), 6 },
                     {typeof(global::PeltaZa.BL.DTO.Search.UxFilter), 7 },
                     {typeof(global::PeltaZa.BL.DTO.Search.UxFieldFilter), 8 },
                     {typeof(global::PeltaZa.BL.DTO.Search.UxFieldSortOrder), 9 },
@@ -74,11 +74,11 @@ namespace MessagePack
                 {
                     case 0: return new global::MessagePack.Formatters.InterfaceListFormatter2<global::PeltaZa.BL.DTO.Search.UxFieldSortOrder>();
                     case 1: return new global::MessagePack.Formatters.InterfaceListFormatter2<global::PeltaZa.BL.DTO.Search.UxFilter>();
-                    case 2: return new GeneratedMessagePackResolver.LB.Libs.Protos.Common.Protos.EnumFieldFormatter();
-                    case 3: return new GeneratedMessagePackResolver.LB.Libs.Protos.Common.Protos.EnumJoinOperatorFormatter();
-                    case 4: return new GeneratedMessagePackResolver.LB.Libs.Protos.Common.Protos.EnumOperatorFormatter();
-                    case 5: return new GeneratedMessagePackResolver.LB.Libs.Protos.Common.Protos.EnumSearchTypeFormatter();
-                    case 6: return new GeneratedMessagePackResolver.LB.Libs.Protos.Common.Protos.EnumSortDirectionFormatter();
+                    case 2: return new GeneratedMessagePackResolver.BRIRAREN.Libs.Protos.Common.Protos.EnumFieldFormatter();
+                    case 3: return new GeneratedMessagePackResolver.BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperatorFormatter();
+                    case 4: return new GeneratedMessagePackResolver.BRIRAREN.Libs.Protos.Common.Protos.EnumOperatorFormatter();
+                    case 5: return new GeneratedMessagePackResolver.BRIRAREN.Libs.Protos.Common.Protos.EnumSearchTypeFormatter();
+                    case 6: return new GeneratedMessagePackResolver.BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirectionFormatter();
                     case 7: return new GeneratedMessagePackResolver.PeltaZa.BL.DTO.Search.UxFilterFormatter();
                     case 8: return new GeneratedMessagePackResolver.PeltaZa.BL.DTO.Search.UxFieldFilterFormatter();
                     case 9: return new GeneratedMessagePackResolver.PeltaZa.BL.DTO.Search.UxFieldSortOrderFormatter();
@@ -114,9 +114,9 @@ namespace MessagePack
 
                                 var formatterResolver = options.Resolver;
                                 writer.WriteArrayHeader(3);
-                                formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumOperator>().Serialize(ref writer, value.Operator, options);
+                                formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator>().Serialize(ref writer, value.Operator, options);
                                 formatterResolver.GetFormatterWithVerify<string[]>().Serialize(ref writer, value.Values, options);
-                                formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumField>().Serialize(ref writer, value.Field, options);
+                                formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumField>().Serialize(ref writer, value.Field, options);
                             }
 
                             public global::PeltaZa.BL.DTO.Search.UxFieldFilter Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
@@ -129,22 +129,22 @@ namespace MessagePack
                                 options.Security.DepthStep(ref reader);
                                 var formatterResolver = options.Resolver;
                                 var length = reader.ReadArrayHeader();
-                                var __Operator__ = default(global::LB.Libs.Protos.Common.Protos.EnumOperator);
+                                var __Operator__ = default(global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator);
                                 var __Values__ = default(string[]);
-                                var __Field__ = default(global::LB.Libs.Protos.Common.Protos.EnumField);
+                                var __Field__ = default(global::BRIRAREN.Libs.Protos.Common.Protos.EnumField);
 
                                 for (int i = 0; i < length; i++)
                                 {
                                     switch (i)
                                     {
                                         case 0:
-                                            __Operator__ = formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumOperator>().Deserialize(ref reader, options);
+                                            __Operator__ = formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator>().Deserialize(ref reader, options);
                                             break;
                                         case 1:
                                             __Values__ = formatterResolver.GetFormatterWithVerify<string[]>().Deserialize(ref reader, options);
                                             break;
                                         case 2:
-                                            __Field__ = formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumField>().Deserialize(ref reader, options);
+                                            __Field__ = formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumField>().Deserialize(ref reader, options);
                                             break;
                                         default:
                                             reader.Skip();
@@ -174,8 +174,8 @@ namespace MessagePack
 
                                 var formatterResolver = options.Resolver;
                                 writer.WriteArrayHeader(2);
-                                formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumField>().Serialize(ref writer, value.Field, options);
-                                formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumSortDirection>().Serialize(ref writer, value.SortDirection, options);
+                                formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumField>().Serialize(ref writer, value.Field, options);
+                                formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection>().Serialize(ref writer, value.SortDirection, options);
                             }
 
                             public global::PeltaZa.BL.DTO.Search.UxFieldSortOrder Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
@@ -188,18 +188,18 @@ namespace MessagePack
                                 options.Security.DepthStep(ref reader);
                                 var formatterResolver = options.Resolver;
                                 var length = reader.ReadArrayHeader();
-                                var __Field__ = default(global::LB.Libs.Protos.Common.Protos.EnumField);
-                                var __SortDirection__ = default(global::LB.Libs.Protos.Common.Protos.EnumSortDirection);
+                                var __Field__ = default(global::BRIRAREN.Libs.Protos.Common.Protos.EnumField);
+                                var __SortDirection__ = default(global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection);
 
                                 for (int i = 0; i < length; i++)
                                 {
                                     switch (i)
                                     {
                                         case 0:
-                                            __Field__ = formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumField>().Deserialize(ref reader, options);
+                                            __Field__ = formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumField>().Deserialize(ref reader, options);
                                             break;
                                         case 1:
-                                            __SortDirection__ = formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumSortDirection>().Deserialize(ref reader, options);
+                                            __SortDirection__ = formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection>().Deserialize(ref reader, options);
                                             break;
                                         default:
                                             reader.Skip();
@@ -229,7 +229,7 @@ namespace MessagePack
                                 var formatterResolver = options.Resolver;
                                 writer.WriteArrayHeader(2);
                                 formatterResolver.GetFormatterWithVerify<global::System.Collections.Generic.IList<global::PeltaZa.BL.DTO.Search.UxFilter>>().Serialize(ref writer, value.Filters, options);
-                                formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumJoinOperator>().Serialize(ref writer, value.JoinOperator, options);
+                                formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator>().Serialize(ref writer, value.JoinOperator, options);
                             }
 
                             public global::PeltaZa.BL.DTO.Search.UxFilterGroup Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
@@ -243,7 +243,7 @@ namespace MessagePack
                                 var formatterResolver = options.Resolver;
                                 var length = reader.ReadArrayHeader();
                                 var __Filters__ = default(global::System.Collections.Generic.IList<global::PeltaZa.BL.DTO.Search.UxFilter>);
-                                var __JoinOperator__ = default(global::LB.Libs.Protos.Common.Protos.EnumJoinOperator);
+                                var __JoinOperator__ = default(global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator);
 
                                 for (int i = 0; i < length; i++)
                                 {
@@ -253,7 +253,7 @@ namespace MessagePack
                                             __Filters__ = formatterResolver.GetFormatterWithVerify<global::System.Collections.Generic.IList<global::PeltaZa.BL.DTO.Search.UxFilter>>().Deserialize(ref reader, options);
                                             break;
                                         case 1:
-                                            __JoinOperator__ = formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumJoinOperator>().Deserialize(ref reader, options);
+                                            __JoinOperator__ = formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator>().Deserialize(ref reader, options);
                                             break;
                                         default:
                                             reader.Skip();
@@ -402,7 +402,7 @@ namespace MessagePack
 
                                 var formatterResolver = options.Resolver;
                                 writer.WriteArrayHeader(3);
-                                formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumSearchType>().Serialize(ref writer, value.Type, options);
+                                formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType>().Serialize(ref writer, value.Type, options);
                                 formatterResolver.GetFormatterWithVerify<global::PeltaZa.BL.DTO.Search.UxSearchCriteria>().Serialize(ref writer, value.SearchCriteria, options);
                                 writer.Write(value.IsLiteSearch);
                             }
@@ -417,7 +417,7 @@ namespace MessagePack
                                 options.Security.DepthStep(ref reader);
                                 var formatterResolver = options.Resolver;
                                 var length = reader.ReadArrayHeader();
-                                var __Type__ = default(global::LB.Libs.Protos.Common.Protos.EnumSearchType);
+                                var __Type__ = default(global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType);
                                 var __SearchCriteria__ = default(global::PeltaZa.BL.DTO.Search.UxSearchCriteria);
                                 var __IsLiteSearch__ = default(bool);
 
@@ -426,7 +426,7 @@ namespace MessagePack
                                     switch (i)
                                     {
                                         case 0:
-                                            __Type__ = formatterResolver.GetFormatterWithVerify<global::LB.Libs.Protos.Common.Protos.EnumSearchType>().Deserialize(ref reader, options);
+                                            __Type__ = formatterResolver.GetFormatterWithVerify<global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType>().Deserialize(ref reader, options);
                                             break;
                                         case 1:
                                             __SearchCriteria__ = formatterResolver.GetFormatterWithVerify<global::PeltaZa.BL.DTO.Search.UxSearchCriteria>().Deserialize(ref reader, options);
@@ -549,73 +549,73 @@ namespace MessagePack
                     {
                         internal class Protos
                         {
-                            internal sealed class EnumFieldFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::LB.Libs.Protos.Common.Protos.EnumField>
+                            internal sealed class EnumFieldFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::BRIRAREN.Libs.Protos.Common.Protos.EnumField>
                             {
 
-                                public void Serialize(ref MessagePackWriter writer, global::LB.Libs.Protos.Common.Protos.EnumField value, global::MessagePack.MessagePackSerializerOptions options)
+                                public void Serialize(ref MessagePackWriter writer, global::BRIRAREN.Libs.Protos.Common.Protos.EnumField value, global::MessagePack.MessagePackSerializerOptions options)
                                 {
                                     writer.Write((int)value);
                                 }
 
-                                public global::LB.Libs.Protos.Common.Protos.EnumField Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
+                                public global::BRIRAREN.Libs.Protos.Common.Protos.EnumField Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
                                 {
-                                    return (global::LB.Libs.Protos.Common.Protos.EnumField)reader.ReadInt32();
+                                    return (global::BRIRAREN.Libs.Protos.Common.Protos.EnumField)reader.ReadInt32();
                                 }
                             }
 
-                            internal sealed class EnumJoinOperatorFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::LB.Libs.Protos.Common.Protos.EnumJoinOperator>
+                            internal sealed class EnumJoinOperatorFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator>
                             {
 
-                                public void Serialize(ref MessagePackWriter writer, global::LB.Libs.Protos.Common.Protos.EnumJoinOperator value, global::MessagePack.MessagePackSerializerOptions options)
+                                public void Serialize(ref MessagePackWriter writer, global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator value, global::MessagePack.MessagePackSerializerOptions options)
                                 {
                                     writer.Write((int)value);
                                 }
 
-                                public global::LB.Libs.Protos.Common.Protos.EnumJoinOperator Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
+                                public global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
                                 {
-                                    return (global::LB.Libs.Protos.Common.Protos.EnumJoinOperator)reader.ReadInt32();
+                                    return (global::BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator)reader.ReadInt32();
                                 }
                             }
 
-                            internal sealed class EnumOperatorFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::LB.Libs.Protos.Common.Protos.EnumOperator>
+                            internal sealed class EnumOperatorFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator>
                             {
 
-                                public void Serialize(ref MessagePackWriter writer, global::LB.Libs.Protos.Common.Protos.EnumOperator value, global::MessagePack.MessagePackSerializerOptions options)
+                                public void Serialize(ref MessagePackWriter writer, global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator value, global::MessagePack.MessagePackSerializerOptions options)
                                 {
                                     writer.Write((int)value);
                                 }
 
-                                public global::LB.Libs.Protos.Common.Protos.EnumOperator Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
+                                public global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
                                 {
-                                    return (global::LB.Libs.Protos.Common.Protos.EnumOperator)reader.ReadInt32();
+                                    return (global::BRIRAREN.Libs.Protos.Common.Protos.EnumOperator)reader.ReadInt32();
                                 }
                             }
 
-                            internal sealed class EnumSearchTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::LB.Libs.Protos.Common.Protos.EnumSearchType>
+                            internal sealed class EnumSearchTypeFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType>
                             {
 
-                                public void Serialize(ref MessagePackWriter writer, global::LB.Libs.Protos.Common.Protos.EnumSearchType value, global::MessagePack.MessagePackSerializerOptions options)
+                                public void Serialize(ref MessagePackWriter writer, global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType value, global::MessagePack.MessagePackSerializerOptions options)
                                 {
                                     writer.Write((int)value);
                                 }
 
-                                public global::LB.Libs.Protos.Common.Protos.EnumSearchType Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
+                                public global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
                                 {
-                                    return (global::LB.Libs.Protos.Common.Protos.EnumSearchType)reader.ReadInt32();
+                                    return (global::BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType)reader.ReadInt32();
                                 }
                             }
 
-                            internal sealed class EnumSortDirectionFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::LB.Libs.Protos.Common.Protos.EnumSortDirection>
+                            internal sealed class EnumSortDirectionFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection>
                             {
 
-                                public void Serialize(ref MessagePackWriter writer, global::LB.Libs.Protos.Common.Protos.EnumSortDirection value, global::MessagePack.MessagePackSerializerOptions options)
+                                public void Serialize(ref MessagePackWriter writer, global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection value, global::MessagePack.MessagePackSerializerOptions options)
                                 {
                                     writer.Write((int)value);
                                 }
 
-                                public global::LB.Libs.Protos.Common.Protos.EnumSortDirection Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
+                                public global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection Deserialize(ref MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
                                 {
-                                    return (global::LB.Libs.Protos.Common.Protos.EnumSortDirection)reader.ReadInt32();
+                                    return (global::BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection)reader.ReadInt32();
                                 }
                             }
                         }

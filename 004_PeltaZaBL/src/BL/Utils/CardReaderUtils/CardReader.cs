@@ -2,7 +2,6 @@ using MELNOTIX.Libs.Common.Logging;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.Common.LocalSettings;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.DTO.HpShop;
 using System;
 using System.IO.Ports;
 using System.Reflection;

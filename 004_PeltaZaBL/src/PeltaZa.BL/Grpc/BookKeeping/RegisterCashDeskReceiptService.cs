@@ -3,7 +3,7 @@ using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 using PeltaZa.BL.DTO.Common;
 using MELNOTIX.Libs.Common.Logging;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 using System.Reflection;
 
 namespace PeltaZa.BL.Grpc.BookKeeping

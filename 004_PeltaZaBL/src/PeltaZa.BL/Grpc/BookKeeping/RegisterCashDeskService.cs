@@ -1,7 +1,7 @@
 using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 
 namespace PeltaZa.BL.Grpc.BookKeeping
 {

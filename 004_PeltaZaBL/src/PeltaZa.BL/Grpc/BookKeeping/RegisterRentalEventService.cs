@@ -2,8 +2,8 @@ using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.BookKeeping.Rent;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Accounts;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Grpc.BookKeeping
 {

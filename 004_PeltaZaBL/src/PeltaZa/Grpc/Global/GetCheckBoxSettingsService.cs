@@ -1,6 +1,6 @@
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Api;
+using BRIRAREN.Libs.Protos.Api;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Settings;
 

@@ -1,6 +1,6 @@
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Api;
+using BRIRAREN.Libs.Protos.Api;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Settings;
@@ -49,11 +49,11 @@ namespace PeltaZa.BL.Grpc.Global
             }
         }
 
-        private LB.Libs.Protos.Api.CheckboxSettings MapToProto(UxCheckboxSettings src)
+        private BRIRAREN.Libs.Protos.Api.CheckboxSettings MapToProto(UxCheckboxSettings src)
         {
             try
             {
-                return _mapper.Map<LB.Libs.Protos.Api.CheckboxSettings>(src);
+                return _mapper.Map<BRIRAREN.Libs.Protos.Api.CheckboxSettings>(src);
             }
             catch (Exception ex)
             {

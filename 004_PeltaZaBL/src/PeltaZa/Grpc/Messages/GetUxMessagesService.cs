@@ -1,5 +1,5 @@
 using Grpc.Net.Client;
-using static LB.Libs.Protos.Api.MessagesService;
+using static BRIRAREN.Libs.Protos.Api.MessagesService;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Messages;
 using PeltaZa.BL.Repository;

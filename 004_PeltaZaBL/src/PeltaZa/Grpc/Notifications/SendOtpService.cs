@@ -1,6 +1,6 @@
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Notifications;
+using BRIRAREN.Libs.Protos.Notifications;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Notifications;

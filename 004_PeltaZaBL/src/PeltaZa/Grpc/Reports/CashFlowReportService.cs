@@ -1,6 +1,6 @@
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Reports;
+using BRIRAREN.Libs.Protos.Reports;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Reports;
 

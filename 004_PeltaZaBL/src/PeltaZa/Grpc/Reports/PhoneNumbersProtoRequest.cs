@@ -1,6 +1,6 @@
 using Google.Protobuf.WellKnownTypes;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Reports;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Reports;
 using PeltaZa.BL.DTO.Reports;
 
 namespace PeltaZa.BL.Grpc.Reports

@@ -1,8 +1,8 @@
 using AutoMapper;
 using Grpc.Net.Client;
 using Google.Protobuf.WellKnownTypes;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Reports;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Reports;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Reports;
 

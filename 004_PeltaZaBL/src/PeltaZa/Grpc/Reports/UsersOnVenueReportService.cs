@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Reports;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Reports;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Reports;
 using PeltaZa.BL.DTO.Search;

@@ -1,6 +1,6 @@
 using AutoMapper;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Search;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Search;
 

@@ -9,7 +9,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.News {
+namespace BRIRAREN.Libs.News {
 
   /// <summary>
   /// Критерії пошуку новин

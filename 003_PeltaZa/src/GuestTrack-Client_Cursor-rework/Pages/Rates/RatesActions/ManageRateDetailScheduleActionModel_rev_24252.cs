@@ -1,6 +1,6 @@
 using PeltaZa.BL.DTO.Admission.Rates;
-using LB.Libs.Admission;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Admission;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using System;
 using System.ComponentModel;

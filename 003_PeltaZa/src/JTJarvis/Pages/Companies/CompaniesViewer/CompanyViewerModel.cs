@@ -12,7 +12,7 @@ using PeltaZa.BL.RequestWrappers;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Controls.SearchGridControl.View.Search;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using Microsoft.Extensions.DependencyInjection;
 

@@ -11,7 +11,7 @@ using PeltaZa.Handlers.Alerts;
 using PeltaZa.Handlers.NotificationsHandler;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using LB.Libs.Admission;
+using BRIRAREN.Libs.Admission;
 using Microsoft.Extensions.DependencyInjection;
 using System.Globalization;
 using System.Windows;

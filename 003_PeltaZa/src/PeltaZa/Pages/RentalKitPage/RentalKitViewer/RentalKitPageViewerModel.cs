@@ -12,9 +12,9 @@ using PeltaZa.BL.Grpc.BookKeeping;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Models.Instances;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
-using EnumAssignmentActionType = LB.Libs.Protos.Common.Protos.EnumAssignmentActionType;
+using EnumAssignmentActionType = BRIRAREN.Libs.Protos.Common.Protos.EnumAssignmentActionType;
 
 namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
 {    

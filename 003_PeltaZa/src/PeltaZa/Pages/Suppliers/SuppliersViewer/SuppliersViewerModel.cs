@@ -21,8 +21,8 @@ using PeltaZa.Handlers.Alerts;
 using PeltaZa.Pages.BookKeeping.Suppliers.SupplierCard;
 using PeltaZa.Navigation;
 using PeltaZa.Navigation.NavigationManagement;
-using LB.Libs.Protos.BookKeeping.Merch;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.BookKeeping.Merch;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 using FilterGroup = PeltaZa.BL.DTO.Search.UxFilterGroup;
 

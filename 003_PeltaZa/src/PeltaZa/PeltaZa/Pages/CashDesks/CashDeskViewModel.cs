@@ -127,7 +127,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
         }
 
         // Only when server confirmed success we load the rate groups
-        if (ok && response.ActionStatus == LB.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionCompletedSuccessfully)
+        if (ok && response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionCompletedSuccessfully)
         {
             _logger.Info("OpenShift: the shift is open, loading the active rate groups.");
             await LoadActiveRateGroupsAsync().ConfigureAwait(true);
@@ -197,7 +197,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
 
         // if cash in/out is still in progress, retry with the external id
         if (
-            response.ActionStatus == LB.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionInProgress &&
+            response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionInProgress &&
             !string.IsNullOrEmpty(response.ExternalId)
             )
         {
@@ -210,7 +210,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
 
         // if receipt is prepared, print it
         if (
-            response.ActionStatus == LB.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionCompletedSuccessfully &&
+            response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionCompletedSuccessfully &&
             !string.IsNullOrEmpty(response?.PreparedReceipt?.Base64Data)
             )
         {
@@ -433,11 +433,11 @@ internal class CashDeskViewModel : INotifyPropertyChanged
             return;
         }
 
-        if (rate.SellLifecycleActions?.Contains(LB.Libs.Admission.EnumSellLifecycleAction.Identify) == true)
+        if (rate.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.Identify) == true)
         {
             var alreadyInCart = RCartRatesList.Any(r =>
                 r?.RateId == rate.RateId &&
-                r.SellLifecycleActions?.Contains(LB.Libs.Admission.EnumSellLifecycleAction.Identify) == true);
+                r.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.Identify) == true);
 
             if (alreadyInCart)
             {
@@ -466,7 +466,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
             IsDeleted = rate.IsDeleted,
             AssignedAssetId = rate.AssignedAssetId,
             AssignedAssetName = rate.AssignedAssetName,
-            SellLifecycleActions = rate.SellLifecycleActions?.ToList() ?? new List<LB.Libs.Admission.EnumSellLifecycleAction>(),
+            SellLifecycleActions = rate.SellLifecycleActions?.ToList() ?? new List<BRIRAREN.Libs.Admission.EnumSellLifecycleAction>(),
         };
 
         RCartRatesList.Add(copy);

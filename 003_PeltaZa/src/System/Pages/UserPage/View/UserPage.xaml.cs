@@ -7,7 +7,7 @@ using PeltaZa.Handlers.Alerts;
 using PeltaZa.Handlers.ApplicationLifecycle;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using LB.Libs.LB.Libs.Notifications;
+using BRIRAREN.Libs.BRIRAREN.Libs.Notifications;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
-using PeltaZa.BL.DTO.BookKeeping.Material;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using ProtoBuf;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

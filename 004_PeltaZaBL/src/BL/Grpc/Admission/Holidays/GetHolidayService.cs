@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Holidays;
@@ -25,7 +25,7 @@ public class GetHolidayService : ApiHubConnectorBase
         CommonIdsRequest libsProtoRequest = MapToProtoFrom((UxCommonIdsRequest)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
-        LB.Libs.Protos.Admission.HolidaysResponse _grpcResponse = await GrpcServices.SendGetHolidayRequest(channel, libsProtoRequest).ConfigureAwait(false);
+        BRIRAREN.Libs.Protos.Admission.HolidaysResponse _grpcResponse = await GrpcServices.SendGetHolidayRequest(channel, libsProtoRequest).ConfigureAwait(false);
 
         if (typeof(T) != typeof(UxHolidayResponse)) throw new InvalidOperationException("Unsupported response type.");
 

@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Holidays;
@@ -22,7 +22,7 @@ public class ManageHolidayService : ApiHubConnectorBase
     {
         if (request is not UxHoliday) throw new ArgumentException("Request must be of type UxHoliday", nameof(request));
 
-        LB.Libs.Protos.Admission.Holiday libsProtoRequest = MapToProtoFrom((UxHoliday)(object)request);
+        BRIRAREN.Libs.Protos.Admission.Holiday libsProtoRequest = MapToProtoFrom((UxHoliday)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
         CommonManageResponse _grpcResponse = await GrpcServices.SendManageHoliday(channel, libsProtoRequest).ConfigureAwait(false);
@@ -39,11 +39,11 @@ public class ManageHolidayService : ApiHubConnectorBase
         }
     }
 
-    private LB.Libs.Protos.Admission.Holiday MapToProtoFrom(UxHoliday request)
+    private BRIRAREN.Libs.Protos.Admission.Holiday MapToProtoFrom(UxHoliday request)
     {
         try
         {
-            return _mapper.Map<LB.Libs.Protos.Admission.Holiday>(request);
+            return _mapper.Map<BRIRAREN.Libs.Protos.Admission.Holiday>(request);
         }
         catch (Exception exception)
         {

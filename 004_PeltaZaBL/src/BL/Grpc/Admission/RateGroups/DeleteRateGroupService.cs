@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;

@@ -4,7 +4,7 @@ using Google.Protobuf;
 
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.RateGroups;
@@ -25,7 +25,7 @@ public class ManageRateGroupService : ApiHubConnectorBase
     {
         if (request is not UxRateGroup) throw new ArgumentException("Request must be of type UxRateGroup", nameof(request));
 
-        LB.Libs.Protos.Admission.RateGroup libsProtoRequest = MapToProtoFrom((UxRateGroup)(object)request);
+        BRIRAREN.Libs.Protos.Admission.RateGroup libsProtoRequest = MapToProtoFrom((UxRateGroup)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
         CommonManageResponse _grpcResponse = await GrpcServices.SendManageRateGroup(channel, libsProtoRequest).ConfigureAwait(false);
@@ -42,11 +42,11 @@ public class ManageRateGroupService : ApiHubConnectorBase
         }
     }
 
-    private LB.Libs.Protos.Admission.RateGroup MapToProtoFrom(UxRateGroup request)
+    private BRIRAREN.Libs.Protos.Admission.RateGroup MapToProtoFrom(UxRateGroup request)
     {
         try
         {
-            return _mapper.Map<LB.Libs.Protos.Admission.RateGroup>(request);
+            return _mapper.Map<BRIRAREN.Libs.Protos.Admission.RateGroup>(request);
         }
         catch (Exception exception)
         {

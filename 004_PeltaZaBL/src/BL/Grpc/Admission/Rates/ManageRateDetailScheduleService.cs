@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Rates;
@@ -22,7 +22,7 @@ public class ManageRateDetailScheduleService : ApiHubConnectorBase
     {
         if (request is not UxRateDetailSchedule) throw new ArgumentException("Request must be of type UxRateDetailSchedule", nameof(request));
 
-        LB.Libs.Protos.Admission.RateDetailSchedule libsProtoRequest = MapToProtoFrom((UxRateDetailSchedule)(object)request);
+        BRIRAREN.Libs.Protos.Admission.RateDetailSchedule libsProtoRequest = MapToProtoFrom((UxRateDetailSchedule)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
         CommonManageResponse _grpcResponse = await GrpcServices.SendManageRateDetailSchedule(channel, libsProtoRequest).ConfigureAwait(false);
@@ -39,11 +39,11 @@ public class ManageRateDetailScheduleService : ApiHubConnectorBase
         }
     }
 
-    private LB.Libs.Protos.Admission.RateDetailSchedule MapToProtoFrom(UxRateDetailSchedule request)
+    private BRIRAREN.Libs.Protos.Admission.RateDetailSchedule MapToProtoFrom(UxRateDetailSchedule request)
     {
         try
         {
-            return _mapper.Map<LB.Libs.Protos.Admission.RateDetailSchedule>(request);
+            return _mapper.Map<BRIRAREN.Libs.Protos.Admission.RateDetailSchedule>(request);
         }
         catch (Exception exception)
         {

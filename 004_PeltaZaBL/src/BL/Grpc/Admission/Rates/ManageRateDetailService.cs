@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Rates;
@@ -22,7 +22,7 @@ public class ManageRateDetailService : ApiHubConnectorBase
     {
         if (request is not UxRateDetail) throw new ArgumentException("Request must be of type UxRateDetail", nameof(request));
 
-        LB.Libs.Protos.Admission.RateDetail libsProtoRequest = MapToProtoFrom((UxRateDetail)(object)request);
+        BRIRAREN.Libs.Protos.Admission.RateDetail libsProtoRequest = MapToProtoFrom((UxRateDetail)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
         CommonManageResponse _grpcResponse = await GrpcServices.SendManageRateDetail(channel, libsProtoRequest).ConfigureAwait(false);
@@ -39,11 +39,11 @@ public class ManageRateDetailService : ApiHubConnectorBase
         }
     }
 
-    private LB.Libs.Protos.Admission.RateDetail MapToProtoFrom(UxRateDetail request)
+    private BRIRAREN.Libs.Protos.Admission.RateDetail MapToProtoFrom(UxRateDetail request)
     {
         try
         {
-            return _mapper.Map<LB.Libs.Protos.Admission.RateDetail>(request);
+            return _mapper.Map<BRIRAREN.Libs.Protos.Admission.RateDetail>(request);
         }
         catch (Exception exception)
         {

@@ -1,7 +1,7 @@
 using AutoMapper;
 using Grpc.Net.Client;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Rates;
@@ -22,7 +22,7 @@ public class ManageRateService : ApiHubConnectorBase
     {
         if (request is not UxRate) throw new ArgumentException("Request must be of type UxRate", nameof(request));
 
-        LB.Libs.Protos.Admission.Rate libsProtoRequest = MapToProtoFrom((UxRate)(object)request);
+        BRIRAREN.Libs.Protos.Admission.Rate libsProtoRequest = MapToProtoFrom((UxRate)(object)request);
         using GrpcChannel channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
 
         CommonManageResponse _grpcResponse = await GrpcServices.SendManageRate(channel, libsProtoRequest).ConfigureAwait(false);
@@ -39,11 +39,11 @@ public class ManageRateService : ApiHubConnectorBase
         }
     }
 
-    private LB.Libs.Protos.Admission.Rate MapToProtoFrom(UxRate request)
+    private BRIRAREN.Libs.Protos.Admission.Rate MapToProtoFrom(UxRate request)
     {
         try
         {
-            return _mapper.Map<LB.Libs.Protos.Admission.Rate>(request);
+            return _mapper.Map<BRIRAREN.Libs.Protos.Admission.Rate>(request);
         }
         catch (Exception exception)
         {

@@ -2,8 +2,8 @@ using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Turnstiles;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Turnstiles;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Turnstiles;
 
 namespace PeltaZa.BL.Grpc.Admission.Turnstiles
 {

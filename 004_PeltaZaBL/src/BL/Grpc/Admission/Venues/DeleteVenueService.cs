@@ -1,7 +1,7 @@
 using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Grpc.Admission.Venues
 {

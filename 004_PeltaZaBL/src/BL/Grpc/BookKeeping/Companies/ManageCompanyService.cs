@@ -2,8 +2,8 @@ using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.BookKeeping.Companies;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.BookKeeping;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Grpc.BookKeeping.Companies
 {

@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping
 {

@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.Assets;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups;
 

@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Common
 {

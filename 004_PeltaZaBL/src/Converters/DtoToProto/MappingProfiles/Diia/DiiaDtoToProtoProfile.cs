@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.Diia;
+using BRIRAREN.Libs.Protos.Diia;
 using PeltaZa.BL.DTO.Diia;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Diia

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using AutoMapper;
 using Google.Protobuf.Collections;
-using LB.Libs.Protos.Api;
+using BRIRAREN.Libs.Protos.Api;
 using PeltaZa.BL.DTO.Settings;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Global
@@ -10,7 +10,7 @@ namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Global
     {
         public UxGlobalSettingsToProtoMappingProfile()
         {
-            CreateMap<UxGlobalSettings, LB.Libs.Protos.Api.GlobalSettings>()
+            CreateMap<UxGlobalSettings, BRIRAREN.Libs.Protos.Api.GlobalSettings>()
                 .ForMember(dest => dest.BranchId, opt => opt.MapFrom(src => src.BranchId))
                 .ForMember(dest => dest.SettingsVersion, opt => opt.MapFrom(src => src.SettingsVersion))
                 .ForMember(dest => dest.DefaultLanguage, opt => opt.PreCondition(src => !string.IsNullOrEmpty(src.DefaultLanguage)))

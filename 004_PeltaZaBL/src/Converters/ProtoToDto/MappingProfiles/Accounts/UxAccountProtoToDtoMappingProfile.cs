@@ -7,7 +7,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Accounts
     {
         public UxAccountProtoToDtoMappingProfile()
         {
-            CreateMap<LB.Libs.Protos.Accounts.Account, UxAccount>()
+            CreateMap<BRIRAREN.Libs.Protos.Accounts.Account, UxAccount>()
                 .ForMember(x => x.AccountId, m => m.MapFrom(y => y.AccountId))
                 .ForMember(x => x.BranchId, m => m.MapFrom(y => y.BranchId))
                 .ForMember(x => x.UserId, m => m.MapFrom(y => y.UserId))

@@ -7,7 +7,7 @@ public class UxBranchLiteToDtoMappingProfile : Profile
 {
     public UxBranchLiteToDtoMappingProfile()
     {
-        CreateMap<LB.Libs.Protos.Accounts.BranchLite, UxBranchLite>()
+        CreateMap<BRIRAREN.Libs.Protos.Accounts.BranchLite, UxBranchLite>()
             .ForMember(x => x.Id, m => m.MapFrom(y => y.BranchId))
             .ForMember(x => x.Name, m => m.MapFrom(y => y.Name))
             .ForMember(x => x.BranchCode, m => m.MapFrom(y => y.BranchCode));

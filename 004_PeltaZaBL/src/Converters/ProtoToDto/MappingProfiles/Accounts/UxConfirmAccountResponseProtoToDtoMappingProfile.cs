@@ -7,7 +7,7 @@ public class UxConfirmAccountResponseProtoToDtoMappingProfile : Profile
 {
     public UxConfirmAccountResponseProtoToDtoMappingProfile()
     {
-        CreateMap<LB.Libs.Protos.Accounts.ConfirmAccountResponse, UxConfirmAccountResponse>()
+        CreateMap<BRIRAREN.Libs.Protos.Accounts.ConfirmAccountResponse, UxConfirmAccountResponse>()
             .ForMember(x => x.IsSuccess, m => m.MapFrom(y => y.IsSuccess))
             .ForMember(x => x.Warnings, m => m.MapFrom(y => y.Warnings))
             .ForMember(x => x.Errors, m => m.MapFrom(y => y.Errors));

@@ -43,7 +43,7 @@ namespace PeltaZa.BL.DTO.Sessions
         [ProtoMember(6)]
         public bool IsDeleted { get; set; }
         [ProtoMember(7)]
-        public UxEnumWrapper<LB.Libs.Sessions.EnumUserType>? UserType { get; set; }
+        public UxEnumWrapper<BRIRAREN.Libs.Sessions.EnumUserType>? UserType { get; set; }
         [ProtoMember(8)]
         public bool IsSaleEligible { get; set; }
         [ProtoMember(9)]

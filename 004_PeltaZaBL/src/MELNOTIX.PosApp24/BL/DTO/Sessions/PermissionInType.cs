@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using PeltaZa.BL.DTO.Common.Wrappers;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Sessions

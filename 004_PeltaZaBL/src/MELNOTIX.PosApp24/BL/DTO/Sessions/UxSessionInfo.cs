@@ -1,5 +1,5 @@
 using MELNOTIX.Libs.Common.Extensions;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 
 namespace PeltaZa.BL.DTO.Sessions;
 

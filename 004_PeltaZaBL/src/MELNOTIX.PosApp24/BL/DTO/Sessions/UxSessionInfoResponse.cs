@@ -1,6 +1,6 @@
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Sessions

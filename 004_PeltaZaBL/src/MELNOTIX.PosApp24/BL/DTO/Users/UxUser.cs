@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using PeltaZa.BL.DTO.Common.Wrappers;
 using PeltaZa.BL.DTO.Persons;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Users;

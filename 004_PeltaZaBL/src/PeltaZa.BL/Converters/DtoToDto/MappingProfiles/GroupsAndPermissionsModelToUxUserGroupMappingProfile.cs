@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Sessions;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,5 @@
 using PeltaZa.BL.Attributes;
-using LB.Libs.Admission;
+using BRIRAREN.Libs.Admission;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

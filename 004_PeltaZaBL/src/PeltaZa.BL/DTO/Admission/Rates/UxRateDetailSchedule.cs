@@ -1,5 +1,5 @@
 using PeltaZa.BL.Attributes;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using ProtoBuf;
 using System;
 using System.ComponentModel;

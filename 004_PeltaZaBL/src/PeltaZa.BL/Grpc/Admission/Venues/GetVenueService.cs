@@ -2,8 +2,8 @@ using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Venues;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Admission;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Grpc.Admission.Venues
 {

@@ -1,7 +1,6 @@
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 using MELNOTIX.Libs.Common.Logging;
 using PeltaZa.BL.Common.LocalSettings;
-using PeltaZa.BL.Core.BookKeeping.CashDesk.DocumentHandlers;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 using PeltaZa.BL.Repository;
 using System;

@@ -1,4 +1,4 @@
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 using MELNOTIX.Libs.Common.Logging;
 using MELNOTIX.Libs.PBPosConnector;
 using MELNOTIX.Libs.PBPosConnector.DTO;

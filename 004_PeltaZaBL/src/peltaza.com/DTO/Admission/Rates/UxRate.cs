@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using PeltaZa.BL.Attributes;
-using LB.Libs.Admission;
+using BRIRAREN.Libs.Admission;
 using ProtoBuf;
-using Protos = LB.Libs.Protos.Common.Protos;
+using Protos = BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.DTO.Admission.Rates
 {

@@ -1,4 +1,4 @@
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.BookKeeping.CashDesk

@@ -9,7 +9,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace LB.Libs.Protos.Common.Protos {
+namespace BRIRAREN.Libs.Protos.Common.Protos {
 
   /// <summary>
   /// типи днів тижня

@@ -6,7 +6,7 @@ using PeltaZa.BL.Grpc.Admission.Rates;
 using PeltaZa.BL.Repository;
 using PeltaZa.Controls;
 using PeltaZa.Pages.ListedPages;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -10,7 +10,7 @@ using PeltaZa.BL.DTO.Common;
 
 
 
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 
 namespace PeltaZa.Pages.Companies.CompaniesActions.ManageCompanies;
 

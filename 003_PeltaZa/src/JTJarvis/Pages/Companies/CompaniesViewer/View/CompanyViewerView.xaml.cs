@@ -13,7 +13,7 @@ using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Converters;
 using PeltaZa.Navigation.NavigationManagement;
 
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 
 using Wpf.Ui.Controls;
 

@@ -6,7 +6,7 @@ using PeltaZa.Controls;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 using System;
 using System.Collections.Generic;
 using System.Linq;

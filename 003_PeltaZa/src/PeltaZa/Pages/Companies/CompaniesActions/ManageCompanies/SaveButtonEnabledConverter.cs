@@ -62,7 +62,7 @@ namespace PeltaZa.Pages.Companies.CompaniesActions.ManageCompanies
             if (values.Length >= 10)
             {
                 int posBankImplementationIndex = 0;
-                if (values[8] is global::LB.Libs.BookKeeping.EnumPosBankImplementation posBankImplementationValue)
+                if (values[8] is global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation posBankImplementationValue)
                 {
                     posBankImplementationIndex = (int)posBankImplementationValue;
 

@@ -20,7 +20,7 @@ using PeltaZa.Controls.ImageCaptureDialog;
 using PeltaZa.Handlers.Alerts.InfoMessages;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using LB.Libs.LB.Libs.Notifications;
+using BRIRAREN.Libs.BRIRAREN.Libs.Notifications;
 using Microsoft.Extensions.DependencyInjection;
 using Wpf.Ui.Controls;
 using Button = Wpf.Ui.Controls.Button;

@@ -121,8 +121,8 @@ internal class AddGroupModalWindowView : Page, INavigationPage
             VerticalAlignment = VerticalAlignment.Top
         };
 
-        var comboBoxItems = EnumUtils.ToList<LB.Libs.Sessions.EnumUserType>()
-            .Where(e => !(e == LB.Libs.Sessions.EnumUserType.ApiUser)) // Skip API user type
+        var comboBoxItems = EnumUtils.ToList<BRIRAREN.Libs.Sessions.EnumUserType>()
+            .Where(e => !(e == BRIRAREN.Libs.Sessions.EnumUserType.ApiUser)) // Skip API user type
             .Select(e => new { Value = e, Display = MessagesRepository.Instance.Get($"UserType_{e}") })
             .ToList();
 
@@ -153,7 +153,7 @@ internal class AddGroupModalWindowView : Page, INavigationPage
         };
         typeLabel.Tag = new ElementTagDataModel()
         {
-            AdminLevelPermission = LB.Libs.Sessions.EnumUserType.Master
+            AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.Master
         };
 
         //ComboBox
@@ -165,7 +165,7 @@ internal class AddGroupModalWindowView : Page, INavigationPage
         };
         typeComboBox.Tag = new ElementTagDataModel()
         {
-            AdminLevelPermission = LB.Libs.Sessions.EnumUserType.Master
+            AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.Master
         };
 
         _grid.Children.Add(typeLabel);

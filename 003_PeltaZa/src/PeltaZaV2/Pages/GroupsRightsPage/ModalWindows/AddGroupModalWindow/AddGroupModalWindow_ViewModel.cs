@@ -50,7 +50,7 @@ internal class AddGroupModalWindowModel : INotifyPropertyChanged
     {
         Name = "",
         Branch = new BL.DTO.Common.Wrappers.IdWrapper(),
-        UserType = new BL.DTO.Common.Wrappers.UxEnumWrapper<LB.Libs.Sessions.EnumUserType>()
+        UserType = new BL.DTO.Common.Wrappers.UxEnumWrapper<BRIRAREN.Libs.Sessions.EnumUserType>()
     };
 
     public UxUserGroup UserGroup

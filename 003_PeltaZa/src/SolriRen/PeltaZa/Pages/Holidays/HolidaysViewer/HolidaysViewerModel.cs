@@ -4,7 +4,7 @@ using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.Admission.Holidays;
 using PeltaZa.BL.RequestWrappers;
 using PeltaZa.Controls.SearchGridControl.View;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 using System.ComponentModel;
 

@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Accounts;
 

@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Users;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Users;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Users;
 

@@ -2,7 +2,7 @@ using AutoMapper;
 using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using PeltaZa.BL.DTO.Users;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Users;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Users;
 

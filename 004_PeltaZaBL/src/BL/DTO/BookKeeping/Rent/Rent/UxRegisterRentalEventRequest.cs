@@ -1,5 +1,5 @@
 using PeltaZa.BL.Common;
-using LB.Libs.Accounts;
+using BRIRAREN.Libs.Accounts;
 using ProtoBuf;
 using System.Collections.Generic;
 

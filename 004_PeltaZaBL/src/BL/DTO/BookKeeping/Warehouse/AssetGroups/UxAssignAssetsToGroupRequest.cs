@@ -1,4 +1,4 @@
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups

@@ -1,7 +1,7 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.BookKeeping.Rent;
-using LB.Libs.Accounts;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.Rent
 {

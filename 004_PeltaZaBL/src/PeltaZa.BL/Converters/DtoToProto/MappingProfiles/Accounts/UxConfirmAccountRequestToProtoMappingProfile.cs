@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Accounts;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Accounts
 {

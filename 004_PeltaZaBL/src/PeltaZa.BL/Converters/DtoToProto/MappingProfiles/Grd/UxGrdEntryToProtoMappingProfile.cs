@@ -1,6 +1,6 @@
 using System.Linq;
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 using PeltaZa.BL.DTO.BookKeeping.Grd;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Grd;

@@ -1,6 +1,6 @@
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using PeltaZa.BL.DTO.BookKeeping.Grd;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Grd;

@@ -1,6 +1,6 @@
 using AutoMapper;
-using LB.Libs.LB.Libs.Notifications;
-using LB.Libs.Protos.Notifications;
+using BRIRAREN.Libs.BRIRAREN.Libs.Notifications;
+using BRIRAREN.Libs.Protos.Notifications;
 using PeltaZa.BL.DTO.Notifications;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Notifications;

@@ -1,6 +1,6 @@
 using AutoMapper;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Reports;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Reports;
 using MELNOTIX.Libs.Common.Utils;
 using PeltaZa.BL.DTO.Reports;
 

@@ -1,8 +1,8 @@
 using AutoMapper;
 using Google.Protobuf;
 using PeltaZa.BL.DTO.Search;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Search;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Search
 {

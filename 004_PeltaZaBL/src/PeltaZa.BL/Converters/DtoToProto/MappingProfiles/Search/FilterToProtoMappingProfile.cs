@@ -1,7 +1,7 @@
 using AutoMapper;
 using Google.Protobuf.Collections;
 using PeltaZa.BL.DTO.Search;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Search;
 using System.Collections.Generic;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Search

@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Search;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Search
 {

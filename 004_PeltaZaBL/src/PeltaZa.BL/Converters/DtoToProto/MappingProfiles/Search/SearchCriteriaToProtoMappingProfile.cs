@@ -1,6 +1,6 @@
 using AutoMapper;
 using Google.Protobuf.Collections;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Search;
 using System.Collections.Generic;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Search

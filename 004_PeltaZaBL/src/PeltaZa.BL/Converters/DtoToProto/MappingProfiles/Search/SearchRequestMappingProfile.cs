@@ -1,6 +1,6 @@
 using AutoMapper;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Search;
 using PeltaZa.BL.DTO.Search;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Search;

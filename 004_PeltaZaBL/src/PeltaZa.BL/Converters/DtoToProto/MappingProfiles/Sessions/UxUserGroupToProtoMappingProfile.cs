@@ -1,9 +1,9 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Sessions;
-using LB.Libs.Protos;
-using LB.Libs.Protos.Users;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Protos;
+using BRIRAREN.Libs.Protos.Users;
+using BRIRAREN.Libs.Sessions;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Sessions
 {

@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Search;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Search;
 
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Search

@@ -1,7 +1,7 @@
 using System;
 using AutoMapper;
 using PeltaZa.BL.DTO.Search;
-using LB.Libs.Protos.Search;
+using BRIRAREN.Libs.Protos.Search;
 
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Search

@@ -1,6 +1,5 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.DTO.ResourceFormat;
 using PeltaZa.BL.DTO.Users;
 using PeltaZa.BL.Repository;
 using BRIRAREN.Libs.Protos.Users;

@@ -1,6 +1,6 @@
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Diia;
+using BRIRAREN.Libs.Protos.Diia;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Diia

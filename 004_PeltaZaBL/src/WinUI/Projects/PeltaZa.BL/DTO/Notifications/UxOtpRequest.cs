@@ -1,4 +1,4 @@
-using LB.Libs.LB.Libs.Notifications;
+using BRIRAREN.Libs.BRIRAREN.Libs.Notifications;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Notifications

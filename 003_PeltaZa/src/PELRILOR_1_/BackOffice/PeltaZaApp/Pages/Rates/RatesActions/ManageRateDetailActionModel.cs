@@ -12,8 +12,8 @@ using PeltaZa.Controls;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.Common;
-using LB.Libs.Admission;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Admission;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace PeltaZa.Pages.Rates.RatesActions;

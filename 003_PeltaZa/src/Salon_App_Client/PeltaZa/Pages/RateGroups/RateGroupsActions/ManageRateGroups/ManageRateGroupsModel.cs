@@ -6,7 +6,7 @@ using PeltaZa.BL.Grpc.Admission.RateGroups;
 using PeltaZa.BL.Grpc.Admission.ReservationPurpose;
 using PeltaZa.Controls.Common;
 using PeltaZa.Navigation.NavigationManagement;
-using LB.Libs.Protos.Admission.RateGroup;
+using BRIRAREN.Libs.Protos.Admission.RateGroup;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;

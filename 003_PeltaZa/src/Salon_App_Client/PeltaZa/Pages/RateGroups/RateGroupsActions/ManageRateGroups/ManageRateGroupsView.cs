@@ -2,7 +2,7 @@ using PeltaZa.Pages.ListedPages;
 using PeltaZa.BL.Events;
 using PeltaZa.BL.PopupMessaging;
 using PeltaZa.BL.Repository;
-using LB.Libs.Common.Variables;
+using BRIRAREN.Libs.Common.Variables;
 using System;
 using System.Collections.Generic;
 using System.Linq;

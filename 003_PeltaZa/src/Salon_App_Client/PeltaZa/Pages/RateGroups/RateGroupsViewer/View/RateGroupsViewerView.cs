@@ -5,7 +5,7 @@ using PeltaZa.Controls.Common;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Converters;
 using PeltaZa.Navigation.NavigationManagement;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Sessions;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -73,7 +73,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
             };
             addIconicButton.Tag = new ElementTagDataModel
             {
-                AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.GroupRatesEdit
+                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupRatesEdit
             };
             _rateGroupsViewerModel._searchGridControl.AddMenuElement(addIconicButton);
         }
@@ -87,7 +87,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
             });
             editIconicButton.Tag = new ElementTagDataModel
             {
-                AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.GroupRatesEdit
+                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupRatesEdit
             };
             editIconicButton.Clicked += (_, _) => {
                 GlobalNavigationManager.NavigateAction("/managerategroupsview", new() {
@@ -107,7 +107,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
             });
             deleteIconicButton.Tag = new ElementTagDataModel
             {
-                AccessEnumUserPermission = LB.Libs.Sessions.EnumUserPermission.GroupRatesEdit
+                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupRatesEdit
             };
             deleteIconicButton.Clicked += (_, _) => {
                 _rateGroupsViewerModel.DeleteSelectedRateGroup();

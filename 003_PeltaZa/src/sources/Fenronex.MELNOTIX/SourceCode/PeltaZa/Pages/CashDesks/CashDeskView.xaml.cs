@@ -14,11 +14,11 @@ using PeltaZa.BL.Repository;
 using PeltaZa.Handlers.Alerts.InfoMessages;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.BL.Pos;
-using LB.Libs.Admission;
-using LB.Libs.Authorization;
+using BRIRAREN.Libs.Admission;
+using BRIRAREN.Libs.Authorization;
 using Microsoft.Extensions.DependencyInjection;
-using LB.Libs.BookKeeping;
-using LB.Libs.Common;
+using BRIRAREN.Libs.BookKeeping;
+using BRIRAREN.Libs.Common;
 using System.ComponentModel;
 
 namespace PeltaZa.Pages.CashDesks;

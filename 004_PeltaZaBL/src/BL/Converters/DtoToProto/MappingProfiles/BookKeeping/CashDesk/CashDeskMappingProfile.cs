@@ -1,11 +1,11 @@
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.CashDesk;
 
 /// <summary>
-/// Mapper profile for mapping <see cref="UxCashDesk"/> to <see cref="LB.Libs.Protos.BookKeeping.CashDesk"/>
+/// Mapper profile for mapping <see cref="UxCashDesk"/> to <see cref="BRIRAREN.Libs.Protos.BookKeeping.CashDesk"/>
 /// </summary>
 public class CashDeskMappingProfile : Profile
 {
@@ -14,7 +14,7 @@ public class CashDeskMappingProfile : Profile
     /// </summary>
     public CashDeskMappingProfile()
     {
-        CreateMap<UxCashDesk, LB.Libs.Protos.BookKeeping.CashDesk>()
+        CreateMap<UxCashDesk, BRIRAREN.Libs.Protos.BookKeeping.CashDesk>()
             .ForMember(d => d.CashDeskId, m => m.MapFrom(s => s.CashDeskId))
             .ForMember(d => d.Name, m => m.MapFrom(s => s.Name))
             .ForMember(d => d.DeviceKey, m => m.MapFrom(s => s.DeviceKey))

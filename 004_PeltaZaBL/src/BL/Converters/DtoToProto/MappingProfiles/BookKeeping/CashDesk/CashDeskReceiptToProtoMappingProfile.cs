@@ -1,12 +1,12 @@
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.CashDesk;
 
 /// <summary>
-/// Mapper profile for mapping <see cref="UxCashDeskReceipt"/> to <see cref="LB.Libs.Protos.BookKeeping.CashDeskReceipt"/>
+/// Mapper profile for mapping <see cref="UxCashDeskReceipt"/> to <see cref="BRIRAREN.Libs.Protos.BookKeeping.CashDeskReceipt"/>
 /// </summary>
 public class CashDeskReceiptToProtoMappingProfile : Profile
 {
@@ -15,7 +15,7 @@ public class CashDeskReceiptToProtoMappingProfile : Profile
     /// </summary>
     public CashDeskReceiptToProtoMappingProfile()
     {
-        CreateMap<UxCashDeskReceipt, LB.Libs.Protos.BookKeeping.CashDeskReceipt>()
+        CreateMap<UxCashDeskReceipt, BRIRAREN.Libs.Protos.BookKeeping.CashDeskReceipt>()
             .ForMember(d => d.CashDeskReceiptId, m => m.MapFrom(s => s.CashDeskReceiptId))
             .ForMember(d => d.CashDeskId, m => m.MapFrom(s => s.CashDeskId))
             .ForMember(d => d.CashDeskShiftId, m => m.MapFrom(s => s.CashDeskShiftId))

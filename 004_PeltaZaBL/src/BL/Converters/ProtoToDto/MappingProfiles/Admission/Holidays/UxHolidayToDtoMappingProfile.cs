@@ -1,12 +1,12 @@
 using PeltaZa.BL.DTO.Admission.Holidays;
 using AutoMapper;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.Holidays {
     public class UxHolidayToDtoMappingProfile : Profile {
         public UxHolidayToDtoMappingProfile()
         {
-            this.CreateMap<LB.Libs.Protos.Admission.Holiday, UxHoliday>()
+            this.CreateMap<BRIRAREN.Libs.Protos.Admission.Holiday, UxHoliday>()
                 .ForMember(x => x.HolidayId, m => m.MapFrom(y => y.HolidayId))
                 .ForMember(x => x.Name, m => {
                     m.PreCondition(y => !string.IsNullOrEmpty(y.Name));

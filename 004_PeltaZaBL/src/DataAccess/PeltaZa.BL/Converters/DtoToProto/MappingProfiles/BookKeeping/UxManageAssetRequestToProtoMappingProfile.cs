@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.Assets;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping;
 

@@ -3,7 +3,6 @@ using BRIRAREN.Libs.Protos.Admission;
 using BRIRAREN.Libs.Protos.Sales;
 using Google.Protobuf.Collections;
 using AutoMapper;
-using PeltaZa.BL.Converters.ProtoToDto.Extensions;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.Holidays
 {

@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Admission.Rates;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.Rates;
 

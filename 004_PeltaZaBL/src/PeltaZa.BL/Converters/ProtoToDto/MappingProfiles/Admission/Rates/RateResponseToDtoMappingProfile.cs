@@ -1,8 +1,8 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Admission;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Admission.Rates;
 

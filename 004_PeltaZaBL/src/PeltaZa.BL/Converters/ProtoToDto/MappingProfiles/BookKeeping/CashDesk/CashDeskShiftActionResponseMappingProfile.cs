@@ -1,8 +1,8 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
-using LB.Libs.BookKeeping;
-using LB.Libs.Protos.BookKeeping;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.BookKeeping.CashDesk;
 

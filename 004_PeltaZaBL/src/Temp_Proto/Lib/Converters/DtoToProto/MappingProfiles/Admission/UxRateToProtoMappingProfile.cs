@@ -1,9 +1,8 @@
 using AutoMapper;
 using Google.Protobuf.WellKnownTypes;
-using LB.Libs.Admission;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 using PeltaZa.BL.DTO.Admission.Rates;
-using PeltaZa.BL.Extensions;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Admission;
 

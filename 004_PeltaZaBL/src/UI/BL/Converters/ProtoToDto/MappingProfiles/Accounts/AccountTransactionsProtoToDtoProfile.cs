@@ -2,7 +2,7 @@ using AutoMapper;
 using PeltaZa.BL.DTO.Accounts.Transactions;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Search;
-using LB.Libs.Protos.Accounts;
+using BRIRAREN.Libs.Protos.Accounts;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Accounts;
 

@@ -1,4 +1,4 @@
-using LB.Libs.Accounts;
+using BRIRAREN.Libs.Accounts;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Accounts.Subscriptions;

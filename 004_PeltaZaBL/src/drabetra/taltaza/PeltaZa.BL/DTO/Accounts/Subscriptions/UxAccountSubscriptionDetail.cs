@@ -1,4 +1,4 @@
-using LB.Libs.Admission;
+using BRIRAREN.Libs.Admission;
 using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Accounts.Subscriptions;

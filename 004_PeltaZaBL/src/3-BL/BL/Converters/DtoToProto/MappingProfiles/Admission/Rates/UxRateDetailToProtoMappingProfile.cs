@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using AutoMapper;
 using PeltaZa.BL.DTO.Admission.Rates;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Admission;
 

@@ -1,6 +1,6 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Admission.Turnstiles;
-using LB.Libs.Protos.Turnstiles;
+using BRIRAREN.Libs.Protos.Turnstiles;
 using Enum = System.Enum;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.Admission;

@@ -1,6 +1,6 @@
 using AutoMapper;
 
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 
 using PeltaZa.BL.DTO.Admission.Holidays;
 using PeltaZa.BL.DTO.Admission.RateGroups;
@@ -22,7 +22,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Search
     {
         public UxSearchServiceResponseMappingProfile()
         {
-            CreateMap<LB.Libs.Protos.Search.SearchServiceResponse, UxSearchServiceResponse>()
+            CreateMap<BRIRAREN.Libs.Protos.Search.SearchServiceResponse, UxSearchServiceResponse>()
                 .ForMember(
                     x => x.Result,
                     m => m.MapFrom(y => y.Result))

@@ -7,7 +7,7 @@ public class UxTestErrorResponseMappingProfile : Profile
 {
     public UxTestErrorResponseMappingProfile()
     {
-        CreateMap<LB.Libs.Protos.Api.ErrorResponse, UxTestErrorResponse>()
+        CreateMap<BRIRAREN.Libs.Protos.Api.ErrorResponse, UxTestErrorResponse>()
             .ForMember(x => x.Errors, m => { m.MapFrom(f => f.Errors); })
             .ForMember(x => x.Warnings, m => { m.MapFrom(f => f.Warnings); });
     }

@@ -5,8 +5,8 @@ using PeltaZa.BL.DTO.Common.Wrappers;
 using PeltaZa.BL.DTO.Sessions;
 using PeltaZa.BL.Repository;
 using MELNOTIX.Libs.Common.Extensions;
-using LB.Libs.Protos.Users;
-using LB.Libs.Sessions;
+using BRIRAREN.Libs.Protos.Users;
+using BRIRAREN.Libs.Sessions;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.UserGroups;
 

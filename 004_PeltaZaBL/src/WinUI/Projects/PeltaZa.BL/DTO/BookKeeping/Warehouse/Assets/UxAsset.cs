@@ -1,5 +1,5 @@
 using PeltaZa.BL.Attributes;
-using LB.Libs.BookKeeping;
+using BRIRAREN.Libs.BookKeeping;
 using ProtoBuf;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

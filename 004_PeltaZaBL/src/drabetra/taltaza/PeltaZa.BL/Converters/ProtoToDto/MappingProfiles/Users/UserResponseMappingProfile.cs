@@ -1,8 +1,8 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Users;
-using LB.Libs.Protos.Common.Protos;
-using LB.Libs.Protos.Users;
+using BRIRAREN.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Users;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Users;
 

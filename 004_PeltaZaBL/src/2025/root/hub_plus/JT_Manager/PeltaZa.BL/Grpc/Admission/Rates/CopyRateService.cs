@@ -22,7 +22,7 @@ namespace PeltaZa.BL.Grpc.Admission.Rates
                 throw new ArgumentException("Request must be of type UxCommonIdRequest", nameof(request));
             }
 
-            var protoRequest = _mapper.Map<LB.Libs.Protos.Common.Protos.CommonIdRequest>(uxCommonIdRequest);
+            var protoRequest = _mapper.Map<BRIRAREN.Libs.Protos.Common.Protos.CommonIdRequest>(uxCommonIdRequest);
 
             using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
             

@@ -43,11 +43,11 @@ namespace PeltaZa.BL.Grpc.Admission.Rates
             }
         }
         
-        private LB.Libs.Protos.Common.Protos.CommonIdsRequest MapToProtoFrom(UxCommonIdsRequest request)
+        private BRIRAREN.Libs.Protos.Common.Protos.CommonIdsRequest MapToProtoFrom(UxCommonIdsRequest request)
         {
             try
             {
-                return _mapper.Map<LB.Libs.Protos.Common.Protos.CommonIdsRequest>(request);
+                return _mapper.Map<BRIRAREN.Libs.Protos.Common.Protos.CommonIdsRequest>(request);
             }
             catch (Exception ex)
             {

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Grpc.Core;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
 

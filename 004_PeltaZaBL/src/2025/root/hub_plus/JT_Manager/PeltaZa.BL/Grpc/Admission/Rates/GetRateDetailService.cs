@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using AutoMapper;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.Common;

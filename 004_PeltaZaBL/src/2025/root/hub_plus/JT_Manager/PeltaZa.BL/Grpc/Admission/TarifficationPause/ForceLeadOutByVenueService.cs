@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using AutoMapper;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.TarifficationPause;
 

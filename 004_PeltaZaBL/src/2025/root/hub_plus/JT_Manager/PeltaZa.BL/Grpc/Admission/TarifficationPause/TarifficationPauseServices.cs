@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.Admission;
+using BRIRAREN.Libs.Protos.Admission;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.TarifficationPause;
 

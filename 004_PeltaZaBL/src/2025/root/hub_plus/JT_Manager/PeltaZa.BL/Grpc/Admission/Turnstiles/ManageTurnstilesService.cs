@@ -2,7 +2,7 @@ using AutoMapper;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Turnstiles;
 using PeltaZa.BL.DTO.Common;
-using LB.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common;
 
 namespace PeltaZa.BL.Grpc.Admission.Turnstiles
 {
@@ -43,11 +43,11 @@ namespace PeltaZa.BL.Grpc.Admission.Turnstiles
             }
         }
         
-        private LB.Libs.Protos.Turnstiles.Turnstile MapToProtoFrom(UxTurnstile request)
+        private BRIRAREN.Libs.Protos.Turnstiles.Turnstile MapToProtoFrom(UxTurnstile request)
         {
             try
             {
-                return _mapper.Map<LB.Libs.Protos.Turnstiles.Turnstile>(request);
+                return _mapper.Map<BRIRAREN.Libs.Protos.Turnstiles.Turnstile>(request);
             }
             catch (Exception ex)
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using AutoMapper;
-using LB.Libs.Protos.Turnstiles;
+using BRIRAREN.Libs.Protos.Turnstiles;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Turnstiles;
 

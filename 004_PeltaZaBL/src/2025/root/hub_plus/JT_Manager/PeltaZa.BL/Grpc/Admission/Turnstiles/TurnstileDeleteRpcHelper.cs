@@ -1,7 +1,7 @@
 using Grpc.Core;
 using Grpc.Net.Client;
-using LB.Libs.Protos.Common;
-using LB.Libs.Protos.Common.Protos;
+using BRIRAREN.Libs.Protos.Common;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using Google.Protobuf;
 
 namespace PeltaZa.BL.Grpc.Admission.Turnstiles

@@ -1,5 +1,5 @@
 using AutoMapper;
-using LB.Libs.Protos.BookKeeping;
+using BRIRAREN.Libs.Protos.BookKeeping;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 
 namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.CashDesk.RegisterCashDeskReceiptRequest
@@ -9,7 +9,7 @@ namespace PeltaZa.BL.Converters.DtoToProto.MappingProfiles.BookKeeping.CashDesk.
         public RegisterCashDeskReceiptRequestProfile()
         {
             // Mapeia o Envelope
-            CreateMap<UxRegisterCashDeskReceiptRequest, LB.Libs.Protos.BookKeeping.RegisterCashDeskReceiptRequest>()
+            CreateMap<UxRegisterCashDeskReceiptRequest, BRIRAREN.Libs.Protos.BookKeeping.RegisterCashDeskReceiptRequest>()
                 .ForMember(d => d.CashDeskReceipt, m => m.MapFrom(s => s.CashDeskReceipt));
         }
     }

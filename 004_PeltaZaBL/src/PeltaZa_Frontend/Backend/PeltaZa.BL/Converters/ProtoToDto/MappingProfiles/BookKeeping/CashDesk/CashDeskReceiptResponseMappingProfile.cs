@@ -8,7 +8,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.BookKeeping.CashDesk
     {
         public CashDeskReceiptResponseMappingProfile()
         {
-            CreateMap<LB.Libs.Protos.BookKeeping.CashDeskReceiptResponse, UxCashDeskReceiptResponse>()
+            CreateMap<BRIRAREN.Libs.Protos.BookKeeping.CashDeskReceiptResponse, UxCashDeskReceiptResponse>()
                 .ForMember(d => d.CashDeskReceiptId, m => m.MapFrom(s => s.CashDeskReceiptId))
                 .ForMember(d => d.Warnings, m => m.Ignore())
                 .ForMember(d => d.Errors, m => m.Ignore());

@@ -1,7 +1,7 @@
 using AutoMapper;
 using PeltaZa.BL.DTO.BookKeeping.Companies;
 
-using LbCompany=LB.Libs.Protos.BookKeeping.Company;
+using LbCompany=BRIRAREN.Libs.Protos.BookKeeping.Company;
 
 namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.BookKeeping.Companies
 {

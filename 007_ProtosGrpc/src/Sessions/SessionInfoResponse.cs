@@ -55,7 +55,7 @@ namespace BRIRAREN.Libs.Protos.Sessions {
 
     /// <summary>Field number for the "user_type" field.</summary>
     public const int UserTypeFieldNumber = 6;
-    private global::BRIRAREN.Libs.Sessions.EnumUserType userType_ = global::BRIRAREN.Libs.Sessions.EnumUserType.System;
+    private global::BRIRAREN.Libs.Sessions.EnumUserType userType_ = global::BRIRAREN.Libs.Sessions.EnumUserType.Undefined;
 
     /// <summary>Field number for the "group_id" field.</summary>
     public const int GroupIdFieldNumber = 7;
@@ -272,7 +272,7 @@ namespace BRIRAREN.Libs.Protos.Sessions {
       if (SessionId.Length != 0) hash ^= SessionId.GetHashCode();
       if (UserId != 0) hash ^= UserId.GetHashCode();
       if (UserLabel.Length != 0) hash ^= UserLabel.GetHashCode();
-      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.System) hash ^= UserType.GetHashCode();
+      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.Undefined) hash ^= UserType.GetHashCode();
       if (GroupId != 0) hash ^= GroupId.GetHashCode();
       hash ^= userPermissions_.GetHashCode();
       if (RequestId.Length != 0) hash ^= RequestId.GetHashCode();
@@ -318,7 +318,7 @@ namespace BRIRAREN.Libs.Protos.Sessions {
         output.WriteRawTag(42);
         output.WriteString(UserLabel);
       }
-      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.System) {
+      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.Undefined) {
         output.WriteRawTag(48);
         output.WriteEnum((int) UserType);
       }
@@ -371,7 +371,7 @@ namespace BRIRAREN.Libs.Protos.Sessions {
         output.WriteRawTag(42);
         output.WriteString(UserLabel);
       }
-      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.System) {
+      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.Undefined) {
         output.WriteRawTag(48);
         output.WriteEnum((int) UserType);
       }
@@ -419,7 +419,7 @@ namespace BRIRAREN.Libs.Protos.Sessions {
       if (UserLabel.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(UserLabel);
       }
-      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.System) {
+      if (UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.Undefined) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) UserType);
       }
       if (GroupId != 0) {
@@ -464,7 +464,7 @@ namespace BRIRAREN.Libs.Protos.Sessions {
       if (other.UserLabel.Length != 0) {
         UserLabel = other.UserLabel;
       }
-      if (other.UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.System) {
+      if (other.UserType != global::BRIRAREN.Libs.Sessions.EnumUserType.Undefined) {
         UserType = other.UserType;
       }
       if (other.GroupId != 0) {

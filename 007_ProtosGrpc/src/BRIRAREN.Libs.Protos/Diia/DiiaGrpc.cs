@@ -118,7 +118,7 @@ namespace BRIRAREN.Libs.Protos.Diia {
 
     /// <summary>Field number for the "status" field.</summary>
     public const int StatusFieldNumber = 6;
-    private global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus status_ = global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.UnspecifiedShareStatus;
+    private global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus status_ = global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.Pending;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus Status {
@@ -179,7 +179,7 @@ namespace BRIRAREN.Libs.Protos.Diia {
       if (LastName.Length != 0) hash ^= LastName.GetHashCode();
       if (dateOfBirth_ != null) hash ^= DateOfBirth.GetHashCode();
       if (IsFailed != false) hash ^= IsFailed.GetHashCode();
-      if (Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.UnspecifiedShareStatus) hash ^= Status.GetHashCode();
+      if (Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.Pending) hash ^= Status.GetHashCode();
       hash ^= warnings_.GetHashCode();
       hash ^= errors_.GetHashCode();
       if (_unknownFields != null) {
@@ -223,7 +223,7 @@ namespace BRIRAREN.Libs.Protos.Diia {
         output.WriteRawTag(40);
         output.WriteBool(IsFailed);
       }
-      if (Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.UnspecifiedShareStatus) {
+      if (Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.Pending) {
         output.WriteRawTag(48);
         output.WriteEnum((int) Status);
       }
@@ -253,7 +253,7 @@ namespace BRIRAREN.Libs.Protos.Diia {
       if (IsFailed != false) {
         size += 1 + 1;
       }
-      if (Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.UnspecifiedShareStatus) {
+      if (Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.Pending) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
       }
       size += warnings_.CalculateSize(_repeated_warnings_codec);
@@ -288,7 +288,7 @@ namespace BRIRAREN.Libs.Protos.Diia {
       if (other.IsFailed != false) {
         IsFailed = other.IsFailed;
       }
-      if (other.Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.UnspecifiedShareStatus) {
+      if (other.Status != global::BRIRAREN.Libs.Protos.Diia.EnumDiiaShareStatus.Pending) {
         Status = other.Status;
       }
       warnings_.Add(other.warnings_);

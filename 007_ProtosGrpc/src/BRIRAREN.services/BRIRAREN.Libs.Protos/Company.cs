@@ -197,7 +197,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
 
     /// <summary>Field number for the "posBankImplementation" field.</summary>
     public const int PosBankImplementationFieldNumber = 12;
-    private global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation posBankImplementation_ = global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Unspecified;
+    private global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation posBankImplementation_ = global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Undefined;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation PosBankImplementation {
@@ -278,7 +278,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
       if (SeniorCashierPin.Length != 0) hash ^= SeniorCashierPin.GetHashCode();
       if (CheckBoxGoodCode.Length != 0) hash ^= CheckBoxGoodCode.GetHashCode();
       if (CheckBoxGoodName.Length != 0) hash ^= CheckBoxGoodName.GetHashCode();
-      if (PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Unspecified) hash ^= PosBankImplementation.GetHashCode();
+      if (PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Undefined) hash ^= PosBankImplementation.GetHashCode();
       if (PrivatBankMerchantId.Length != 0) hash ^= PrivatBankMerchantId.GetHashCode();
       if (ABankMerchantId.Length != 0) hash ^= ABankMerchantId.GetHashCode();
       if (_unknownFields != null) {
@@ -345,7 +345,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
         output.WriteRawTag(90);
         output.WriteString(CheckBoxGoodName);
       }
-      if (PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Unspecified) {
+      if (PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Undefined) {
         output.WriteRawTag(96);
         output.WriteEnum((int) PosBankImplementation);
       }
@@ -399,7 +399,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
       if (CheckBoxGoodName.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(CheckBoxGoodName);
       }
-      if (PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Unspecified) {
+      if (PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Undefined) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) PosBankImplementation);
       }
       if (PrivatBankMerchantId.Length != 0) {
@@ -453,7 +453,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
       if (other.CheckBoxGoodName.Length != 0) {
         CheckBoxGoodName = other.CheckBoxGoodName;
       }
-      if (other.PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Unspecified) {
+      if (other.PosBankImplementation != global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.Undefined) {
         PosBankImplementation = other.PosBankImplementation;
       }
       if (other.PrivatBankMerchantId.Length != 0) {

@@ -224,11 +224,11 @@ public sealed class SalesChartResponse : Google.Protobuf.IMessage<SalesChartResp
         Google.Protobuf.FieldCodec.ForMessage(10, SalesChartSeries.Parser);
 
 
-    private static readonly Google.Protobuf.FieldCodec<BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning> _repeated_warnings_codec
-        = Google.Protobuf.FieldCodec.ForMessage(810, BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning.Parser);
+    private static readonly Google.Protobuf.FieldCodec<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning> _repeated_warnings_codec
+        = Google.Protobuf.FieldCodec.ForMessage(810, global::BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning.Parser);
 
-    private static readonly Google.Protobuf.FieldCodec<BRIRAREN.Libs.Protos.Common.Protos.ResponseError> _repeated_errors_codec
-        = Google.Protobuf.FieldCodec.ForMessage(818, BRIRAREN.Libs.Protos.Common.Protos.ResponseError.Parser);
+    private static readonly Google.Protobuf.FieldCodec<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseError> _repeated_errors_codec
+        = Google.Protobuf.FieldCodec.ForMessage(818, global::BRIRAREN.Libs.Protos.Common.Protos.ResponseError.Parser);
 
     private Google.Protobuf.UnknownFieldSet _unknownFields;
 
@@ -250,10 +250,10 @@ public sealed class SalesChartResponse : Google.Protobuf.IMessage<SalesChartResp
     private EnumSalesChartBucket bucket_;
     private long asOfEventId_;
     private Google.Protobuf.WellKnownTypes.Timestamp serverTimeUtc_;
-    private readonly Google.Protobuf.Collections.RepeatedField<BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning> warnings_ =
-        new Google.Protobuf.Collections.RepeatedField<BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning>();
-    private readonly Google.Protobuf.Collections.RepeatedField<BRIRAREN.Libs.Protos.Common.Protos.ResponseError> errors_ =
-        new Google.Protobuf.Collections.RepeatedField<BRIRAREN.Libs.Protos.Common.Protos.ResponseError>();
+    private readonly Google.Protobuf.Collections.RepeatedField<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning> warnings_ =
+        new Google.Protobuf.Collections.RepeatedField<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning>();
+    private readonly Google.Protobuf.Collections.RepeatedField<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseError> errors_ =
+        new Google.Protobuf.Collections.RepeatedField<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseError>();
 
     [System.Diagnostics.DebuggerNonUserCode, System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static Google.Protobuf.MessageParser<SalesChartResponse> Parser => _parser;
@@ -333,10 +333,10 @@ public sealed class SalesChartResponse : Google.Protobuf.IMessage<SalesChartResp
     }
 
     [System.Diagnostics.DebuggerNonUserCode, System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public Google.Protobuf.Collections.RepeatedField<BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning> Warnings => warnings_;
+    public Google.Protobuf.Collections.RepeatedField<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseWarning> Warnings => warnings_;
 
     [System.Diagnostics.DebuggerNonUserCode, System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public Google.Protobuf.Collections.RepeatedField<BRIRAREN.Libs.Protos.Common.Protos.ResponseError> Errors => errors_;
+    public Google.Protobuf.Collections.RepeatedField<global::BRIRAREN.Libs.Protos.Common.Protos.ResponseError> Errors => errors_;
 
     [System.Diagnostics.DebuggerNonUserCode, System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) => Equals(other as SalesChartResponse);

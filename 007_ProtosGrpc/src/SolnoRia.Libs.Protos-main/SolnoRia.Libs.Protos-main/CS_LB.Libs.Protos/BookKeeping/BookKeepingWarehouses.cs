@@ -71,7 +71,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
 
     /// <summary>Field number for the "TransactionType" field.</summary>
     public const int TransactionTypeFieldNumber = 3;
-    private global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType transactionType_ = global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.UnknownTransactionType;
+    private global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType transactionType_ = global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.Undefined;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType TransactionType {
@@ -248,7 +248,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
     public override int GetHashCode() {
       int hash = 1;
       if (GoodsReceiptDocumentId != 0) hash ^= GoodsReceiptDocumentId.GetHashCode();
-      if (TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.UnknownTransactionType) hash ^= TransactionType.GetHashCode();
+      if (TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.Undefined) hash ^= TransactionType.GetHashCode();
       if (WarehouseId != 0) hash ^= WarehouseId.GetHashCode();
       if (SourceWarehouseId != 0) hash ^= SourceWarehouseId.GetHashCode();
       if (ExternalDocumentNumber.Length != 0) hash ^= ExternalDocumentNumber.GetHashCode();
@@ -285,7 +285,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
         output.WriteRawTag(8);
         output.WriteInt32(GoodsReceiptDocumentId);
       }
-      if (TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.UnknownTransactionType) {
+      if (TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.Undefined) {
         output.WriteRawTag(24);
         output.WriteEnum((int) TransactionType);
       }
@@ -342,7 +342,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
       if (GoodsReceiptDocumentId != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(GoodsReceiptDocumentId);
       }
-      if (TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.UnknownTransactionType) {
+      if (TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.Undefined) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TransactionType);
       }
       if (WarehouseId != 0) {
@@ -391,7 +391,7 @@ namespace BRIRAREN.Libs.Protos.BookKeeping {
       if (other.GoodsReceiptDocumentId != 0) {
         GoodsReceiptDocumentId = other.GoodsReceiptDocumentId;
       }
-      if (other.TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.UnknownTransactionType) {
+      if (other.TransactionType != global::BRIRAREN.Libs.Protos.Common.Protos.EnumAssetTransactionType.Undefined) {
         TransactionType = other.TransactionType;
       }
       if (other.WarehouseId != 0) {

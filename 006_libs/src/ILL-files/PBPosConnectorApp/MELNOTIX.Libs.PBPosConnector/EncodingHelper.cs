@@ -17,12 +17,11 @@ internal static class EncodingHelper
     {
         Utf8Strict = new UTF8Encoding(encoderShouldEmitUTF8Identifier: false,
                                       throwOnInvalidBytes: true);
+        try { Encoding.RegisterProvider(CodePagesEncodingProvider.Instance); }
+        catch { /* вже зареєстровано */ }
         Cp1251 = Encoding.GetEncoding(1251);
         Koi8u = Encoding.GetEncoding("koi8-u");
         Ibm866 = Encoding.GetEncoding(866);
-
-        try { Encoding.RegisterProvider(CodePagesEncodingProvider.Instance); }
-        catch { /* вже зареєстровано */ }
     }
 
     public static string DecodeBest(byte[] data)

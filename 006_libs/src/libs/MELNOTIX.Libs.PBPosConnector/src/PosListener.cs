@@ -100,7 +100,7 @@ public sealed class PosListener : IAsyncDisposable
                 continue;
             }
 
-            PosMessage respPm;
+            object respPm;
             try
             {
                 IPosCommandHandler? h = _handlers.FirstOrDefault(h => h.CanHandle(posRequest!.Method));
@@ -110,7 +110,13 @@ public sealed class PosListener : IAsyncDisposable
                 }
                 else
                 {
-                    respPm = (PosMessage)await h.HandleAsync(posRequest!, ct);
+                    object request = posRequest!.Method.ToLowerInvariant() switch
+                    {
+                        "purchase" => JsonSerializer.Deserialize<PurchaseRequest>(raw)!,
+                        "refund" => JsonSerializer.Deserialize<RefundRequest>(raw)!,
+                        _ => posRequest!
+                    };
+                    respPm = await h.HandleAsync(request, ct);
                 }
             }
             catch (Exception ex)
@@ -121,9 +127,9 @@ public sealed class PosListener : IAsyncDisposable
         }
     }
 
-    private Task SafeSend(PosMessage msg, CancellationToken ct)
+    private Task SafeSend(object msg, CancellationToken ct)
     {
-        string json = msg.ToJson();
+        string json = JsonSerializer.Serialize(msg);
         _log.Enqueue("TX:" + json);
         return _transport.SendAsync(json, ct);
     }

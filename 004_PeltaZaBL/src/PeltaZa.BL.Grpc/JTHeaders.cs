@@ -16,7 +16,7 @@ public sealed class JTHeaders
         _metadata = new Metadata
         {
             { "x-language", languageCode },
-            { "x-country", UserSettings.UserSettingsManager.CountryCode },
+            { "x-country", Common.UserSettings.UserSettingsManager.CountryCode },
             { "x-client-version", "1,0" },
             { "x-user-agent", "PeltaZa UI" },
             { "Authorization", "Bearer " + (sessionId ?? string.Empty) },

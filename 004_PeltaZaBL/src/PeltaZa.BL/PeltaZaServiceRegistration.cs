@@ -22,6 +22,7 @@ using PeltaZa.BL.Grpc.Notifications;
 using PeltaZa.BL.Grpc.Reports;
 using PeltaZa.BL.Grpc.Global;
 using PeltaZa.BL.RequestWrappers;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;

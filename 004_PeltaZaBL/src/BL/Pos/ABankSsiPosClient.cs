@@ -121,7 +121,7 @@ public sealed class ABankSsiPosClient : IPosClient, IAsyncDisposable
         Outcome = result.Outcome switch
         {
             SsiOutcome.Approved => PosOutcome.Approved,
-            SsiOutcome.ReconciliationRequired => PosOutcome.Unknown,
+            SsiOutcome.Unknown => PosOutcome.Unknown,
             _ => PosOutcome.Declined
         },
         Rrn = result.IsApproved ? result.Rrn : string.Empty,

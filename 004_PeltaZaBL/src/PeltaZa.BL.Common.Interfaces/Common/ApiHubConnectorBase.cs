@@ -42,9 +42,9 @@ public abstract class ApiHubConnectorBase
 
             return response;
         }
-        catch (Grpc.Core.RpcException ex)
+        catch (global::Grpc.Core.RpcException ex)
         {
-            if (ex.StatusCode == Grpc.Core.StatusCode.Unauthenticated)
+            if (ex.StatusCode == global::Grpc.Core.StatusCode.Unauthenticated)
             {
                 // Perform UnAuthorized logic.
                 UxWarningsManagerConnector.UnAuthenticateAction.Invoke();

@@ -47,14 +47,14 @@ public static class UserPermissionsManager
             return;
         }
 
-        if (userPermissions.Contains(EnumUserPermission.CashDeskControlPaidDeposit))
+        if (userPermissions.Contains(EnumUserPermission.CashDesksCashInPerform))
         {
-            userPermissions.Remove(EnumUserPermission.CashDeskControlPaidDeposit);
+            userPermissions.Remove(EnumUserPermission.CashDesksCashInPerform);
         }
 
-        if (userPermissions.Contains(EnumUserPermission.CashDeskControlPaidClearing))
+        if (userPermissions.Contains(EnumUserPermission.CashDesksCashOutPerform))
         {
-            userPermissions.Remove(EnumUserPermission.CashDeskControlPaidClearing);
+            userPermissions.Remove(EnumUserPermission.CashDesksCashOutPerform);
         }
     }
 }

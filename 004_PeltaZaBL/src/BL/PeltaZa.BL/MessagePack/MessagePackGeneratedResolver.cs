@@ -539,7 +539,7 @@ namespace MessagePack
             }
         }
 
-        internal class LB
+        internal class BRIRAREN
         {
             internal class Libs
             {

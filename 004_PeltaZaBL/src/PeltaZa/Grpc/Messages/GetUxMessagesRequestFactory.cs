@@ -1,5 +1,6 @@
 using PeltaZa.BL.Common.UserSettings;
 using PeltaZa.BL.Exceptions;
+using BRIRAREN.Libs.Protos.Api;
 using MELNOTIX.Libs.Common.Logging;
 using System;
 using System.Reflection;

@@ -1,4 +1,5 @@
 using Grpc.Net.Client;
+using BRIRAREN.Libs.Protos.Api;
 using static BRIRAREN.Libs.Protos.Api.MessagesService;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Messages;

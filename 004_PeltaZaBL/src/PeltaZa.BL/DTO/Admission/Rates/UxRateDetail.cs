@@ -29,7 +29,7 @@ namespace PeltaZa.BL.DTO.Admission.Rates
 
         private int _rentalKitId;
 
-        private EnumVisitType _visitType = EnumVisitType.ClockInToClockIn;
+        private EnumVisitType _visitType = EnumVisitType.Enter;
 
         private string _rentalKitName;
 
@@ -135,7 +135,7 @@ namespace PeltaZa.BL.DTO.Admission.Rates
         {
             get
             {
-                if (VisitType == EnumVisitType.PackageBased)
+                if (VisitType == EnumVisitType.Time)
                 {
                     // AmountInVisit is stored in seconds (e.g. 14400 = 4 hours)
                     var timeSpan = TimeSpan.FromSeconds(Math.Max(0, AmountInVisit));

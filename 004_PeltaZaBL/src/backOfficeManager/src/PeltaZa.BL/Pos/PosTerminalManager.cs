@@ -55,7 +55,7 @@ namespace PeltaZa.BL.Pos
         /// <summary>
         /// The company has the bank implementation enabled - a terminal operation is permitted.
         /// </summary>
-        public static bool IsAllowed => Implementation != EnumPosBankImplementation.None;
+        public static bool IsAllowed => Implementation != EnumPosBankImplementation.Undefined;
 
         /// <summary>
         /// The terminal settings of this computer are filled in.
@@ -87,7 +87,7 @@ namespace PeltaZa.BL.Pos
         /// </summary>
         public static async Task ApplyAsync(UxPosTerminalSettings settings)
         {
-            EnumPosBankImplementation implementation = settings?.PosBankImplementation ?? EnumPosBankImplementation.None;
+            EnumPosBankImplementation implementation = settings?.PosBankImplementation ?? EnumPosBankImplementation.Undefined;
             string merchantId = settings?.MerchantId?.Trim() ?? string.Empty;
             _logger.Info($"PosTerminalManager.ApplyAsync: settings from the server: " +
                          $"implementation={implementation}, merchantId='{merchantId}' " +

@@ -31,7 +31,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Users
             .ForMember(x => x.UserStatus, m => m.MapFrom(y => (EnumUserStatus)y.UserStatus))
             .ForMember(x => x.UserAvatar, m => m.MapFrom(y => y.UserAvatar ?? string.Empty))
             .ForMember(x => x.LanguageCode, m => m.MapFrom(y => y.LanguageCode ?? string.Empty))
-            .ForMember(x => x.UserPermissions, m => m.MapFrom(y => permissionTypeWrapper.GetEnumWrapperList((EnumUserPermission)y.UserPermissions)))
+            .ForMember(x => x.UserPermissions, m => m.MapFrom(y => permissionTypeWrapper.MapFrom(y.UserPermissions)))
             .ForMember(x => x.CreatedTime, m => m.MapFrom(y => y.CreatedTime));
         }
     }

@@ -22,7 +22,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Session
                 .ForMember(x => x.IsSaleEligible, m => m.MapFrom(y => y.IsSaleEligible))
                 .ForMember(x => x.NumberOfUsers, m => m.MapFrom(y => y.NumberOfUsers))
                 .ForMember(x => x.GroupPermissions, m => m.MapFrom(y => y.GroupPermissions))
-                .ForMember(x => x.UserType, m => m.MapFrom(y => enumWrapper.Map((EnumUserType)y.UserType)))
+                .ForMember(x => x.UserType, m => m.MapFrom(y => enumWrapper.MapFrom((EnumUserType)y.UserType)))
                 .ForMember(x => x.Branch, m => m.MapFrom(y => idBranchWrapper.Map(BranchesRepository.Instance.Get(y.BranchId))));
         }
     }

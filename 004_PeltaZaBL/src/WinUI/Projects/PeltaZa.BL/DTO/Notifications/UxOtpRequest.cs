@@ -13,6 +13,6 @@ namespace PeltaZa.BL.DTO.Notifications
         public EnumNotificationChanelType NotificationChanelType { get; set; }
 
         [ProtoMember(3)]
-        public EnumOtpActionType OtpActionType { get; set; } = EnumOtpActionType.Login;
+        public EnumOtpActionType OtpActionType { get; set; } = EnumOtpActionType.TwoFactorAuth;
     }
 }

@@ -56,7 +56,7 @@ namespace PeltaZa.BL.DTO.BookKeeping.Grd
             {
                 SetField(ref _quantity, value);
 
-                if(AssetUnitType == EnumAssetUnitType.Units)
+                if(AssetUnitType == EnumAssetUnitType.Unit)
                 {
                     int current = SerialNumbers.Count;
                     int required = (int)_quantity;
@@ -131,7 +131,7 @@ namespace PeltaZa.BL.DTO.BookKeeping.Grd
             get => _generateSerialNumbers;
             set
             {
-                if(AssetUnitType == EnumAssetUnitType.Units)
+                if(AssetUnitType == EnumAssetUnitType.Unit)
                     SetField(ref _generateSerialNumbers, value);
 
                 // Only update the display text, do NOT clear the backing collection

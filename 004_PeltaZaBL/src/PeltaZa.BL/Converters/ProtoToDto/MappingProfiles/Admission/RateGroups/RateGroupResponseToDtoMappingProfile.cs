@@ -1,6 +1,5 @@
 using PeltaZa.BL.DTO.Admission.RateGroups;
 using BRIRAREN.Libs.Protos.Admission;
-using BRIRAREN.Libs.Protos.Sales;
 using Google.Protobuf.Collections;
 using AutoMapper;
 

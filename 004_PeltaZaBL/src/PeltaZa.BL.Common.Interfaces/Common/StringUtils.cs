@@ -1,0 +1,14 @@
+using System.Security.Cryptography;
+using System.Text;
+
+namespace MELNOTIX.Libs.Common.Utils;
+
+public static class StringUtils
+{
+    // 32 hex characters: the MD5 hash of the string.
+    public static string GetHashAsString32(string? value)
+    {
+        byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(value ?? string.Empty));
+        return Convert.ToHexString(hash);
+    }
+}

@@ -45,5 +45,8 @@ public enum EnumPages
     EnumRates,
     EnumCashDesks,
     EnumCompanies,
-    EnumTurnstiles
+    EnumTurnstiles,
+    AccountStatisticsPage,
+    ReportsPage,
+    Users
 }

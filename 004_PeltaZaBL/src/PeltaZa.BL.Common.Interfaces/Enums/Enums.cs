@@ -34,7 +34,8 @@ public enum NavigationRouteItemEnums
     GroupsAndManagement,
     UserPage,
     GroupsAndPermissions_AddGroup,
-    AddBranch
+    AddBranch,
+    Sales
 }
 
 public enum PrinterPageSize

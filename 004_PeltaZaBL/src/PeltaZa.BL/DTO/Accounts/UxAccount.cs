@@ -61,5 +61,8 @@ namespace PeltaZa.BL.DTO.Accounts
 
         [ProtoMember(18)]
         public EnumAccountStatus AccountStatus { get; set; }
+
+        // The account has an identifier (card) that is not deleted
+        public bool HasCard => AccountIdentifiers?.Exists(i => i != null && !i.IsDeleted) ?? false;
     }
 }

@@ -19,7 +19,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Users
             CreateMap<User, UxUser>()
             .ForMember(x => x.UserId, m => m.MapFrom(y => y.UserId))
             .ForMember(x => x.UserName, m => m.MapFrom(y => y.Username ?? string.Empty))
-            .ForMember(x => x.UserType, m => m.MapFrom(y => (EnumUserType)y.UserType))
+            .ForMember(x => x.UserType, m => m.MapFrom(y => new UxEnumWrapper<EnumUserType>().MapFrom((EnumUserType)y.UserType)))
             .ForMember(x => x.UserGroup, m => m.MapFrom(f => new IdWrapper
             {
                 Id = f.UserGroupId,
@@ -28,7 +28,7 @@ namespace PeltaZa.BL.Converters.ProtoToDto.MappingProfiles.Users
                 : string.Empty
             }))
             .ForMember(x => x.Person, m => m.MapFrom(y => y.Person))
-            .ForMember(x => x.UserStatus, m => m.MapFrom(y => (EnumUserStatus)y.UserStatus))
+            .ForMember(x => x.UserStatus, m => m.MapFrom(y => new UxEnumWrapper<EnumUserStatus>().MapFrom((EnumUserStatus)y.UserStatus)))
             .ForMember(x => x.UserAvatar, m => m.MapFrom(y => y.UserAvatar ?? string.Empty))
             .ForMember(x => x.LanguageCode, m => m.MapFrom(y => y.LanguageCode ?? string.Empty))
             .ForMember(x => x.UserPermissions, m => m.MapFrom(y => permissionTypeWrapper.MapFrom(y.UserPermissions)))

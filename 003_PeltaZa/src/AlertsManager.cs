@@ -1,6 +1,5 @@
 using PeltaZa.BL;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.Helpers;
 using PeltaZa.BL.Repository;
 using System;
 using System.Threading;

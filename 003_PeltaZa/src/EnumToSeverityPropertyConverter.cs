@@ -24,7 +24,7 @@ internal class EnumToSeverityPropertyConverter : IValueConverter
                 case EnumInfoMessageType.Warning:
                     return InfoBarSeverity.Warning;
 
-                case EnumInfoMessageType.Information:
+                case EnumInfoMessageType.Info:
                     return InfoBarSeverity.Informational;
 
                 case EnumInfoMessageType.Success:

@@ -13,7 +13,7 @@ internal static class FontsController
 
     public static ICollection<FontFamily> GetAllFonts()
     {
-        return Fonts.GetFontFamilies(new Uri("pack://application:,,,/"), "./Resources/Fonts/");
+        return System.Windows.Media.Fonts.GetFontFamilies(new Uri("pack://application:,,,/"), "./Resources/Fonts/");
     }
     #endregion Public Methods
 

@@ -1,6 +1,7 @@
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Media;
 using MELNOTIX.Libs.Common.Logging;
 
 namespace PeltaZa.Core;

@@ -13,7 +13,7 @@ internal static class InfoBarHelper
             EnumInfoMessageType.Error => new SymbolIcon(SymbolRegular.ErrorCircle24, 28, filled: false),
             EnumInfoMessageType.Success => new SymbolIcon(SymbolRegular.CheckmarkCircle24, 28, filled: false),
             EnumInfoMessageType.Warning => new SymbolIcon(SymbolRegular.Warning24, 28, filled: false),
-            EnumInfoMessageType.Information => new SymbolIcon(SymbolRegular.Info24, 28, filled: false),
+            EnumInfoMessageType.Info => new SymbolIcon(SymbolRegular.Info24, 28, filled: false),
             _ => new SymbolIcon(SymbolRegular.Info24, 28, filled: false)
         };
     }
@@ -25,7 +25,7 @@ internal static class InfoBarHelper
             EnumInfoMessageType.Error => ControlAppearance.Danger,
             EnumInfoMessageType.Success => ControlAppearance.Success,
             EnumInfoMessageType.Warning => ControlAppearance.Caution,
-            EnumInfoMessageType.Information => ControlAppearance.Info,
+            EnumInfoMessageType.Info => ControlAppearance.Info,
             _ => ControlAppearance.Info
         };
     }

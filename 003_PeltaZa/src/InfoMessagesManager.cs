@@ -4,7 +4,6 @@ using PeltaZa.BL;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Enums;
 using PeltaZa.BL.Repository;
-using PeltaZa.Resources.Properties;
 
 namespace PeltaZa.Handlers.Alerts.InfoMessages;
 

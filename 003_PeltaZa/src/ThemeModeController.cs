@@ -3,12 +3,10 @@ using System.Windows.Media;
 using PeltaZa.BL;
 using PeltaZa.BL.Common.UserSettings;
 using PeltaZa.BL.Enums;
-using PeltaZa.Resources.Properties;
 using Syncfusion.SfSkinManager;
 using Syncfusion.Themes.FluentDark.WPF;
 using Syncfusion.Themes.FluentLight.WPF;
 using Syncfusion.UI.Xaml.Grid;
-using Syncfusion.Windows.Tools;
 using Wpf.Ui.Appearance;
 
 namespace PeltaZa.Handlers.Themes

@@ -1,12 +1,10 @@
 using MELNOTIX.Libs.Common.Extensions;
-using MELNOTIX.Libs.Common.Patterns.Constants;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse.Assets;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.BookKeeping;
 using PeltaZa.BL.RequestWrappers;
-using PeltaZa.Controls.ActionsGridControl;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Controls.SubTabManager;
 using PeltaZa.Navigation;
@@ -19,6 +17,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using EnumAssignmentActionType = PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups.EnumAssignmentActionType;
 
 
 namespace PeltaZa.Pages.AssetGroupsPage
@@ -26,7 +25,7 @@ namespace PeltaZa.Pages.AssetGroupsPage
     /// <summary>
     /// Interaction logic for AssetGroupsPage.xaml
     /// </summary>
-    public partial class AssetGroupsPage : Page, INavigationRoutable
+    internal partial class AssetGroupsPage : Page, INavigationRoutable
     {
         readonly AssetGroupsViewerModel assetGroupsViewerModel;
         readonly VSSubTabItemHeader subTabItemHeader;
@@ -34,8 +33,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
 
         void Register_Search_FetchData_Events()
         {
-            assetGroupsViewerModel.assetGroupsSearchGridControl.FetchDataAsyncFunc = assetGroupsViewerModel.SendAssetGroupsSearchFunc;
-            assetGroupsViewerModel.assetsGridControl.FetchDataAsyncFunc = assetGroupsViewerModel.SendAssetsInGroupSearchFunc;
+            assetGroupsViewerModel.assetGroupsSearchGridControl.SearchFunction = assetGroupsViewerModel.SendAssetGroupsSearchFunc;
+            assetGroupsViewerModel.assetsGridControl.SearchFunction = assetGroupsViewerModel.SendAssetsInGroupSearchFunc;
         }
         void Register_Searchs_ExcutionDone()
         {
@@ -147,8 +146,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
         public async void AssignClicked(object sender, object e)
         {
             var res = Controls.LiteSearchModal.LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(
-                EnumSearchType.Asset,
-                EnumField.AssetCode, GetUxLiteSearchRequest, false);
+                EnumSearchType.Assets,
+                EnumField.AssetName, GetUxLiteSearchRequest, false);
 
             if (res is null || res.Count == 0)
                 return;
@@ -165,7 +164,7 @@ namespace PeltaZa.Pages.AssetGroupsPage
             var request = new UxAssignAssetsToGroupRequest
             {
                 AssetGroupId = selectedUxAssetGroup.AssetGroupId,
-                AssignmentAction = EnumAssignmentActionType.Assign,
+                AssignmentAction = EnumAssignmentActionType.EnumAssign,
                 AssetIds = assetsIds.ToList()
             };
 
@@ -188,7 +187,7 @@ namespace PeltaZa.Pages.AssetGroupsPage
             var request = new UxAssignAssetsToGroupRequest
             {
                 AssetGroupId = selectedUxAssetGroup.AssetGroupId,
-                AssignmentAction = EnumAssignmentActionType.Unassign,
+                AssignmentAction = EnumAssignmentActionType.EnumUnassign,
                 AssetIds = [.. selectedUxAssets.Select(x => x.AssetId)],
             };
 
@@ -216,7 +215,7 @@ namespace PeltaZa.Pages.AssetGroupsPage
             return new UxSearchRequest()
             {
                 IsLiteSearch = true,
-                Type = EnumSearchType.Asset,
+                Type = EnumSearchType.Assets,
                 SearchCriteria = new UxSearchCriteria()
                 {
                     Filter = new UxFilterGroup()
@@ -226,14 +225,14 @@ namespace PeltaZa.Pages.AssetGroupsPage
                         [
                             new UxFieldFilter()
                             {
-                                Field = EnumField.AssetCode,
-                                Operator = EnumOperator.SearchLike,
+                                Field = EnumField.AssetName,
+                                Operator = EnumOperator.Like,
                                 Values = [searchGridControlPatternInfo.SearchPattern],
                             },
                             new UxFieldFilter()
                             {
                                 Field = EnumField.AssetGroupId,
-                                Operator = EnumOperator.IsNull,
+                                Operator = EnumOperator.NotEqual,
                                 Values = [selectedUxAssetGroup.AssetGroupId.ToString()],
                             },
                         ],
@@ -248,8 +247,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
                     [
                         new UxFieldSortOrder
                         {
-                            Field = EnumField.AssetCode,
-                            SortDirection = EnumSortDirection.Default,
+                            Field = EnumField.AssetName,
+                            SortDirection = EnumSortDirection.Undefined,
                         },
                     ],
                 },
@@ -263,7 +262,7 @@ namespace PeltaZa.Pages.AssetGroupsPage
             var uxSearchRequest = new UxSearchRequest()
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.AssetGroup,
+                Type = EnumSearchType.AssetGroups,
                 SearchCriteria = new UxSearchCriteria()
                 {
                     Filter = new UxFilterGroup()
@@ -272,8 +271,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
                         [
                             new UxFieldFilter
                             {
-                                Field = EnumField.AssetGroupFullCode,
-                                Operator = EnumOperator.SearchLike,
+                                Field = EnumField.AssetGroupName,
+                                Operator = EnumOperator.Like,
                                 Values = [searchGridControlPatternInfo.SearchPattern]
                             }
                         ],
@@ -288,8 +287,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
                     FieldSortOrder = [
                         new UxFieldSortOrder
                         {
-                            Field = EnumField.AssetGroupFullCode,
-                            SortDirection = EnumSortDirection.Default
+                            Field = EnumField.AssetGroupName,
+                            SortDirection = EnumSortDirection.Undefined
                         }
                     ]
 
@@ -304,7 +303,7 @@ namespace PeltaZa.Pages.AssetGroupsPage
             var uxSearchRequest = new UxSearchRequest()
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.Asset,
+                Type = EnumSearchType.Assets,
                 SearchCriteria = new UxSearchCriteria()
                 {
                     Filter = new UxFilterGroup()
@@ -315,13 +314,13 @@ namespace PeltaZa.Pages.AssetGroupsPage
                             new UxFieldFilter
                             {
                                 Field = EnumField.AssetGroupId,
-                                Operator = EnumOperator.SingleEqual,
+                                Operator = EnumOperator.Equal,
                                 Values = [selectedUxAssetGroup.AssetGroupId.ToString()],
                             },
                             new UxFieldFilter
                             {
-                                Field = EnumField.AssetCode,
-                                Operator = EnumOperator.SearchLike,
+                                Field = EnumField.AssetName,
+                                Operator = EnumOperator.Like,
                                 Values = [searchGridControlPatternInfo.SearchPattern]
                             }
                         ],
@@ -336,8 +335,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
                     FieldSortOrder = [
                         new UxFieldSortOrder
                         {
-                            Field = EnumField.AssetCode,
-                            SortDirection = EnumSortDirection.Default
+                            Field = EnumField.AssetName,
+                            SortDirection = EnumSortDirection.Undefined
                         }
                     ]
 

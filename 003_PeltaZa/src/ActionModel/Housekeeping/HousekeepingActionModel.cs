@@ -96,8 +96,8 @@ namespace PeltaZa.ActionModel.Cashier
         {
             //show LiteSearchModalController
             var selectedRateGroup = LiteSearchModalController.ShowLightSearchWindowDialog<BL.DTO.Search.UxLiteSearchItem>(
-                BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.RateGroup,
-                BRIRAREN.Libs.Protos.Common.Protos.EnumField.Name,
+                BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.RateGroups,
+                BRIRAREN.Libs.Protos.Common.Protos.EnumField.RateGroupName,
                 null,
                 false);
 
@@ -134,11 +134,11 @@ namespace PeltaZa.ActionModel.Cashier
             }
             if (!IsSellingTypeEnabled)
             {
-                uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid;
+                uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Undefined;
             }
             if (!IsActivationTypeEnabled)
             {
-                uxRate.ActivationType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid;
+                uxRate.ActivationType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Undefined;
             }
             if (!IsPriceEnabled)
             {
@@ -168,7 +168,7 @@ namespace PeltaZa.ActionModel.Cashier
             }
             catch { }
 
-            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Invalid)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Undefined)
             {
                 // Until a specific rate type is chosen, keep most editors disabled
                 IsDurationValueEnabled = false;
@@ -181,7 +181,7 @@ namespace PeltaZa.ActionModel.Cashier
                 IsCloseDateEnabled = true;
                 IsAssetSelectionEnabled = false;
             }
-            else if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.AssetRate)
+            else if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Asset)
             {
                 IsDurationValueEnabled = true; // required for AssetRate
                 IsSellingTypeEnabled = false; // not applicable for AssetRate
@@ -195,8 +195,8 @@ namespace PeltaZa.ActionModel.Cashier
             }
             else
             {
-                bool isSessionRate = uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.SessionRate;
-                bool isRechargablePrepaidRate = uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.RechargablePrepaidRate;
+                bool isSessionRate = uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Rate;
+                bool isRechargablePrepaidRate = uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Subscription;
                 // Non AssetRate rates
                 IsDurationValueEnabled = true; // required for all
                 IsSellingTypeEnabled = !isRechargablePrepaidRate; // not applicable for RechargablePrepaidRate
@@ -211,14 +211,14 @@ namespace PeltaZa.ActionModel.Cashier
                 if (isSessionRate)
                 {
                     // SessionRate specifics
-                    uxRate.ActivationType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Access;
+                    uxRate.ActivationType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Visit;
                     // Keep SellingType disabled (not selectable)
-                    uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Purchase;
+                    uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Sell;
                     IsSellingTypeEnabled = false;
                 }
                 else if (isRechargablePrepaidRate)
                 {
-                    uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Purchase;
+                    uxRate.SellingType = BRIRAREN.Libs.Admission.EnumStartTriggerType.Sell;
                 }
 
                 // Ensure disabled values are reset for consistency
@@ -239,16 +239,16 @@ namespace PeltaZa.ActionModel.Cashier
             bool datesValid = ((!IsOpenDateEnabled && !IsCloseDateEnabled) || (uxRate.OpenDate < uxRate.CloseDate));
 
             bool enumsValid = true;
-            if (IsDurationTypeEnabled && uxRate.DurationType == BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Invalid)
+            if (IsDurationTypeEnabled && uxRate.DurationType == BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Undefined)
                 enumsValid = false;
-            if (IsSellingTypeEnabled && uxRate.SellingType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid)
+            if (IsSellingTypeEnabled && uxRate.SellingType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Undefined)
                 enumsValid = false;
-            if (IsActivationTypeEnabled && uxRate.ActivationType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid)
+            if (IsActivationTypeEnabled && uxRate.ActivationType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Undefined)
                 enumsValid = false;
 
             bool rateGroupValid = uxRate.RateGroupId != 0;
 
-            CanSave = (uxRate.RateType != BRIRAREN.Libs.Admission.EnumRateType.Invalid)
+            CanSave = (uxRate.RateType != BRIRAREN.Libs.Admission.EnumRateType.Undefined)
                 && !string.IsNullOrWhiteSpace(uxRate.Name)
                 && (!IsPriceEnabled || uxRate.Price > 0)
                 && datesValid
@@ -276,7 +276,7 @@ namespace PeltaZa.ActionModel.Cashier
             if (uxRate == null)
                 return false;
 
-            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Invalid)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Undefined)
                 return false;
 
             if (string.IsNullOrWhiteSpace(uxRate.Name))
@@ -286,15 +286,15 @@ namespace PeltaZa.ActionModel.Cashier
                 return false;
 
             // Rate type specific validations
-            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.AssetRate)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Asset)
             {
                 if (uxRate.AssignedAssetId == 0)
                     return false;
             }
 
-            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.RechargablePrepaidRate)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Subscription)
             {
-                if (uxRate.ActivationType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Invalid)
+                if (uxRate.ActivationType == BRIRAREN.Libs.Admission.EnumStartTriggerType.Undefined)
                     return false;
 
             }
@@ -302,11 +302,11 @@ namespace PeltaZa.ActionModel.Cashier
             if ((IsOpenDateEnabled || IsCloseDateEnabled) && !(uxRate.OpenDate < uxRate.CloseDate))
                 return false;
 
-            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.AssetRate)
+            if (uxRate.RateType == BRIRAREN.Libs.Admission.EnumRateType.Asset)
             {
                 if (uxRate.OpenDate == default || uxRate.CloseDate == default)
                     return false;
-                if (uxRate.DurationType == BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Invalid)
+                if (uxRate.DurationType == BRIRAREN.Libs.Protos.Common.Protos.EnumTimeDurationType.Undefined)
                     return false;
                 if (uxRate.DurationValue <= 0)
                     return false;

@@ -1,4 +1,3 @@
-using PeltaZa.Controls.UsersController.ModalWindows;
 using System.Windows;
 
 namespace PeltaZa.Controls.AssignUserModal

@@ -3,7 +3,6 @@ using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.DTO.UserGroups;
 using PeltaZa.BL.Grpc.UserGroups;
 using PeltaZa.BL.Repository;
-using PeltaZa.BL.ViewModels;
 using PeltaZa.Controls.SearchGridControl.View;
 using Microsoft.Extensions.DependencyInjection;
 using Syncfusion.UI.Xaml.Grid;
@@ -53,7 +52,7 @@ namespace PeltaZa.Controls.AssignUserModal
             System.Windows.Controls.Grid.SetRow(_titleBar, 0);
 
             // CENTER: grid control
-            _searchGrid = new SearchGridControl<UxUserByUsername>(withMenu: false, EnumPages.NONE);
+            _searchGrid = new SearchGridControl<UxUserByUsername>(isAutoSearch: false, EnumPages.None);
 
             _searchGrid.HideMenu();
             _searchGrid.HideSearch();

@@ -1,4 +1,3 @@
-using PeltaZa.Managers;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,7 @@
 using PeltaZa.Handlers.Themes;
 using System.Windows.Controls.Primitives;
+using System.Windows;
+using UserControl = System.Windows.Controls.UserControl;
 
 namespace PeltaZa.Controls.Popup;
 

@@ -1,5 +1,7 @@
 using System.Windows.Input;
 using Wpf.Ui.Controls;
+using System.Windows;
+using UserControl = System.Windows.Controls.UserControl;
 
 namespace PeltaZa.Controls.RightMenuPanel;
 

@@ -7,6 +7,8 @@ using Wpf.Ui.Controls;
 using Wpf.Ui.Input;
 using Border = System.Windows.Controls.Border;
 using Grid = System.Windows.Controls.Grid;
+using System.Windows;
+using UserControl = System.Windows.Controls.UserControl;
 
 namespace PeltaZa.Controls.RightMenuPanel;
 

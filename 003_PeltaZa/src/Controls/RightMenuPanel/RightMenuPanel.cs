@@ -1,5 +1,7 @@
 using System.ComponentModel;
 using Wpf.Ui.Appearance;
+using System.Windows;
+using UserControl = System.Windows.Controls.UserControl;
 
 namespace PeltaZa.Controls.RightMenuPanel;
 

@@ -1,24 +1,15 @@
-using MELNOTIX.Libs.Common.Constants;
 using MELNOTIX.Libs.Common.Logging;
 using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.Repository;
-using PeltaZa.Common;
-using PeltaZa.Common.EventAggregator;
-using PeltaZa.Common.FluentConfigurator;
-using PeltaZa.Common.Users;
-using PeltaZa.Configurations;
 using PeltaZa.Controls;
 using PeltaZa.Controls.AccountConfirmation;
 using PeltaZa.Controls.AddIdentifierDialog;
 using PeltaZa.Controls.Common;
-using PeltaZa.Controls.KeyPad;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Controls.Menu;
 using PeltaZa.Handlers.Alerts.InfoMessages;
-using PeltaZa.MessageBus.Events;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.Users;
 using Microsoft.Extensions.DependencyInjection;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows;
@@ -85,12 +76,12 @@ namespace PeltaZa.Pages.CashDesks
                 };
                 GlobalNavigationManager.NavigateAction("/createguestuseraction", parameters);
             };
-            _btnCreateGuest.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesks };
+            _btnCreateGuest.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesksAccess };
             topMenuStack.AddElement(_btnCreateGuest);
 
             _btnCreateUserFromAccount = new IconicButton(new SymbolIcon(SymbolRegular.PersonBoard24));
             _btnCreateUserFromAccount.IsEnabled = _selectedAccount != null;
-            _btnCreateUserFromAccount.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.Users };
+            _btnCreateUserFromAccount.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.UserAccess };
             _btnCreateUserFromAccount.Clicked += async (_, _) =>
             {
                 try
@@ -166,14 +157,14 @@ namespace PeltaZa.Pages.CashDesks
                 }
                 catch { }
             };
-            _btnEditAccount.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.Users };
+            _btnEditAccount.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.UserAccess };
             topMenuStack.AddElement(_btnEditAccount);
 
             topMenuStack.AddElement(new MenuStackSeparator());
 
             _btnAdjustAccountBalance = new IconicButton(new SymbolIcon(SymbolRegular.MoneyHand24));
             _btnAdjustAccountBalance.ToolTip = MessagesRepository.Instance.Get("CashDeskView_AdjustBalance");
-            _btnAdjustAccountBalance.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.Permissions };
+            _btnAdjustAccountBalance.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.AccountsUpdate };
             _btnAdjustAccountBalance.IsEnabled = _selectedAccount != null && _isShiftOpen;
             _btnAdjustAccountBalance.Clicked += (_, _) =>
             {
@@ -195,7 +186,7 @@ namespace PeltaZa.Pages.CashDesks
 
              _btnCreateAccountIdentifier = new IconicButton(new SymbolIcon(SymbolRegular.Key24));
             _btnCreateAccountIdentifier.ToolTip = MessagesRepository.Instance.Get("CashDeskView_CreateAccountIdentifier");
-            _btnCreateAccountIdentifier.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesk_Full };
+            _btnCreateAccountIdentifier.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.AccountIdentifierOverrideCreate };
             _btnCreateAccountIdentifier.IsEnabled = _selectedAccount != null;
             _btnCreateAccountIdentifier.Clicked += (_, _) =>
             {
@@ -216,7 +207,7 @@ namespace PeltaZa.Pages.CashDesks
 
             _btnResetBalance = new IconicButton(new SymbolIcon(SymbolRegular.ArrowReset24));
             _btnResetBalance.ToolTip = MessagesRepository.Instance.Get("CashDeskView_ResetBalance");
-            _btnResetBalance.Tag = new ElementTagDataModel { AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.AdminResetBonus };
+            _btnResetBalance.Tag = new ElementTagDataModel { AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.BranchAdmin };
             _btnResetBalance.Clicked += (_, _) =>
             {
                 try
@@ -238,7 +229,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 IsEnabled = _selectedAccount != null && _isShiftOpen,
                 ToolTip = MessagesRepository.Instance.Get("AccountConfirmation_Button_Tooltip") ?? "Confirm account",
-                Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.Users }
+                Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.UserAccess }
             };
             _btnConfirmAccount.Clicked += async (_, _) =>
             {
@@ -301,9 +292,9 @@ namespace PeltaZa.Pages.CashDesks
 
             _btnCashIn = new IconicButton(new SymbolIcon(SymbolRegular.ArrowDownload24)) { IsEnabled = _isShiftOpen };
             _btnCashIn.ToolTip = MessagesRepository.Instance.Get("CashDeskView_CashIn");
-            _btnCashIn.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesk_Manage };
+            _btnCashIn.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesksCashInPerform };
             _btnCashOut = new IconicButton(new SymbolIcon(SymbolRegular.ArrowUpload24)) { IsEnabled = _isShiftOpen };
-            _btnCashOut.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesk_CashOut };
+            _btnCashOut.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CashDesksCashOutPerform };
             _btnCashOut.ToolTip = MessagesRepository.Instance.Get("CashDeskView_CashOut");
             _btnCashIn.Clicked += async (_, _) =>
             {
@@ -315,7 +306,7 @@ namespace PeltaZa.Pages.CashDesks
                     var dialog = new PeltaZa.Controls.AddIdentifierDialog.NumberBoxDialog(
                         MessagesRepository.Instance.Get("CashDeskView_CashInDialogTitle"),
                         MessagesRepository.Instance.Get("CashDeskView_EnterAmount"),
-                        initialValue: 0);
+                        min: 0);
 
                     if (dialog.ShowDialog() != true || dialog.Result == null || dialog.Result <= 0)
                         return;
@@ -341,7 +332,7 @@ namespace PeltaZa.Pages.CashDesks
                     var dialog = new PeltaZa.Controls.AddIdentifierDialog.NumberBoxDialog(
                         MessagesRepository.Instance.Get("CashDeskView_CashOutDialogTitle"),
                         MessagesRepository.Instance.Get("CashDeskView_EnterAmount"),
-                        initialValue: 0);
+                        min: 0);
 
                     if (dialog.ShowDialog() != true || dialog.Result == null || dialog.Result <= 0)
                         return;
@@ -374,71 +365,7 @@ namespace PeltaZa.Pages.CashDesks
             _btnCloseShift.ToolTip = MessagesRepository.Instance.Get("CashDeskView_CloseShift");
             topMenuStack.AddElement(_btnOpenShift);
 
-            _btnCloseShift.Clicked += async (_, _) =>
-            {
-                try
-                {
-                    // Prevent closing a shift if there are unpaid sessions in the center grid.
-                    if (_centerSummaryItems.Any(x => x != null && string.Equals(x.RowType, "Item", StringComparison.OrdinalIgnoreCase)))
-                    {
-                        var msg = MessagesRepository.Instance.Get("CashDeskView_CloseShift_HasItemsInGrid")
-                                  ?? "Please pay all active sessions before closing the shift.";
-                        InfoMessagesManager.AddError(
-                            MessagesRepository.Instance.Get("ActionResult_Question")!,
-                            msg);
-                        return;
-                    }
-
-                    var response = await _model.CloseCashDeskShiftAsync(false).ConfigureAwait(false);
-                    if (response != null && response.IsSceWarn)
-                    {
-                        var messageBoxResult = CreateMessageBox(_model.SceWarningMessages);
-                        if (messageBoxResult == System.Windows.MessageBoxResult.Yes)
-                        {
-                            response = await _model.CloseCashDeskShiftAsync(true).ConfigureAwait(false);
-                        }
-                        else
-                        {
-                            return;
-                        }
-                    }
-
-
-                    if (response != null && response.ResponseResult.IsSuccess)
-                    {
-                        _isShiftOpen = false;
-                        UserSessionInfoRepository.Instance.CashDeskShiftId = 0;
-                        UserSessionInfoRepository.Instance.SelectedUxAccount = null;
-                        _model.SetSearchHintSessionsFInal();
-                        _currentActionMode = ActionMode.SelectUser;
-                        _model.ClearBottomCartAll();
-
-                        // Navigate to close shift report
-                        var parameters = new List<KeyValuePair<string, object>>
-                        {
-                            new KeyValuePair<string, object>("NavigationDestination", NavigationDestination.cashdesk),
-                            new KeyValuePair<string, object>("Data", response),
-                            new KeyValuePair<string, object>("AutoClosed", false)
-                        };
-                        GlobalNavigationManager.NavigateAction("/reportview", parameters);
-
-                        _model.CurrentAccountAdmitStartedList.Clear();
-
-                    }
-                }
-                catch (Exception ex)
-                {
-                    _logger.Error($"CloseShift failed: {ex.GetType().Name}: {ex.Message}", ex);
-                }
-                finally
-                {
-                    _isShiftOpen = false;
-                    UpdateControlsEnabled();
-                    _centerSummaryItems
-                           .FirstOrDefault(x => string.Equals(x.RowType, "Totals", StringComparison.OrdinalIgnoreCase))
-                           ?.Reset();
-                }   
-            };
+            _btnCloseShift.Clicked += (_, _) => OnCloseShiftClickAsync();
             topMenuStack.AddElement(_btnCloseShift);
 
 
@@ -507,7 +434,7 @@ namespace PeltaZa.Pages.CashDesks
 
                 if (_btnIsActiveIndicator != null)
                     _btnIsActiveIndicator.Visibility = (account?.AccountStatus == BRIRAREN.Libs.Accounts.EnumAccountStatus.Active ||
-                                                        account?.AccountStatus == BRIRAREN.Libs.Accounts.EnumAccountStatus.Guest)
+                                                        account?.AccountStatus == BRIRAREN.Libs.Accounts.EnumAccountStatus.PendingKyc)
                         ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 
                 if (_btnIsMainIndicator != null)

@@ -21,7 +21,6 @@ using PeltaZa.Controls.AddIdentifierDialog;
 using PeltaZa.Handlers.Alerts.InfoMessages;
 using PeltaZa.Navigation;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.CashDesks.SubPages.EnterIdentifierManually;
 using MELNOTIX.Libs.Common.Logging;
 using BRIRAREN.Libs.Admission;
 using BRIRAREN.Libs.BookKeeping;
@@ -75,7 +74,7 @@ namespace PeltaZa.Pages.CashDesks
             CreateCenterButtonsPanel();
             CreateBottomPanel();
             CreateRightCalculatorPanel();
-            LoadSessionAccountAsync();
+            SetDefaultAccount();
 
             CashDeskTileClicked += OnCashDeskTileClicked;
             _model.TopLeftItems.CollectionChanged += TopLeftItems_CollectionChanged;
@@ -176,7 +175,7 @@ namespace PeltaZa.Pages.CashDesks
                                 RateId = 0,
                                 Name = prepaymentName,
                                 Price = amount,
-                                RateType = EnumRateType.TimePass
+                                RateType = EnumRateType.Rate
                             };
                             try { _model.RCartRatesList.Add(prepaymentItem); } catch { }
                         }
@@ -213,7 +212,7 @@ namespace PeltaZa.Pages.CashDesks
                             RateId = 0,
                             Name = MessagesRepository.Instance.Get("CashDeskView_PrepaymentItemName"),
                             Price = centerBalance,
-                            RateType = EnumRateType.TimePass
+                            RateType = EnumRateType.Rate
                         };
                         try { _model.RCartRatesList.Add(prepaymentItem); } catch { }
                     }
@@ -454,7 +453,7 @@ namespace PeltaZa.Pages.CashDesks
                 }
 
                 var cashDeskOpenResult = await _model.OpenShiftAsync().ConfigureAwait(true);
-                _isShiftOpen = cashDeskOpenResult.Item1.ActionStatus == EnumCashDeskShiftActionStatusType.Success;
+                _isShiftOpen = cashDeskOpenResult.Item1.ActionStatus == EnumCashDeskShiftActionStatusType.Completed;
                 _logger.Info($"TryOpenShift: the server answered actionStatus={cashDeskOpenResult.Item1.ActionStatus}, needReopen={cashDeskOpenResult.Item2}, shiftOpen={_isShiftOpen}.");
 
                 try
@@ -579,7 +578,7 @@ namespace PeltaZa.Pages.CashDesks
         {
             CardReader.IsHookedByScreen = true;
             AttachCardReaderHandler();
-            TryConsumePendingScan();
+            ApplyScannedCardAccount();
         }
 
         public bool NavigatingAway(string destinationRoute)
@@ -594,7 +593,7 @@ namespace PeltaZa.Pages.CashDesks
             try
             {
                 CardReader.RemoveListeners();
-                CardReader.CardDataReceived += OnGlobalCardScan;
+                CardReader.CardDataReceived += HandleCardReaderInput;
             }
             catch { }
         }
@@ -603,7 +602,7 @@ namespace PeltaZa.Pages.CashDesks
         {
             try
             {
-                CardReader.CardDataReceived -= OnGlobalCardScan;
+                CardReader.CardDataReceived -= HandleCardReaderInput;
             }
             catch { }
         }
@@ -615,7 +614,7 @@ namespace PeltaZa.Pages.CashDesks
 
         private void CheckCashDeskOpenResultActionStatus(EnumCashDeskShiftActionStatusType status, int shiftId)
         {
-            if (status != EnumCashDeskShiftActionStatusType.Success)
+            if (status != EnumCashDeskShiftActionStatusType.Completed)
                 return;
 
             if (_initialShiftId != shiftId)

@@ -332,8 +332,8 @@ namespace PeltaZa.Pages.CreateUserPage
 				var otpRequest = new UxOtpRequest
 				{
 					Recipient = phone,
-					NotificationChanelType = EnumNotificationChanelType.Viber,
-					OtpActionType = EnumOtpActionType.UserRegistration,
+					NotificationChanelType = EnumNotificationChanelType.Sms,
+					OtpActionType = EnumOtpActionType.Registration,
 				};
 
 				var otpResult = await sendOtpService.CallApiHubAsync<UxCommonManageResponse, UxOtpRequest>(otpRequest);

@@ -1,7 +1,6 @@
 using PeltaZa.BL.DTO.Service;
 using PeltaZa.BL.Repository;
 using PeltaZa.BL.Utils;
-using PeltaZa.Controllers.MessageBox;
 using PeltaZa.Controls.MessageBoxes.RequestLogMessageBox;
 using PeltaZa.Converters;
 using PeltaZa.Handlers.Alerts.InfoMessages;

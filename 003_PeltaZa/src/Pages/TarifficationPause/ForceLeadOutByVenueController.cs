@@ -98,7 +98,7 @@ namespace PeltaZa.Pages.TarifficationPause
 						[
 							new UxFieldFilter
 							{
-								Field = EnumField.Status,
+								Field = EnumField.Undefined,
 								Operator = EnumOperator.Equal,
 								Values = [string.Empty]
 							}
@@ -111,7 +111,7 @@ namespace PeltaZa.Pages.TarifficationPause
 					},
 					FieldSortOrder =
 					[
-						new UxFieldSortOrder { Field = EnumField.Status, SortDirection = EnumSortDirection.Ascending }
+						new UxFieldSortOrder { Field = EnumField.Undefined, SortDirection = EnumSortDirection.Asc }
 					]
 				}
 			};

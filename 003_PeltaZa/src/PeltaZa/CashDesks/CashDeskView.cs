@@ -1,30 +1,11 @@
 using PeltaZa.BL;
-using PeltaZa.BL.ValidatorsService;
 using PeltaZa.BL.DTO.Accounts;
-using BRIRAREN.Libs.Protos.Messages;
-using PeltaZa.BL.DTO.Admission.DuraTypes;
 
-using PeltaZa.BL.ErrorHandlingService;
-using PeltaZa.BL.Options;
 using PeltaZa.BL.Pos;
-using PeltaZa.BL.ValidationService;
 using PeltaZa.Controls;
-using PeltaZa.Controls.AccountSelectionForm;
 using PeltaZa.Controls.AddIdentifierDialog;
-using PeltaZa.Controls.CreateAccountForm;
-using PeltaZa.Controls.Dialogs.Input;
-using PeltaZa.Controls.EditAccountForm;
-using PeltaZa.Controls.EntityEditForms;
-using PeltaZa.Controls.EntityShowForms;
-using PeltaZa.Controls.OpenShiftForm;
-using PeltaZa.Controls.OpenShiftForm.Fields;
-using PeltaZa.Controls.PassWord;
-using PeltaZa.Controls.SelectFromShiftsList;
-using PeltaZa.Controls.SelectReceiptReasonForm;
-using PeltaZa.Extensions;
 using PeltaZa.Navigation;
 using PeltaZa.Pages;
-using PeltaZa.Pages.ProductCategories;
 using Microsoft.Extensions.DependencyInjection;
 using OpenCvSharp;
 using Sentry;
@@ -324,78 +305,6 @@ namespace PeltaZa.Pages.CashDesks
         }
         #endregion
 
-        private async Task RefreshSelectedAccountAsync()
-        {
-            try
-            {
-                var accountId = _selectedAccount?.AccountId ?? 0;
-                if (accountId <= 0) return;
-                var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.GetAccountService>();
-                var req = new PeltaZa.BL.DTO.Common.UxCommonIdRequest { Id = accountId };
-                var resp = await service.CallApiHubAsync<PeltaZa.BL.DTO.Accounts.UxAccountsResponse, PeltaZa.BL.DTO.Common.UxCommonIdRequest>(req).ConfigureAwait(true);
-                if (resp != null)
-                {
-                    ApplySelectedAccount(resp.Accounts.FirstOrDefault());
-                }
-            }
-            catch { }
-        }
-
-        private async Task<bool> RegisterReceiptAsync(PeltaZa.BL.DTO.BookKeeping.CashDesk.UxCashDeskReceipt receipt)
-        {
-            if (receipt == null) return false;
-            try
-            {
-                bool success = false;
-                using (var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.BookKeeping.CashDesk.RegisterCashDeskReceiptService>())
-                {
-                    var response = await service.CallApiHubAsync(receipt).ConfigureAwait(true);
-
-                    // Ako cashdesk operacija vraća RRN, razmotri je kao karticu
-                    var rrn = response.Value.RRN ?? string.Empty;
-
-                    if (!string.IsNullOrWhiteSpace(rrn))
-                    {
-
-                        SetPosBusyState(false);
-                        HideOverlay();
-                        _currentActionMode = null;
-                        await ApplyReceiptSideEffectsAsync(receipt).ConfigureAwait(true);
-
-                        success = true;
-                        
-                    }
-                    else
-                    {
-                        // Gotovinska operacija (bez RRN-a)
-                        success = true;
-                    }
-                }
-
-                if (success)
-                {
-                    await RefreshSelectedAccountAsync().ConfigureAwait(true);
-                    return true;
-                }
-
-                return false;
-            }
-            catch (Exception ex)
-            {
-                SentrySdk.CaptureException(ex);
-                try
-                {
-                    TaskDialogHelper.ShowError(
-                        this,
-                        "Greška pri spremanju",
-                        "CashDesk transakcija nije spremljena",
-                        ex.ToString());
-                }
-                catch { /* noop */ }
-                return false;
-            }
-        }
-
         private List<int> GetRateIdsRequiringIdentifier()
         {
             // Pronađi sve rate_id koji zahtijevaju dodavanje identifikatora
@@ -403,7 +312,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 return _model.RCartRatesList?
                     .OfType<PeltaZa.BL.DTO.Admission.Rates.UxRate>()
-                    .Where(r => r != null && r.ReqType == (int)PeltaZa.BL.DTO.Admission.Rates.RateReqType.NewIdRequired)
+                    .Where(r => r != null && r.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.AssignIdentifierToAccount) == true)
                     .Select(r => r.RateId)
                     .Distinct()
                     .ToList() ?? new List<int>();

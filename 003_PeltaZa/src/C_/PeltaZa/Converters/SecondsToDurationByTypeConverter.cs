@@ -27,7 +27,7 @@ namespace PeltaZa.Converters {
             }
 
             // Duration type
-            var durationType = EnumTimeDurationType.Seconds;
+            var durationType = EnumTimeDurationType.Second;
             var tObj = values[1];
             if (tObj is EnumTimeDurationType tEnum) {
                 durationType = tEnum;
@@ -49,12 +49,12 @@ namespace PeltaZa.Converters {
         public static int ConvertSecondsToDuration(int value,
             EnumTimeDurationType durationType) {
             return durationType switch {
-                EnumTimeDurationType.Seconds =>
+                EnumTimeDurationType.Second =>
                     (int)Math.Round((double)value, MidpointRounding.ToPositiveInfinity),
-                EnumTimeDurationType.Minutes => (int)Math.Ceiling(value / 60d),
-                EnumTimeDurationType.Hours => (int)Math.Ceiling(value / 3600d),
-                EnumTimeDurationType.Days => (int)Math.Ceiling(value / 86400d),
-                EnumTimeDurationType.NotSet => 0,
+                EnumTimeDurationType.Minute => (int)Math.Ceiling(value / 60d),
+                EnumTimeDurationType.Hour => (int)Math.Ceiling(value / 3600d),
+                EnumTimeDurationType.Day => (int)Math.Ceiling(value / 86400d),
+                EnumTimeDurationType.Undefined => 0,
                 _ => throw new ArgumentOutOfRangeException(nameof(durationType),
                     $"Unsupported duration type: {durationType}"),
             };

@@ -13,7 +13,7 @@ namespace PeltaZa.UxUtils;
 
 internal static class FrameworkElementsUtils
 {
-    public static List<FrameworkElement> GetAllLogicalChildren(DependencyObject parent)
+    public static List<FrameworkElement> GetAllLogicalChildren(this DependencyObject parent)
     {
         List<FrameworkElement> children = new List<FrameworkElement>();
 
@@ -88,7 +88,7 @@ internal static class FrameworkElementsUtils
             return;
         }
 
-        if (tagData.AccessEnumUserPermission == BRIRAREN.Libs.Sessions.EnumUserPermission.NULL && tagData.AdminLevelPermission == BRIRAREN.Libs.Sessions.EnumUserType.NULL)
+        if (tagData.AccessEnumUserPermission == BRIRAREN.Libs.Sessions.EnumUserPermission.Undefined && tagData.AdminLevelPermission == BRIRAREN.Libs.Sessions.EnumUserType.Undefined)
         {
             return;
         }

@@ -38,7 +38,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
             _grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(3, GridUnitType.Pixel) });
             _grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1.5, GridUnitType.Star) });
             DataContext = _model;
-            _assetGroupsSearchGridControl = new SearchGridControl<UxAssetGroup>(true, EnumPages.AssetGroups);
+            _assetGroupsSearchGridControl = new SearchGridControl<UxAssetGroup>(true, EnumPages.EnumAssetGroups);
             _model.assetGroupsSearchGridControl = _assetGroupsSearchGridControl;
             _assetGroupsSearchGridControl.SearchFunction = _model.SendAssetGroupsSearchFunc;
             _assetGroupsSearchGridControl.SelectedItemsArrayChanged += _model._assetGroupsSearchGridControl_SelectedItemsArrayChanged;
@@ -52,7 +52,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
 
             CreateMenuButtons();
 
-            _assetsGridControl = new SearchGridControl<UxAsset>(true, EnumPages.AssetGroups);
+            _assetsGridControl = new SearchGridControl<UxAsset>(true, EnumPages.EnumAssetGroups);
             _assetsGridControl.SearchFunction = _model.SendAssetsInGroupSearchFunc;
             _assetsGridControl.SelectedItemsArrayChanged += _model._assetsGridControl_SelectedItemsArrayChanged;
             _assetsGridControl.SelectedItemChanged += _model._assetsGridControl_SelectedItemChanged;
@@ -76,7 +76,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
         {
             Controls.IconicButton button = new Controls.IconicButton(new Wpf.Ui.Controls.SymbolIcon(Wpf.Ui.Controls.SymbolRegular.List24, 24));
             button.ToolTip = MessagesRepository.Instance.Get("AssetGroupsView_Assign");
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.WarehouseManage };
             button.Clicked += _model.AssignClicked;
             button.SetBinding(IsEnabledProperty, new Binding("selectedUxAssetGroup") { Converter = new Converters.NullToBoolConverter() });
             _assetsGridControl.AddMenuElement(button);
@@ -90,7 +90,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
             });
             button.ToolTip = MessagesRepository.Instance.Get("AssetGroupsView_UnAssign");
             button.SetBinding(IsEnabledProperty, new Binding("selectedUxAsset") { Converter = new Converters.NullToBoolConverter() });
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.WarehouseManage };
             _assetsGridControl.AddMenuElement(button);
         }
 
@@ -110,7 +110,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
                     new List<KeyValuePair<string, object>> { 
                         new("EditWindowMode", BL.Enums.EnumEditWindowMode.Add) });
             };
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.WarehouseManage };
             _assetGroupsSearchGridControl.AddMenuElement(button);
         }
         private void CreateEditButton()
@@ -127,7 +127,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
                         new("id", _model.selectedUxAssetGroup.AssetGroupId),
                         new("uxAssetGroup_name", _model.selectedUxAssetGroup.Name) }); 
             };
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.WarehouseManage };
         }
         public void NavigatedBack()
         {
@@ -143,7 +143,7 @@ namespace PeltaZa.Pages.AssetGroupsPage.View
             button.ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton");
             _assetGroupsSearchGridControl.AddMenuElement(button);
             button.SetBinding(IsEnabledProperty, new Binding("selectedUxAssetGroup") { Converter = new Converters.NullToBoolConverter() });
-            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.StockCardManagement };
+            button.Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.WarehouseManage };
         }
     }
 }

@@ -1,4 +1,3 @@
-using MELNOTIX.Libs.Common.Ui.Mvvm;
 using MELNOTIX.Libs.Common.Utils;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.Grpc.Admission.Rates;
@@ -106,7 +105,7 @@ internal class AddRateActionView : ListedPage<AddRateActionView.AddRateActionMod
             HorizontalAlignment = HorizontalAlignment.Right
         };
 
-        _saveButton.SetBinding(IsEnabledProperty, new Binding(nameof(ObjectsChangeTracker.HasChanges))
+        _saveButton.SetBinding(IsEnabledProperty, new Binding(nameof(PeltaZa.BL.Common.ObjectsChangeTracker<>.HasChanges))
         {
             Source = _objectsChangeTracker,
             Mode = BindingMode.OneWay
@@ -123,7 +122,7 @@ internal class AddRateActionView : ListedPage<AddRateActionView.AddRateActionMod
                     SellLifecycleAction = _model.Action.Value,
                     IsEnabled = true
                 };
-                var response = await travelerPartyService.CallApiHubAsync(request).ConfigureAwait(true);
+                var response = await travelerPartyService.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxManageRateActionRequest>(request).ConfigureAwait(true);
                 if ((response?.Ids?.FirstOrDefault() ?? 0) != 0)
                 {
                     StopChangeTracker();

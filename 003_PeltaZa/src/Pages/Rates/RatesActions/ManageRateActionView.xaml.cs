@@ -1,5 +1,5 @@
+using PeltaZa.ActionModel.Cashier;
 using PeltaZa.BL.DTO.Admission.Rates;
-using PeltaZa.BL.DTO.Combo;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Enums;
@@ -13,7 +13,6 @@ using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
 using MELNOTIX.Libs.Common.Utils;
 using BRIRAREN.Libs.Admission;
-using BRIRAREN.Libs.ContinentCountryCity;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -91,7 +90,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
     private void AssetSearch_Clicked(object sender, EventArgs e)
     {
         UxLiteSearchItem uxLiteSearchItem = LiteSearchModalController.ShowLightSearchWindowDialog<UxLiteSearchItem>(
-            EnumSearchType.Dynamic, EnumField.ClassicSearch, null, false);
+            EnumSearchType.Assets, EnumField.AssetName, null, false);
 
         if (uxLiteSearchItem == null)
         {
@@ -138,7 +137,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
             VerticalAlignment = VerticalAlignment.Top
         };
 
-        List<f<EnumRateType, string>> list = EnumUtils.ToList<EnumRateType>(true).Select(enumValue => new f<EnumRateType, string>(enumValue, MessagesRepository.Instance.Get($"RateType_{enumValue}"))).ToList();
+        List<ValueDisplayPair<EnumRateType, string>> list = EnumUtils.ToList<EnumRateType>(true).Select(enumValue => new ValueDisplayPair<EnumRateType, string>(enumValue, MessagesRepository.Instance.Get($"RateType_{enumValue}"))).ToList();
         comboBoxRateGroup.ItemsSource = list;
         comboBoxRateGroup.DisplayMemberPath = "Display";
         comboBoxRateGroup.SelectedValuePath = "Value";
@@ -235,7 +234,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
             VerticalAlignment = VerticalAlignment.Top
         };
 
-        List<f<EnumTimeDurationType, string>> list = EnumUtils.ToList<EnumTimeDurationType>().Select(enumValue => new f<EnumTimeDurationType, string>(enumValue, MessagesRepository.Instance.Get($"TimeDurationType_{enumValue}"))).ToList();
+        List<ValueDisplayPair<EnumTimeDurationType, string>> list = EnumUtils.ToList<EnumTimeDurationType>().Select(enumValue => new ValueDisplayPair<EnumTimeDurationType, string>(enumValue, MessagesRepository.Instance.Get($"TimeDurationType_{enumValue}"))).ToList();
         comboBox.ItemsSource = list;
         comboBox.DisplayMemberPath = "Display";
         comboBox.SelectedValuePath = "Value";
@@ -301,7 +300,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
             VerticalAlignment = VerticalAlignment.Top
         };
 
-        List<f<EnumStartTriggerType, string>> list = EnumUtils.ToList<EnumStartTriggerType>().Select(enumValue => new f<EnumStartTriggerType, string>(enumValue, MessagesRepository.Instance.Get($"StartTriggerType_{enumValue}"))).ToList();
+        List<ValueDisplayPair<EnumStartTriggerType, string>> list = EnumUtils.ToList<EnumStartTriggerType>().Select(enumValue => new ValueDisplayPair<EnumStartTriggerType, string>(enumValue, MessagesRepository.Instance.Get($"StartTriggerType_{enumValue}"))).ToList();
         comboBox.ItemsSource = list;
         comboBox.DisplayMemberPath = "Display";
         comboBox.SelectedValuePath = "Value";
@@ -324,7 +323,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
             VerticalAlignment = VerticalAlignment.Top
         };
 
-        List<f<EnumStartTriggerType, string>> list = EnumUtils.ToList<EnumStartTriggerType>().Select(enumValue => new f<EnumStartTriggerType, string>(enumValue, MessagesRepository.Instance.Get($"StartTriggerType_{enumValue}"))).ToList();
+        List<ValueDisplayPair<EnumStartTriggerType, string>> list = EnumUtils.ToList<EnumStartTriggerType>().Select(enumValue => new ValueDisplayPair<EnumStartTriggerType, string>(enumValue, MessagesRepository.Instance.Get($"StartTriggerType_{enumValue}"))).ToList();
         comboBox.ItemsSource = list;
         comboBox.DisplayMemberPath = "Display";
         comboBox.SelectedValuePath = "Value";
@@ -439,7 +438,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
         };
 
         multiBinding.Bindings.Add(new Binding(nameof(ManageRateActionModel.CanSave)) { Source = _model });
-        multiBinding.Bindings.Add(new Binding(nameof(ObjectsChangeTracker.HasChanges)) { Source = _objectsChangeTracker });
+        multiBinding.Bindings.Add(new Binding(nameof(PeltaZa.BL.Common.ObjectsChangeTracker<>.HasChanges)) { Source = _objectsChangeTracker });
 
         _saveButton.SetBinding(IsEnabledProperty, multiBinding);
 
@@ -471,7 +470,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
 
                     break;
 
-                case EnumEditWindowMode.AddNew:
+                case EnumEditWindowMode.Add:
 
                     ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageRateActionView_AddNewRateTitle");
                     _model.uxRate = new UxRate();

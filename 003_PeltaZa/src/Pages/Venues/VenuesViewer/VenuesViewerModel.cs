@@ -36,14 +36,14 @@ internal class VenuesViewerModel : INotifyPropertyChanged
             new()
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.STVenue,
+                Type = EnumSearchType.Venues,
                 SearchCriteria = new()
                 {
                     Filter = new()
                     {
                         Filters = new List<BL.DTO.Search.UxFilter>(1)
                         {
-                            new BL.DTO.Search.UxFieldFilter() { Field = EnumField.StVenuename, Operator = EnumOperator.Wildcard, Values = [searchGridControlPatternInfo.SearchPattern] }
+                            new BL.DTO.Search.UxFieldFilter() { Field = EnumField.VenueName, Operator = EnumOperator.Like, Values = [searchGridControlPatternInfo.SearchPattern] }
                         }
                     },
                     Page = new()
@@ -53,7 +53,7 @@ internal class VenuesViewerModel : INotifyPropertyChanged
                     },
                     FieldSortOrder = new List<BL.DTO.Search.UxFieldSortOrder>(1)
                     {
-                        new() { Field = EnumField.StVenuename, SortDirection = EnumSortDirection.Asc }
+                        new() { Field = EnumField.VenueName, SortDirection = EnumSortDirection.Asc }
                     }
                 }
             }).ConfigureAwait(true);

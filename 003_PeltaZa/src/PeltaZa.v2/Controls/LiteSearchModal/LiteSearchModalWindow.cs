@@ -104,7 +104,7 @@ namespace PeltaZa.Controls.LiteSearchModal
 
         private void CreateMainSearchGridControl()
 		{
-            _searchGridControl = new SearchGridControl<T>(false, PeltaZa.BL.Attributes.EnumPages.L_AVAILABLE_FOR_ROOMS);
+            _searchGridControl = new SearchGridControl<T>(false, PeltaZa.BL.Attributes.EnumPages.LiteSearch);
             _searchGridControl.SearchGridControlPatternInfoChanged +=
 				SearchGridControl_SearchGridControlPatternInfoChanged;
 			_searchGridControl.SelectedItemDoubleClicked += _searchGridControl_SelectedItemDoubleClicked;
@@ -172,7 +172,7 @@ namespace PeltaZa.Controls.LiteSearchModal
             SearchRequestsSender searchRequestSender = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<SearchRequestsSender>();
             UxSearchResult<T> uxSearchResult = await searchRequestSender.SendSearchRequest<T>(uxSearchRequest)
                         .ConfigureAwait(continueOnCapturedContext: true);
-            this._searchGridControl!.Update<T>(uxSearchResult);
+            this._searchGridControl!.Update(uxSearchResult);
         }
 
 		private UxSearchRequest BasicUxLightSearchRequest(SearchGridControlPatternInfo e)
@@ -190,7 +190,7 @@ namespace PeltaZa.Controls.LiteSearchModal
                         new UxFieldFilter
                         {
                             Field = _enumField,
-                            Operator = EnumOperator.StringBeginsWith,
+                            Operator = EnumOperator.StartsWith,
                             Values = new string[] { e.SearchPattern }
                         }
                         }
@@ -205,7 +205,7 @@ namespace PeltaZa.Controls.LiteSearchModal
 						new UxFieldSortOrder()
 						{
 							Field = _enumField,
-							SortDirection = EnumSortDirection.SortAscending
+							SortDirection = EnumSortDirection.Asc
 						}
 					}
                 }

@@ -116,8 +116,8 @@ namespace PeltaZa.Controls.AccountSearchModal
         private void CreateMainSearchGridControl()
         {
             _searchGridControl = new SearchGridControl<UxAccount>(
-                updateSelectedItemsArray: false,
-                pageName: BL.Attributes.EnumPages.Account);
+                isAutoSearch: false,
+                enumPage: BL.Attributes.EnumPages.LiteSearch);
             _searchGridControl.SearchGridControlPatternInfoChanged += SearchGridControl_SearchGridControlPatternInfoChanged;
             _searchGridControl.SelectedItemDoubleClicked += _searchGridControl_SelectedItemDoubleClicked;
             _searchGridControl.VerticalAlignment = VerticalAlignment.Stretch;
@@ -201,10 +201,10 @@ namespace PeltaZa.Controls.AccountSearchModal
                 JoinOperator = BRIRAREN.Libs.Protos.Common.Protos.EnumJoinOperator.Or,
                 Filters = new List<UxFilter>
                  {
-                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.AccountCode, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Contains, pattern),
-                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonFirstName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern),
-                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonLastName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern),
-                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonFatherName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.ContainsInsideWords, pattern)
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.Identifier, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern)
                  }
             };
 
@@ -223,7 +223,7 @@ namespace PeltaZa.Controls.AccountSearchModal
                     {
                         new UxFieldSortOrder
                         {
-                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonFirstName,
+                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName,
                             SortDirection = BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection.Asc
                         },
                     },

@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Wpf.Ui.Controls;
+using DiiaService = PeltaZa.BL.Grpc.Diia.DiiaService;
 
 namespace PeltaZa.Controls.DiiaDocumentDialog;
 
@@ -410,8 +411,8 @@ internal class DiiaDocumentModelDialog
     {
         return status switch
         {
-            EnumDiiaShareStatus.Fail => "DiiaDialog_Track_DecryptFailed.Text",
-            EnumDiiaShareStatus.UnsupportedDoc => "DiiaDialog_Track_UnsupportedDocument.Text",
+            EnumDiiaShareStatus.DecryptFailed => "DiiaDialog_Track_DecryptFailed.Text",
+            EnumDiiaShareStatus.UnsupportedDocument => "DiiaDialog_Track_UnsupportedDocument.Text",
             EnumDiiaShareStatus.Expired => "DiiaDialog_Track_Expired.Text",
             _ => "DiiaDialog_Track_Failed.Text",
         };

@@ -14,6 +14,7 @@ using System.Windows.Data;
 using System.Windows.Navigation;
 using Wpf.Ui.Controls;
 using BreadCrumBarType = Wpf.Ui.Controls.BreadcrumbBar;
+using NavigatingCancelEventArgs = System.Windows.Navigation.NavigatingCancelEventArgs;
 
 namespace PeltaZa.Controls.FrameNavigation;
 

@@ -1,7 +1,7 @@
 using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.Controls.SearchGridControl.View;
-using BRIRAREN.Libs.Protos.Common;
+using Protos = BRIRAREN.Libs.Protos.Common.Protos;
 using System.Collections.ObjectModel;
 
 namespace PeltaZa.Controls.LiteSearchModal

@@ -74,7 +74,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.People24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.Groups_View,
+                    AccessEnumUserPermission = EnumUserPermission.GroupSectionAccess,
                 },
             },
              new NavigationRouteItem("usersingroup"){
@@ -83,7 +83,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.PersonAdd24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.Users_View,
+                    AccessEnumUserPermission = EnumUserPermission.UserAccess,
                 },
             },
                 new NavigationRouteItem("externaldevicesview"){
@@ -92,7 +92,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.Plug24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.ExternalDevices_View,
+                    AccessEnumUserPermission = EnumUserPermission.ExternalDevicesManage,
                 },
             },
              new NavigationRouteItem("requestlogpageview"){
@@ -106,7 +106,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.Settings24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.GlobalSettings_View,
+                    AccessEnumUserPermission = EnumUserPermission.GlobalSettingsManage,
                 },
             },
                 new NavigationRouteItem("checkboxsettingspageview"){
@@ -115,7 +115,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.CheckboxChecked24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.CheckBoxSettings_View,
+                    AccessEnumUserPermission = EnumUserPermission.CheckboxSettingsManage,
                 },
             }, new NavigationRouteItem("phonenumberspage"){
                 PageType = typeof(PhoneNumbersPage),
@@ -124,7 +124,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.Phone24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.PhoneNumbers_View,
+                    AccessEnumUserPermission = EnumUserPermission.PhoneNumbersExport,
                 },
             }
                 ,new NavigationRouteItem("aboutpeltaza"){
@@ -163,7 +163,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon((SymbolRegular)60906, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                     AccessEnumUserPermission = EnumUserPermission.Suppliers_View,
+                     AccessEnumUserPermission = EnumUserPermission.SuppliersAccess,
                 },
             },
             new NavigationRouteItem("assetspageviewerview"){
@@ -172,7 +172,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.PinCube24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                     AccessEnumUserPermission = EnumUserPermission.Asset_View,
+                     AccessEnumUserPermission = EnumUserPermission.WarehouseSectionAccess,
                 },
             },
             new NavigationRouteItem("assetgroupsviewerview"){
@@ -181,7 +181,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.PeopleAdd24, 24, false),
                  Tag = new Controls.Common.ElementTagDataModel
                 {
-                     AccessEnumUserPermission = EnumUserPermission.Asset_View,
+                     AccessEnumUserPermission = EnumUserPermission.WarehouseSectionAccess,
                 },
             }
             #endregion
@@ -197,7 +197,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.CalendarLtr24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.Holidays_View,
+                    AccessEnumUserPermission = EnumUserPermission.HolidaysAccess,
                 },
             },
             new NavigationRouteItem("tarifficationpauseview"){
@@ -207,7 +207,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.PauseCircle24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AdminLevelPermission = EnumUserType.GroupAdmin,
+                    AdminLevelPermission = EnumUserType.BranchAdmin,
                 },
             },
             new NavigationRouteItem("venuesviewerview"){
@@ -216,7 +216,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.Accessibility24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.VenuesSettings_View,
+                    AccessEnumUserPermission = EnumUserPermission.VenuesAccess,
                 },
             },
             new NavigationRouteItem("rategroupsviewerview"){
@@ -225,7 +225,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.TextGrammarSettings24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.RatesGroup_View,
+                    AccessEnumUserPermission = EnumUserPermission.RateGroupsAccess,
                 },
             },
             new NavigationRouteItem("grdsettingpageview"){
@@ -234,7 +234,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.DocumentBulletList20, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.GrdPage_View,
+                    AccessEnumUserPermission = EnumUserPermission.BookKeepingDocumentsCreate,
                 },
             },
             new NavigationRouteItem("grdpageview"){
@@ -243,7 +243,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.DocumentBulletList20, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.GrdPage_View,
+                    AccessEnumUserPermission = EnumUserPermission.BookKeepingDocumentsCreate,
                 },
             },
             new NavigationRouteItem("grdentriesview"){
@@ -252,7 +252,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.DocumentBulletList20, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.GrdPage_View,
+                    AccessEnumUserPermission = EnumUserPermission.BookKeepingDocumentsCreate,
                 },
             },
             new NavigationRouteItem("grdentriesviewserialnumbers"){
@@ -261,7 +261,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.DocumentBulletList20, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.GrdPage_View,
+                    AccessEnumUserPermission = EnumUserPermission.BookKeepingDocumentsCreate,
                 },
             },
             new NavigationRouteItem("rentalkitpageview"){
@@ -270,7 +270,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.ShoppingBagPerson24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.RentalKit_View,
+                    AccessEnumUserPermission = EnumUserPermission.RentalKitAccess,
                 },
             }
             #endregion
@@ -280,7 +280,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.ShoppingBagPerson24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.Rates_View,
+                    AccessEnumUserPermission = EnumUserPermission.RatesAccess,
                 },
             },
             new NavigationRouteItem("cashierdeskadministrationview"){
@@ -289,7 +289,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.CalculatorMultiple24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.ServiceDeskAdministration_View,
+                    AccessEnumUserPermission = EnumUserPermission.CashDesksManage,
                 },
             },
             new NavigationRouteItem("companiesview"){
@@ -298,7 +298,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.Building24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.Company_View,
+                    AccessEnumUserPermission = EnumUserPermission.CompaniesAccess,
                 },
             },
             new NavigationRouteItem("cashdeskview"){
@@ -322,7 +322,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.DoorArrowRight24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AccessEnumUserPermission = EnumUserPermission.Turnstiles_View,
+                    AccessEnumUserPermission = EnumUserPermission.TurnstilesAccess,
                 },
             },
             new NavigationRouteItem("cashdeskreportsview"){
@@ -354,7 +354,7 @@ namespace PeltaZa.Navigation.NavigationUri
                 Icon = new SymbolIcon(SymbolRegular.PauseCircle24, 24, false),
                 Tag = new Controls.Common.ElementTagDataModel
                 {
-                    AdminLevelPermission = EnumUserType.GroupAdmin,
+                    AdminLevelPermission = EnumUserType.BranchAdmin,
                 },
             },
             new NavigationRouteItem("usersonvenue"){

@@ -18,7 +18,6 @@ using System.Windows.Controls;
 using System;
 using PeltaZa.BL.Grpc.BookKeeping;
 using Microsoft.Extensions.DependencyInjection;
-using PeltaZa.BL.Services;
 
 namespace PeltaZa.Pages.AssetsPage;
 
@@ -43,7 +42,7 @@ internal class AssetsPageViewerModel : INotifyPropertyChanged
         }
         else
         {
-            _articlesGrid.Update(null);
+            _articlesGrid.Update((IList<UxAssetArticle>)null);
         }
 
         PropertyChanged(this, new(nameof(SelectedItem)));
@@ -75,7 +74,7 @@ internal class AssetsPageViewerModel : INotifyPropertyChanged
         UxSearchRequest request = new()
         {
             IsLiteSearch = false,
-            Type = BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.SearchTypePrimaryGrid,
+            Type = BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.Assets,
             SearchCriteria = new()
             {
                 Filter = new()
@@ -84,15 +83,15 @@ internal class AssetsPageViewerModel : INotifyPropertyChanged
                     {
                         new UxFieldFilter
                         {
-                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.FieldSearchPattern,
-                            Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.OperatorContains,
+                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.AssetName,
+                            Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like,
                             Values = [ searchGridControlPatternInfo.SearchPattern ]
                         },
                     }
                 },
                 Page = new() { Page = searchGridControlPatternInfo!.PageIndex, PageSize = searchGridControlPatternInfo.PageSize },
                 FieldSortOrder = new List<UxFieldSortOrder>(1)
-                    {new() { Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.FieldSearchPattern, SortDirection = BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection.SortDirectionAsc } },
+                    {new() { Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.AssetName, SortDirection = BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection.Asc } },
             },
         };
 

@@ -36,7 +36,7 @@ internal class AssetsPageViewerView : Page, INavigationPage
 
         DataContext = _model;
 
-        _assetsSearchGridControl = new SearchGridControl<UxAsset>(true, EnumPages.AssetsGrid);
+        _assetsSearchGridControl = new SearchGridControl<UxAsset>(true, EnumPages.EnumAssets);
 
         _model._searchGridControl = _assetsSearchGridControl;
 
@@ -52,7 +52,7 @@ internal class AssetsPageViewerView : Page, INavigationPage
         _grid.Children.Add(_assetsSearchGridControl);
         Grid.SetColumn(_assetsSearchGridControl, 0);
 
-        _articlesGridControl = new SearchGridControl<UxAssetArticle>(false, EnumPages.AssetsGrid);
+        _articlesGridControl = new SearchGridControl<UxAssetArticle>(false, EnumPages.EnumAssets);
         _articlesGridControl.HideSearch();
         _articlesGridControl.SelectedItemChanged += _model._articlesGridControl_SelectedItemChanged;
         _articlesGridControl.SelectedItemsArrayChanged += _model._articlesGridControl_SelectedItemsArrayChanged;

@@ -37,7 +37,7 @@ internal partial class CashDeskView
     private async Task<bool> RegisterReceiptAndPrintAsync(UxCashDeskReceipt receipt)
     {
         var isCardPayment =
-            receipt?.ReceiptPaymentInfo?.PaymentType is EnumPaymentType.CreditCard;
+            receipt?.ReceiptPaymentInfo?.PaymentType is EnumPaymentType.Card;
         var registered = false;
         try
         {
@@ -57,8 +57,7 @@ internal partial class CashDeskView
 
             registered = shiftActionResponse is
             {
-                ActionStatus: EnumCashDeskShiftActionStatusType.Approved
-                or EnumCashDeskShiftActionStatusType.ApprovedUnanimously
+                ActionStatus: EnumCashDeskShiftActionStatusType.Completed
             };
             if (registered)
             {
@@ -118,17 +117,14 @@ internal partial class CashDeskView
                 JoinOperator = EnumJoinOperator.Or,
                 Filters =
                 [
-                    new UxFieldFilter(EnumField.AccountChipNumber,                EnumOperator.Equal,        scannedCard),
-                    new UxFieldFilter(EnumField.AccountCardBarcode,               EnumOperator.LikeContains, scannedCard),
-                    new UxFieldFilter(EnumField.AccountMagentic,                  EnumOperator.LikeContains, scannedCard),
-                    new UxFieldFilter(EnumField.AccountIdentifierIdentifierValue, EnumOperator.LikeContains, scannedCard),
+                    new UxFieldFilter(EnumField.Identifier,                       EnumOperator.Equal,        scannedCard),
                 ]
             };
 
             var searchRequest = new UxSearchRequest
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.Account,
+                Type = EnumSearchType.Accounts,
                 SearchCriteria = new()
                 {
                     Filter = new UxFilterGroup()
@@ -147,8 +143,8 @@ internal partial class CashDeskView
                     {
                         new UxFieldSortOrder
                         {
-                            Field = EnumField.AccountCardBarcode,
-                            SortDirection = EnumSortDirection.Ascending
+                            Field = EnumField.Identifier,
+                            SortDirection = EnumSortDirection.Asc
                         }
                     },
                 }
@@ -161,7 +157,7 @@ internal partial class CashDeskView
 
             if (acc is not null)
             {
-                Application.Current.Dispatcher.Invoke(() => { ApplySelectedAccountState(acc); });
+                Application.Current.Dispatcher.Invoke(() => { ApplySelectedAccount(acc); UserSessionInfoRepository.Instance.SelectedUxAccount = acc; });
             }
             else
             {

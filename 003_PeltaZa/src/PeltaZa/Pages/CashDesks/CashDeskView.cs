@@ -3,21 +3,14 @@ namespace PeltaZa.Pages.CashDesks
     using MELNOTIX.Libs.Common;
     using PeltaZa.BL;
     using PeltaZa.BL.Repository;
-    using PeltaZa.BL.Server;
     using PeltaZa.Controls;
-    using PeltaZa.Controls.AutomapperWrappers;
     using PeltaZa.Controls.Common;
     using PeltaZa.Controls.ThemesControlsWatchers.Wrappers.SfDataGridWrappers;
     using PeltaZa.Handlers;
     using PeltaZa.Handlers.Fonts;
     using PeltaZa.Handlers.Themes;
     using BRIRAREN.Libs.BookKeeping;
-    using BRIRAREN.Libs.Configuration;
-    using BRIRAREN.Libs.Connector.GRPC;
-    using BRIRAREN.Libs.DevicesPb;
     using BRIRAREN.Libs.Sessions;
-    using LB.Protos;
-    using LB.Protos.BookKeeping;
     using Microsoft.Extensions.DependencyInjection;
     using System;
     using System.Collections.Specialized;
@@ -29,8 +22,6 @@ namespace PeltaZa.Pages.CashDesks
     using System.Windows.Data;
     using Google.Protobuf.Collections;
     using PeltaZa.Navigation.NavigationManagement;
-    using BRIRAREN.Libs.BL.Common.Server;
-    using LB.Protos.Common;
     using Syncfusion.UI.Xaml.Grid;
     using Syncfusion.Windows.Shared;
     using Wpf.Ui.Controls;
@@ -128,7 +119,7 @@ namespace PeltaZa.Pages.CashDesks
                 EnterActionMode(ActionMode.Prepay);
                 await Task.CompletedTask;
             };
-            this._btnPrepay.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CanCreate };
+            this._btnPrepay.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
             Grid.SetColumn(this._btnPrepay, 0);
             this._row1.Children.Add(this._btnPrepay);
 
@@ -145,7 +136,7 @@ namespace PeltaZa.Pages.CashDesks
                 EnterActionMode(ActionMode.Return);
                 await Task.CompletedTask;
             };
-            this._btnReturn.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.PrintOut };
+            this._btnReturn.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksReturnPerform };
             Grid.SetColumn(this._btnReturn, 1);
             this._row1.Children.Add(this._btnReturn);
 
@@ -172,7 +163,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 EnterActionMode(ActionMode.Pay);
             };
-            this._btnPay200.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CanCreate };
+            this._btnPay200.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
             Grid.SetColumn(this._btnPay200, 0);
             this._row2.Children.Add(this._btnPay200);
 
@@ -188,7 +179,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 EnterActionMode(ActionMode.PayWithRest);
             };
-            this._btnPayWithRest.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CanCreate };
+            this._btnPayWithRest.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
             Grid.SetColumn(this._btnPayWithRest, 1);
             this._row2.Children.Add(this._btnPayWithRest);
 
@@ -234,7 +225,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 EnterActionMode(ActionMode.Credit);
             };
-            this._btnCredit.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CanCreate };
+            this._btnCredit.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
             Grid.SetColumn(this._btnCredit, 1);
             this._row3.Children.Add(this._btnCredit);
 
@@ -282,8 +273,8 @@ namespace PeltaZa.Pages.CashDesks
             };
             this._centerSfDataGrid.FontSize += 2;
 
-            _ = SfThemesController.AddThemedElement(this._centerSfDataGrid);
-            _ = Controls.ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(this._centerSfDataGrid, BL.Attributes.EnumPages.CashDesk));
+            SfThemesController.AddThemedElement(this._centerSfDataGrid);
+            Controls.ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(this._centerSfDataGrid, BL.Attributes.EnumPages.EnumCashDesks));
 
             // Column 1: Name/Surname
             this._nameHeaderColumn = new GridTemplateColumn

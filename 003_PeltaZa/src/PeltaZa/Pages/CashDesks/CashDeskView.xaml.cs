@@ -13,49 +13,22 @@ using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.DTO.Identifiers;
 using PeltaZa.BL.DTO.Search;
-using PeltaZa.BL.DTO.NomenclatureItems;
 using PeltaZa.BL.DTO.Users;
-using PeltaZa.BL.DTO.Vouchers;
-using PeltaZa.BL.DTO.Warehouses;
 using PeltaZa.BL.Exceptions;
 using PeltaZa.BL.Grpc.Accounts;
-using PeltaZa.BL.Grpc.BookKeeping.CashDesk;
-using PeltaZa.BL.Grpc.Common;
 using PeltaZa.BL.Grpc.Users;
 using PeltaZa.BL.Repository;
 using PeltaZa.BL.RequestWrappers;
-using PeltaZa.BL.Services;
 using PeltaZa.BL.Utils;
 using PeltaZa.BL.Utils.CardReaderUtils;
-using PeltaZa.Controls.AccountForm;
-using PeltaZa.Controls.AddAccountIdentifierModal;
 using PeltaZa.Controls.AddIdentifierDialog;
-using PeltaZa.Controls.AddRateDialog;
-using PeltaZa.Controls.AdjustAccountBalanceModal;
 using PeltaZa.Controls.AssignUserModal;
-using PeltaZa.Controls.CashReceipt;
-using PeltaZa.Controls.CreateUserForm;
-using PeltaZa.Controls.ViewBoxError;
-using PeltaZa.Controls.DocumentPreview;
-using PeltaZa.Controls.Warning;
-using PeltaZa.Helpers;
-using PeltaZa.Helpers.CapsLock;
-using PeltaZa.Interfaces;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.Accounts;
-using PeltaZa.Pages.BookKeeping.CashDesk;
-using PeltaZa.Pages.News;
 using PeltaZa.Pages.Rates;
-using PeltaZa.Pages.Receipt;
-using PeltaZa.Pages.Vouchers;
-using PeltaZa.Pages.NomenclatureItems;
-using PeltaZa.Pages.Users;
-using PeltaZa.ViewModels;
 using BRIRAREN.Libs.Admission;
 using BRIRAREN.Libs.Protos.Common.Protos;
-using BRIRAREN.Libs.Protos.PbPos.PbPos;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Syncfusion.SfSkinManager;
@@ -117,27 +90,27 @@ namespace PeltaZa.Pages.CashDesks
 
                 var filterGroup = new UxFilterGroup
                 {
-                    JoinOperator = EnumJoinOperator.EnumJoinOperatorOr,
+                    JoinOperator = EnumJoinOperator.Or,
                     Filters = new List<UxFilter>
                     {
                         new UxFieldFilter(
-                            EnumField.FieldAccountAccount,
-                            EnumOperator.OperatorEquals,
+                            EnumField.Identifier,
+                            EnumOperator.Equal,
                             code
                         ),
                         new UxFieldFilter(
-                            EnumField.FieldAccountPublicIdentifier,
-                            EnumOperator.OperatorContains,
+                            EnumField.Identifier,
+                            EnumOperator.Like,
                             code
                         ),
                         new UxFieldFilter(
-                            EnumField.FieldAccountProprietaryBarcode,
-                            EnumOperator.OperatorContains,
+                            EnumField.Identifier,
+                            EnumOperator.Like,
                             code
                         ),
                         new UxFieldFilter(
-                            EnumField.FieldAccountInternationalBarcode,
-                            EnumOperator.OperatorContains,
+                            EnumField.Identifier,
+                            EnumOperator.Like,
                             code
                         ),
                     },
@@ -163,7 +136,7 @@ namespace PeltaZa.Pages.CashDesks
                         {
                             new UxFieldSortOrder
                             {
-                                Field = EnumField.FieldAccountPublicIdentifier,
+                                Field = EnumField.Identifier,
                                 SortDirection = EnumSortDirection.Desc,
                             },
                         },
@@ -354,7 +327,7 @@ namespace PeltaZa.Pages.CashDesks
                     {
                         switch (lifecycleAction)
                         {
-                            case EnumSellLifecycleAction.AssignIdentifier:
+                            case EnumSellLifecycleAction.AssignIdentifierToAccount:
                             {
                                 var dialog = new AddIdentifierDialog(null, null);
                                 var ok = dialog.ShowDialog();
@@ -367,7 +340,7 @@ namespace PeltaZa.Pages.CashDesks
                                 _assignIdentifiersByRateId[rate.RateId] = identifier.Trim();
                                 break;
                             }
-                            case EnumSellLifecycleAction.AssignEmployee:
+                            case EnumSellLifecycleAction.AssignCoachToTrain:
                             {
                                 var employeeId = AssignUserModalController.Show();
                                 if (employeeId == null || employeeId.Value <= 0)

@@ -83,7 +83,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, transactionsTitle);
-            }, EnumUserPermission.Edit));
+            }, EnumUserPermission.SalesReportsAccess));
         
         // Потоки средств
         wrap.Children.Add(CreateCardButton(
@@ -97,7 +97,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, cashflowTitle);
-            }, EnumUserPermission.Edit));
+            }, EnumUserPermission.SalesReportsAccess));
 
         // Вывод средств
         wrap.Children.Add(CreateCardButton(
@@ -111,7 +111,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, withdrawalsTitle);
-            }, EnumUserPermission.Edit));
+            }, EnumUserPermission.SalesReportsAccess));
 
         // Бонусы
         wrap.Children.Add(CreateCardButton(
@@ -125,7 +125,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, bonusesTitle);
-            }, EnumUserPermission.Edit));
+            }, EnumUserPermission.SalesReportsAccess));
 
         // Идентификаторы
         wrap.Children.Add(CreateCardButton(
@@ -139,7 +139,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, identifiersTitle);
-            }, EnumUserPermission.View));
+            }, EnumUserPermission.ReportsSectionAccess));
 
         // Rental kits выданные сотрудником
         wrap.Children.Add(CreateCardButton(
@@ -153,7 +153,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, rentIssuedByEmployeeTitle);
-            }, EnumUserPermission.Edit));
+            }, EnumUserPermission.SalesReportsAccess));
 
         // Сотрудники в абонементах
         wrap.Children.Add(CreateCardButton(
@@ -167,7 +167,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
                 var sender = ReportCsvController.BuildSender(service);
 
                 ReportCsvController.OpenWindow(sender, employeeInSubscriptionsTitle);
-            }, EnumUserPermission.Edit));
+            }, EnumUserPermission.SalesReportsAccess));
 
         // Rental kits в работе
         var rentalKIsInUseTitle =
@@ -177,7 +177,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
             rentalKIsInUseTitle,
             new SymbolIcon(SymbolRegular.Box24),
             (_, _) => GlobalNavigationManager.Navigate("/reports/rentalkitsinuse"),
-            EnumUserPermission.View));
+            EnumUserPermission.ReportsSectionAccess));
 
         // Пользователи на площадке
         var usersOnVenueTitle =
@@ -187,7 +187,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
             usersOnVenueTitle,
             new SymbolIcon(SymbolRegular.PersonAccounts24),
             (_, _) => GlobalNavigationManager.Navigate("/reports/usersonvenue"),
-            EnumUserPermission.View));
+            EnumUserPermission.ReportsSectionAccess));
             
         // Паузы тарификации
         var tarifficationPausesTitle =
@@ -201,7 +201,7 @@ internal class ReportsDashboardPage : Page, INavigationPage
  
         tarifficationPausesCard.Tag = new ElementTagDataModel
         {
-            AdminLevelPermission = EnumUserType.Admin
+            AdminLevelPermission = EnumUserType.BranchAdmin
         };
  
         wrap.Children.Add(tarifficationPausesCard);

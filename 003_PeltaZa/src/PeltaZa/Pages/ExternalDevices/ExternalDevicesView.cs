@@ -46,7 +46,7 @@ namespace PeltaZa.Pages.ExternalDevices
             public List<KeyValuePair<string, string>> Printers { get; set; } = [];
             public KeyValuePair<string, string>? SelectedPrinter { get; set; }
 
-            public BL.Enums.PrinterPageSize SelectedPrinterPageSize { get; set; } = BL.Enums.PrinterPageSize.Micro_58mm;
+            public BL.Enums.PrinterPageSize SelectedPrinterPageSize { get; set; } = BL.Enums.PrinterPageSize.Pos58;
 
             public CameraInfo SelectedCamera { get; set; }
         }
@@ -91,7 +91,7 @@ namespace PeltaZa.Pages.ExternalDevices
                 _model.Printers = [.. BL.Utils.XpsPrinterController.GetAvailablePrinterPaths()];
                 var savedPrinterSettings = DeviceSettingsManager.XpsPrinter;
                 var savedPath = savedPrinterSettings?.PrinterPath;
-                _model.SelectedPrinterPageSize = savedPrinterSettings?.PageSize ?? BL.Enums.PrinterPageSize.Micro_58mm;
+                _model.SelectedPrinterPageSize = savedPrinterSettings?.PageSize ?? BL.Enums.PrinterPageSize.Pos58;
                 if (!string.IsNullOrWhiteSpace(savedPath))
                 {
                     var match = _model.Printers.FirstOrDefault(kv => string.Equals(kv.Value, savedPath, StringComparison.OrdinalIgnoreCase));
@@ -386,7 +386,7 @@ namespace PeltaZa.Pages.ExternalDevices
                         settings.PrinterPath = kv.Value;
                         if (!Enum.IsDefined(typeof(BL.Enums.PrinterPageSize), settings.PageSize))
                         {
-                            settings.PageSize = BL.Enums.PrinterPageSize.Micro_58mm;
+                            settings.PageSize = BL.Enums.PrinterPageSize.Pos58;
                         }
 
                         DeviceSettingsManager.XpsPrinter = settings;

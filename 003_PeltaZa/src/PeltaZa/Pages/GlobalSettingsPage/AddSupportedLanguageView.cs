@@ -3,7 +3,6 @@ using PeltaZa.Controls.ThemesControlsWatchers;
 using PeltaZa.Handlers.Alerts;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using PeltaZa.Pages.ListedPages.ExtendedElements.PermissionsListedElement;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

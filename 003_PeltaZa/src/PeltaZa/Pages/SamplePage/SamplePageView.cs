@@ -2,6 +2,7 @@ using MELNOTIX.Libs.Common.Logging;
 using MELNOTIX.Libs.PBPosConnector;
 using MELNOTIX.Libs.PBPosConnector.DTO;
 using MELNOTIX.Libs.PBPosConnector.DTO.Request;
+using Response = MELNOTIX.Libs.PBPosConnector.DTO.Response;
 using Microsoft.Extensions.DependencyInjection;
 using System.IO.Ports;
 using System.Reflection;

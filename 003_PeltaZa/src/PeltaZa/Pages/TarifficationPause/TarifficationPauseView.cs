@@ -184,7 +184,7 @@ namespace PeltaZa.Pages.TarifficationPause
         {
             var resp = await ServiceProviderSingleton.Instance.ServiceProvider
                 .GetRequiredService<GetTarifficationPauseStateService>()
-                .CallApiHubAsync(new UxTarifficationPauseRequest { HistoryCount = HistoryCount })
+                .CallApiHubAsync<UxTarifficationPauseResponse, UxTarifficationPauseRequest>(new UxTarifficationPauseRequest { HistoryCount = HistoryCount })
                 .ConfigureAwait(true);
             if (resp == null) return; // server is unreachable - keep whatever state is shown
 
@@ -258,7 +258,7 @@ namespace PeltaZa.Pages.TarifficationPause
 
             var resp = await ServiceProviderSingleton.Instance.ServiceProvider
                 .GetRequiredService<PauseTarifficationService>()
-                .CallApiHubAsync(new UxTarifficationPauseRequest { Reason = reason })
+                .CallApiHubAsync<UxTarifficationPauseResponse, UxTarifficationPauseRequest>(new UxTarifficationPauseRequest { Reason = reason })
                 .ConfigureAwait(true);
             await AfterChangeAsync(resp);
         }
@@ -273,7 +273,7 @@ namespace PeltaZa.Pages.TarifficationPause
 
             var resp = await ServiceProviderSingleton.Instance.ServiceProvider
                 .GetRequiredService<ReleaseTarifficationService>()
-                .CallApiHubAsync(new UxTarifficationPauseRequest())
+                .CallApiHubAsync<UxTarifficationPauseResponse, UxTarifficationPauseRequest>(new UxTarifficationPauseRequest())
                 .ConfigureAwait(true);
             await AfterChangeAsync(resp);
         }

@@ -4,7 +4,6 @@ using PeltaZa.BL.Grpc.Users;
 using PeltaZa.Controls.Common;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.Common;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,7 +88,7 @@ internal class UsersInGroupPageView : Page, INavigationPage
 
         Controls.IconicButton btnAdd = new(new SymbolIcon(SymbolRegular.Add24));
         btnAdd.ToolTip = BL.Repository.MessagesRepository.Instance.Get("CommonAddButton");
-        btnAdd.Tag = new ElementTagDataModel() { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.access_b_pg_groups_list_add_user_to_group };
+        btnAdd.Tag = new ElementTagDataModel() { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupManage };
 
         btnAdd.Clicked += async (_, _) =>
         {
@@ -128,7 +127,7 @@ internal class UsersInGroupPageView : Page, INavigationPage
 
         _btnAssignToIndividual = new Controls.IconicButton(new SymbolIcon(SymbolRegular.PeopleCommunity24)) { IsEnabled = false };
         _btnAssignToIndividual.ToolTip = "AssignToIndividual";
-        _btnAssignToIndividual.Tag = new ElementTagDataModel() { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.access_b_pg_groups_list_add_user_to_group };
+        _btnAssignToIndividual.Tag = new ElementTagDataModel() { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupManage };
 
         _btnAssignToIndividual.Clicked += async (_, _) =>
         {

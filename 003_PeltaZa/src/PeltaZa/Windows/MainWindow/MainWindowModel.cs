@@ -102,37 +102,37 @@ namespace PeltaZa.Windows.MainWindow
 			var protoBookKeeping = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_BookKeeping"),
 				typeof(RootNavigationControllerBookKeepingPage), false, new SymbolIcon(SymbolRegular.Book20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.BUKKEEPING } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.BookKeepingSectionAccess } };
 			NavigationViewPagesList.Add(protoBookKeeping);
 
 			var protoAdmission = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_Admission"),
 				typeof(RootNavigationControllerAdmissionPage), false, new SymbolIcon(SymbolRegular.DocumentTableArrowRight20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.ADMISSION } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AdmissionSectionAccess } };
 			NavigationViewPagesList.Add(protoAdmission);
 
 			var protoCashDesk = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_CashDesk"),
 				typeof(RootNavigationControllerCashDeskPage), false, new SymbolIcon(SymbolRegular.History20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CASH_DESK } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksAccess } };
 			NavigationViewPagesList.Add(protoCashDesk);
 
 			var protoRentDesk = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_RentDesk"),
 				typeof(RootNavigationControllerRentDeskPage), false, new SymbolIcon(SymbolRegular.TableBalloon20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RENT_DESK } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RentalKitActionPerform } };
 			NavigationViewPagesList.Add(protoRentDesk);
 
 			var protoAccountStatistics = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_AccountStatistics"),
 				typeof(RootNavigationControllerAccountStatisticsPage), false, new SymbolIcon(SymbolRegular.PeopleList20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.WRITING_OFF } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AccountsAccess } };
 			NavigationViewPagesList.Add(protoAccountStatistics);
 
 			var protoReports = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_Reports"),
 				typeof(RootNavigationControllerReportsPage), false, new SymbolIcon(SymbolRegular.TextAsterisk20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.REPORTS } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.ReportsSectionAccess } };
 			NavigationViewPagesList.Add(protoReports);
 
 			var protoInformation = new NavigationItemProto(
@@ -144,7 +144,7 @@ namespace PeltaZa.Windows.MainWindow
 			var protoManagement = new NavigationItemProto(
 				MessagesRepository.Instance.Get("GlobalNavigation_Management"),
 				typeof(RootNavigationControllerManagementPage), true, new SymbolIcon(SymbolRegular.PersonSettings20, 24))
-			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.ADMIN } };
+			{ Tag = new PeltaZa.Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.SettingsSectionAccess } };
 			NavigationViewPagesList.Add(protoManagement);
 
 			// User modules

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 
 using PeltaZa.BL.Common;
 using PeltaZa.BL.Common.UserSettings;
-using PeltaZa.BL.Common.Utils;
 using PeltaZa.BL.Grpc.Messages;
 using PeltaZa.BL.Repository;
 using PeltaZa.BL.Utils;

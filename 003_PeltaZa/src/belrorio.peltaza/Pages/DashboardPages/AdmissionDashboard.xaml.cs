@@ -31,7 +31,7 @@ namespace PeltaZa.Pages.DashboardPages
                 Icon = new SymbolIcon(SymbolRegular.Play28),
                 Tag = new ElementTagDataModel()
                 {
-                    AdminLevelPermission = EnumUserType.Admin
+                    AdminLevelPermission = EnumUserType.BranchAdmin
                 }
             };
 

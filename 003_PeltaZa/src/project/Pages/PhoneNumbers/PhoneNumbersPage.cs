@@ -1,3 +1,4 @@
+using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Reports;
 using PeltaZa.BL.DTO.Search;

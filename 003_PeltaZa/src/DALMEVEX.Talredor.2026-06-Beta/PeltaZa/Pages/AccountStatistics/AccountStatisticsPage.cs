@@ -37,6 +37,7 @@ using System.Windows.Media;
 using System.Windows.Navigation;
 using Wpf.Ui.Controls;
 using Button = Wpf.Ui.Controls.Button;
+using CardReaderUtils = PeltaZa.BL.Utils.CardReaderUtils;
 
 namespace PeltaZa.Pages.AccountStatistics
 {
@@ -158,7 +159,7 @@ namespace PeltaZa.Pages.AccountStatistics
 
         private void CreateSearchGrid()
         {
-            _searchGrid = new SearchGridControl<UxAccount>(canSearchDeeper: true, EnumPages.AccountStatisticsPage)
+            _searchGrid = new SearchGridControl<UxAccount>(isAutoSearch: true, EnumPages.AccountStatisticsPage)
             {
                 SearchFunction = SearchAccountsAsync
             };
@@ -314,7 +315,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 var btnAddGuestUser = new IconicButton(new SymbolIcon((SymbolRegular)0xF5C2, 24, false))
                 {
                     ToolTip = MessagesRepository.Instance.Get("CashDeskView_CreateGuestUser"),
-                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.ADD_ADMIN_USER }
+                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.UserCreate }
                 };
                 btnAddGuestUser.Clicked += (_, _) =>
                 {
@@ -333,7 +334,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 {
                     IsEnabled = false,
                     ToolTip = MessagesRepository.Instance.Get("CashDeskView_CreateUserFromAccount_Title"),
-                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.MODIFY_USER }
+                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.UserUpdate }
                 };
                 _btnCreateUserFromAccount.Clicked += async (_, _) =>
                 {
@@ -398,7 +399,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 {
                     IsEnabled = false,
                     ToolTip = MessagesRepository.Instance.Get("CashDeskView_EditAccount"),
-                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.MODIFY_USER }
+                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.UserUpdate }
                 };
                 _btnEditAccount.Clicked += async (_, _) =>
                 {
@@ -410,7 +411,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 {
                     IsEnabled = false,
                     ToolTip = MessagesRepository.Instance.Get("CashDeskView_CreateAccountIdentifier"),
-                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.ADD_ADMIN_ACCOUNT_IDENTIFIER }
+                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AccountIdentifierOverrideCreate }
                 };
                 _btnCreateAccountIdentifier.Clicked += (_, _) =>
                 {
@@ -432,7 +433,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 {
                     IsEnabled = false,
                     ToolTip = MessagesRepository.Instance.Get("CashDeskView_AdjustBalance"),
-                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.ADJUST_ACCOUNT_BALANCE }
+                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AccountsUpdate }
                 };
                 _btnAdjustAccountBalance.Clicked += (_, _) =>
                 {
@@ -455,7 +456,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 {
                     IsEnabled = false,
                     ToolTip = MessagesRepository.Instance.Get("AccountConfirmation_Button_Tooltip") ?? "Confirm account",
-                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.MODIFY_USER }
+                    Tag = new Controls.Common.ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.UserUpdate }
                 };
                 _btnConfirmAccount.Clicked += async (_, _) =>
                 {
@@ -833,7 +834,7 @@ namespace PeltaZa.Pages.AccountStatistics
                 var req = new UxSearchRequest
                 {
                     IsLiteSearch = false,
-                    Type = EnumSearchType.SearchAccountStatistics,
+                    Type = EnumSearchType.Accounts,
                     SearchCriteria = new UxSearchCriteria
                     {
                         Filter = filterGroup,
@@ -847,8 +848,8 @@ namespace PeltaZa.Pages.AccountStatistics
                             // Ordered by Name.
                             new UxFieldSortOrder
                             {
-                                Field = EnumField.AccountsViewRetrieveName,
-                                SortDirection = EnumSortDirection.Ascendent
+                                Field = EnumField.UserName,
+                                SortDirection = EnumSortDirection.Asc
                             }
                         }
                     }
@@ -886,10 +887,10 @@ namespace PeltaZa.Pages.AccountStatistics
                 JoinOperator = EnumJoinOperator.Or,
                 Filters = new List<UxFilter>
                 {
-                    new UxFieldFilter(EnumField.AccountsViewRetrieveIdentifier, EnumOperator.Like, pattern),
-                    new UxFieldFilter(EnumField.AccountsViewRetrieveName, EnumOperator.Contain, pattern),
-                    new UxFieldFilter(EnumField.AccountsViewRetrievePersonName, EnumOperator.Contain, pattern),
-                    new UxFieldFilter(EnumField.AccountsViewRetrievePersonTaxNumber, EnumOperator.Contain, pattern)
+                    new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
+                    new UxFieldFilter(EnumField.UserName, EnumOperator.Like, pattern),
+                    new UxFieldFilter(EnumField.PersonName, EnumOperator.Like, pattern),
+                    new UxFieldFilter(EnumField.PersonId, EnumOperator.Like, pattern)
                 }
             };
 
@@ -1063,16 +1064,16 @@ namespace PeltaZa.Pages.AccountStatistics
                     JoinOperator = EnumJoinOperator.Or,
                     Filters = new List<UxFilter>
                     {
-                        new UxFieldFilter(EnumField.AccountsViewRetrieveIdentifier, EnumOperator.Like, token),
-                        new UxFieldFilter(EnumField.AccountsViewRetrieveName, EnumOperator.Contain, token),
-                        new UxFieldFilter(EnumField.AccountsViewRetrievePersonName, EnumOperator.Contain, token),
-                        new UxFieldFilter(EnumField.AccountsViewRetrievePersonTaxNumber, EnumOperator.Contain, token)
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, token),
+                        new UxFieldFilter(EnumField.UserName, EnumOperator.Like, token),
+                        new UxFieldFilter(EnumField.PersonName, EnumOperator.Like, token),
+                        new UxFieldFilter(EnumField.PersonId, EnumOperator.Like, token)
                     }
                 };
                 var req = new UxSearchRequest
                 {
                     IsLiteSearch = false,
-                    Type = EnumSearchType.SearchAccountStatistics,
+                    Type = EnumSearchType.Accounts,
                     SearchCriteria = new UxSearchCriteria
                     {
                         Filter = new UxFilterGroup { Filters = new List<UxFilter> { filter } },
@@ -1081,8 +1082,8 @@ namespace PeltaZa.Pages.AccountStatistics
                         {
                             new UxFieldSortOrder
                             {
-                                Field = EnumField.AccountsViewRetrieveName,
-                                SortDirection = EnumSortDirection.Ascendent
+                                Field = EnumField.UserName,
+                                SortDirection = EnumSortDirection.Asc
                             }
                         }
                     }

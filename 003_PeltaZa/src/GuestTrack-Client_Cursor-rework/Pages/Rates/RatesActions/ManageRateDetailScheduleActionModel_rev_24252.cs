@@ -75,13 +75,13 @@ namespace PeltaZa.Pages.Rates.RatesActions
             }
         }
 
-        public bool IsBaseRateEnabled => !(ParentRate is UxRate rate && rate.RateType == EnumRateType.FULLDAY);
+        public bool IsBaseRateEnabled => !(ParentRate is UxRate rate && rate.RateType == EnumRateType.Subscription);
 
         public void AttachModel(UxRateDetailSchedule model) => Model = model;
 
-        public bool IsOverRateTypeEnabled => (ParentRateDetail is not null) && ParentRateDetail.VisitType == EnumVisitType.OVERNIGHT;
-        public bool IsOverRateValueEnabled => IsOverRateTypeEnabled && Model?.OverRateTimeDurationTypeId != EnumTimeDurationType.TMD_NONE;
-        public bool IsOverRateEnabled => IsOverRateTypeEnabled && Model?.OverRateTimeDurationTypeId is not null and not EnumTimeDurationType.TMD_NONE;
+        public bool IsOverRateTypeEnabled => (ParentRateDetail is not null) && ParentRateDetail.VisitType == EnumVisitType.Time;
+        public bool IsOverRateValueEnabled => IsOverRateTypeEnabled && Model?.OverRateTimeDurationTypeId != EnumTimeDurationType.Undefined;
+        public bool IsOverRateEnabled => IsOverRateTypeEnabled && Model?.OverRateTimeDurationTypeId is not null and not EnumTimeDurationType.Undefined;
 
         public bool CanSave
         {
@@ -91,15 +91,15 @@ namespace PeltaZa.Pages.Rates.RatesActions
                 var rate = ParentRate;
 
                 if (schedule is null || rate is null) return false;
-                if (schedule.DayOfWeek == EnumDayOfWeek.NONE) return false;
+                if (schedule.DayOfWeek == EnumDayOfWeek.Undefined) return false;
                 if (schedule.StartTime >= schedule.EndTime) return false;
-                if (rate.RateType == EnumRateType.HOURLY && schedule.BaseRate <= 0) return false;
+                if (rate.RateType == EnumRateType.Rate && schedule.BaseRate <= 0) return false;
 
                 // Overnight-specific
                 if (IsOverRateTypeEnabled &&
-                    (schedule.OverRateTimeDurationTypeId != EnumTimeDurationType.TMD_NONE || schedule.OverRateTimeDurationValue > 0 || schedule.OverRate > 0))
+                    (schedule.OverRateTimeDurationTypeId != EnumTimeDurationType.Undefined || schedule.OverRateTimeDurationValue > 0 || schedule.OverRate > 0))
                 {
-                    if (schedule.OverRateTimeDurationTypeId == EnumTimeDurationType.TMD_NONE) return false;
+                    if (schedule.OverRateTimeDurationTypeId == EnumTimeDurationType.Undefined) return false;
                     if (schedule.OverRateTimeDurationValue <= 0) return false;
                     if (schedule.OverRate <= 0) return false;
                 }

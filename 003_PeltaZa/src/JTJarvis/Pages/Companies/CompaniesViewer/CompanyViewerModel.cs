@@ -5,12 +5,10 @@ using System.Windows.Controls;
 
 using PeltaZa.BL.DTO.BookKeeping.Companies;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.DTO.Person;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.BookKeeping.Companies;
 using PeltaZa.BL.RequestWrappers;
 using PeltaZa.Controls.SearchGridControl.View;
-using PeltaZa.Controls.SearchGridControl.View.Search;
 
 using BRIRAREN.Libs.Protos.Common.Protos;
 
@@ -34,7 +32,7 @@ internal class CompanyViewerModel : INotifyPropertyChanged
         UxSearchRequest request = new()
         {
             IsLiteSearch = false,
-            Type = EnumSearchType.FullSearchSpCompanies,
+            Type = EnumSearchType.Companies,
             SearchCriteria = new UxSearchCriteria()
             {
                 Filter = new UxFilterGroup()
@@ -43,8 +41,8 @@ internal class CompanyViewerModel : INotifyPropertyChanged
                     [
                         new UxFieldFilter()
                         {
-                            Field = EnumField.Name,
-                            Operator = EnumOperator.ContainsSubstring,
+                            Field = EnumField.CompanyName,
+                            Operator = EnumOperator.Like,
                             Values = [searchGridControlPatternInfo.SearchPattern],
                         },
                     ],
@@ -58,7 +56,7 @@ internal class CompanyViewerModel : INotifyPropertyChanged
                 [
                         new UxFieldSortOrder()
                         {
-                            Field = EnumField.Name,
+                            Field = EnumField.CompanyName,
                             SortDirection = EnumSortDirection.Asc,
                         }
                 ],

@@ -17,7 +17,6 @@ using PeltaZa.Controls;
 using PeltaZa.Handlers;
 using PeltaZa.Handlers.Alerts;
 using PeltaZa.Handlers.Alerts.InfoMessages;
-using PeltaZa.Handlers.Validators;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
 

@@ -8,7 +8,6 @@ using PeltaZa.Controls.SearchGridControl.Addons;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Converters;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.RentalKitPage.RentalKitViewer.EditRentalKit;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using BRIRAREN.Libs.Sessions;
 using Microsoft.Extensions.DependencyInjection;
@@ -72,7 +71,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
     private void CreateSfDataTableRentalKits()
     {
-        searchGridControlUxRentalKit = new SearchGridControl<UxRentalKit>(true, BL.Attributes.EnumPages.EnumBkPageWarehouseAssets);
+        searchGridControlUxRentalKit = new SearchGridControl<UxRentalKit>(true, BL.Attributes.EnumPages.EnumRentalKit);
 
         searchGridControlUxRentalKit.SelectedItemsArrayChanged += SearchGridControl_SelectedItemsArrayChanged;
         searchGridControlUxRentalKit.SelectedItemChanged += FirstGrid_SelectedItemChanged;
@@ -184,13 +183,13 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
         addButton.Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         addButton.Clicked += (_, _) =>
         {
             GlobalNavigationManager.NavigateAction("/managerentalkitview", new List<KeyValuePair<string, object?>>()
             {
-                new("EditWindowMode", BL.Enums.EnumEditWindowMode.EnumCreate)
+                new("EditWindowMode", BL.Enums.EnumEditWindowMode.Add)
             });
 
         };
@@ -206,7 +205,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
         editButton.Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         _ = editButton.SetBinding(IsEnabledProperty, new Binding("selectedUxRentalKitIds") { Converter = new ArrayToSingleSelectedButtonConverter() });
         editButton.Clicked += (_, _) =>
@@ -216,7 +215,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
             {
                 GlobalNavigationManager.NavigateAction("/managerentalkitview", new List<KeyValuePair<string, object?>>()
                 {
-                    new("EditWindowMode", BL.Enums.EnumEditWindowMode.EnumUpdate),
+                    new("EditWindowMode", BL.Enums.EnumEditWindowMode.Edit),
                     new("uxRentalKitId", _model.selectedRentalKitId),
                     new("uxRentalKitName", model.Name)
                 });
@@ -234,7 +233,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
         deleteButton.Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         _ = deleteButton.SetBinding(IsEnabledProperty, new Binding("selectedUxRentalKitIds") { Converter = new NullToBoolConverter() });
         return deleteButton;
@@ -248,7 +247,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
     private void CreateSfDataTableRentalKitContents()
     {
-        searchGridControlUxRentalKitContents = new SearchGridControl<UxRentalKitContents>(true, BL.Attributes.EnumPages.EnumBkPageWarehouseAssets);
+        searchGridControlUxRentalKitContents = new SearchGridControl<UxRentalKitContents>(true, BL.Attributes.EnumPages.EnumRentalKit);
 
         searchGridControlUxRentalKitContents.SearchFunction = SendSearchContentsInGroupSearchFunc;
 
@@ -362,7 +361,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
         addButton.Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         addButton.Clicked += async (s, e) =>
         {
@@ -381,7 +380,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
         };
         addButton.Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         addButton.Clicked += async (s, e) =>
         {
@@ -400,7 +399,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
         };
         ((IconicButton)_btnUnAssign).Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         return (IconicButton)_btnUnAssign;
     }
@@ -413,7 +412,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
     private void CreateSfDataTableAssetsInGroup()
     {
-        searchGridControlUxAssets = new SearchGridControl<UxAsset>(true, BL.Attributes.EnumPages.EnumBkPageWarehouseAssets);
+        searchGridControlUxAssets = new SearchGridControl<UxAsset>(true, BL.Attributes.EnumPages.EnumRentalKit);
 
         searchGridControlUxAssets.SearchFunction = SendAssetsInGroupSearchFunc;
 
@@ -449,7 +448,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
 
         addButton.Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         return addButton;
     }
@@ -468,7 +467,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
         };
         ((IconicButton)_btnRemoveAssetFromGroup).Tag = new ElementTagDataModel()
         {
-            AccessEnumUserPermission = EnumUserPermission.EnumWhAssetsUpdate
+            AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
         return (IconicButton)_btnRemoveAssetFromGroup;
     }
@@ -483,7 +482,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
         return await srs.SendSearchRequest<UxRentalKit>(new UxSearchRequest()
         {
             IsLiteSearch = false,
-            Type = EnumSearchType.EnumRentalKits,
+            Type = EnumSearchType.RentalKits,
             SearchCriteria = new UxSearchCriteria()
             {
                 Filter = new UxFilterGroup()
@@ -492,8 +491,8 @@ internal class RentalKitPageViewerView : Page, INavigationPage
                     {
                         new UxFieldFilter()
                         {
-                            Field = EnumField.EnumRENTAL_KIT_NAME,
-                            Operator = EnumOperator.EnumContains,
+                            Field = EnumField.RentalKitName,
+                            Operator = EnumOperator.Like,
                             Values = [searchGridControlPatternInfo.SearchPattern]
                         }
                     }
@@ -506,8 +505,8 @@ internal class RentalKitPageViewerView : Page, INavigationPage
                 FieldSortOrder = new List<UxFieldSortOrder>(1)
                 {
                     new() {
-                        Field = EnumField.EnumRENTAL_KIT_NAME,
-                        SortDirection = EnumSortDirection.EnumAscending
+                        Field = EnumField.RentalKitName,
+                        SortDirection = EnumSortDirection.Asc
                     }
                 }
             }
@@ -549,24 +548,24 @@ internal class RentalKitPageViewerView : Page, INavigationPage
             return await srs.SendSearchRequest<UxAsset>(new UxSearchRequest()
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.EnumAssets,
+                Type = EnumSearchType.Assets,
                 SearchCriteria = new UxSearchCriteria()
                 {
                     Filter = new UxFilterGroup()
                     {
-                        JoinOperator = EnumJoinOperator.EnumAND,
+                        JoinOperator = EnumJoinOperator.And,
                         Filters = new List<UxFilter>(2)
                         {
                             new UxFieldFilter()
                             {
-                                Field = EnumField.EnumNAME,
-                                Operator = EnumOperator.EnumContains,
+                                Field = EnumField.AssetName,
+                                Operator = EnumOperator.Like,
                                 Values = [searchGridControlPatternInfo.SearchPattern]
                             },
                             new UxFieldFilter()
                             {
-                                Field = EnumField.EnumRELEVANT_COLLECTION_ID,
-                                Operator = EnumOperator.EnumEquals,
+                                Field = EnumField.AssetGroupId,
+                                Operator = EnumOperator.Equal,
                                 Values = [_model.selectedUxRentalKitContentElement.First().Id.ToString()]
                             }
                         }
@@ -579,8 +578,8 @@ internal class RentalKitPageViewerView : Page, INavigationPage
                     FieldSortOrder = new List<UxFieldSortOrder>(1)
                     {
                         new() {
-                        Field = EnumField.EnumNAME,
-                        SortDirection = EnumSortDirection.EnumAscending
+                        Field = EnumField.AssetName,
+                        SortDirection = EnumSortDirection.Asc
                         }
                     }
                 }

@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Data;
 using Wpf.Ui.Controls;
+using Button = Wpf.Ui.Controls.Button;
 
 
 namespace PeltaZa.Pages.Turnstiles.TurnstilesActions.ManageTurnstiles

@@ -23,8 +23,8 @@ internal class VenuesViewerView : Page, INavigationPage
     {
         _venuesViewerModel = new();
         this.DataContext = _venuesViewerModel;
-        var simpleSearchGridControl = new SearchGridControl<BL.DTO.Admission.Venues.UxVenue>(doesReceiveFocus: true,
-                                                                                           pageForSaveSearchPattern: EnumPages.VenuesViewer)
+        var simpleSearchGridControl = new SearchGridControl<BL.DTO.Admission.Venues.UxVenue>(isAutoSearch: true,
+                                                                                           enumPage: EnumPages.EnumVenues)
         {
             SearchFunction = _venuesViewerModel.Send,
             HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch
@@ -49,7 +49,7 @@ internal class VenuesViewerView : Page, INavigationPage
     {
         var AddButton = new IconicButton(new SymbolIcon(SymbolRegular.Add24, 24));
         AddButton.ToolTip = MessagesRepository.Instance.Get("CommonAddButton");
-        AddButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AddOnlineVenue };
+        AddButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.VenuesManage };
 
         AddButton.Clicked += (_, _) =>
         {
@@ -64,7 +64,7 @@ internal class VenuesViewerView : Page, INavigationPage
     {
         var EditButton = new IconicButton(new SymbolIcon(SymbolRegular.Edit24, 24));
         EditButton.ToolTip = MessagesRepository.Instance.Get("CommonEditButton");
-        EditButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AddOnlineVenue };
+        EditButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.VenuesManage };
         _venuesViewerModel._searchGridControl!.AddMenuElement(EditButton);
         EditButton.SetBinding(System.Windows.UIElement.IsEnabledProperty, new System.Windows.Data.Binding(nameof(VenuesViewerModel.SelectedVenue))
         {
@@ -88,7 +88,7 @@ internal class VenuesViewerView : Page, INavigationPage
             return System.Threading.Tasks.Task.CompletedTask;
         })
         {
-            Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AddOnlineVenue }
+            Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.VenuesManage }
         };
         _venuesViewerModel._searchGridControl!.AddMenuElement(DeleteButton);
         DeleteButton.ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton");

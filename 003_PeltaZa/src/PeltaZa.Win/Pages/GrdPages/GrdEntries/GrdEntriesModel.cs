@@ -8,7 +8,7 @@ using PeltaZa.BL.Repository;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Handlers.Alerts.InfoMessages;
-using PeltaZa.Navigation;
+using NavigationManagement = PeltaZa.Navigation.NavigationManagement;
 using BRIRAREN.Libs.BookKeeping;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
@@ -163,7 +163,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
 
         private void SerialNumbersClicked(UxGrdEntry currentGrd)
         {
-            if (currentGrd.AssetUnitType == EnumAssetUnitType.PIECE)
+            if (currentGrd.AssetUnitType == EnumAssetUnitType.Unit)
             {
                 if (!currentGrd.GenerateSerialNumbers)
                 {
@@ -180,7 +180,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             {
                 return true;
             }
-            if (uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.VatDisabled)
+            if (uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.NoVat)
             {
                 return true;
             }
@@ -193,9 +193,9 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             {
                 return true;
             }
-            if (uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DcNone ||
-                uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DiviedSame ||
-                uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.IncludedInPrice)
+            if (uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost ||
+                uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.Equal ||
+                uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost)
             {
                 return true;
             }
@@ -208,9 +208,9 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             {
                 return true;
             }
-            if ((currentGrd.AssetUnitType == EnumAssetUnitType.PIECE
-                || currentGrd.AssetUnitType == EnumAssetUnitType.LENGTH
-                || currentGrd.AssetUnitType == EnumAssetUnitType.WEIGHT)
+            if ((currentGrd.AssetUnitType == EnumAssetUnitType.Unit
+                || currentGrd.AssetUnitType == EnumAssetUnitType.Unit
+                || currentGrd.AssetUnitType == EnumAssetUnitType.WeightGram)
                 && (currentGrd.Quantity != Math.Floor(currentGrd.Quantity)))
             {
                 return true;
@@ -230,8 +230,8 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
         public void AddButton_Clicked(object sender, EventArgs e)
         {
             var result = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxAsset>(
-            searchType: EnumSearchType.GoodSearch,
-            searchField: EnumField.AssetName,
+            enumSearchType: EnumSearchType.Assets,
+            enumField: EnumField.AssetName,
             GetUxLiteSearchRequest,
             true);
             if (result != null)
@@ -277,13 +277,13 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
                 switch (column.MappingName)
                 {
                     case nameof(grd.VatRate):
-                        if (uxGoodsReceiptDocument.GrdSettings.VatRate != 0 || uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.VatDisabled)
+                        if (uxGoodsReceiptDocument.GrdSettings.VatRate != 0 || uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.NoVat)
                         {
                             column.IsHidden = true;
                         }
                         break;
                     case nameof(grd.DeliveryCost):
-                        if (uxGoodsReceiptDocument.GrdSettings.DeliveryCost != 0 || uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DiviedSame)
+                        if (uxGoodsReceiptDocument.GrdSettings.DeliveryCost != 0 || uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.Equal)
                         {
                             column.IsHidden = true;
                         }
@@ -294,11 +294,11 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
 
         private void AddGrdSettingsBasicValues(UxGrdEntry uxGrdEntry)
         {
-            if (uxGoodsReceiptDocument.GrdSettings.VatType != EnumVatType.VatDisabled)
+            if (uxGoodsReceiptDocument.GrdSettings.VatType != EnumVatType.NoVat)
             {
                 uxGrdEntry.VatRate = uxGoodsReceiptDocument.GrdSettings.VatRate;
             }
-            if (uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType != EnumDeliveryCostAllocationType.CustomFields)
+            if (uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType != EnumDeliveryCostAllocationType.Exact)
             {
                 uxGrdEntry.DeliveryCost = uxGoodsReceiptDocument.GrdSettings.DeliveryCost;
             }
@@ -331,7 +331,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             var sum = 0d;
             sum = CountAllSum();
 
-            if (uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.VatInc)
+            if (uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.Inclusive)
             {
                 sum -= VatPriceCount();
             }
@@ -346,16 +346,16 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             {
                 var rate = (decimal)item.VatRate;
                 var sum = (decimal)item.FullSum;
-                VatSum += (double)VatUtils.CalculateVat(rate, sum, uxGoodsReceiptDocument.GrdSettings.VatType).VatAmount;
+                VatSum += (double)VatUtils.CalculateVat(rate, sum, uxGoodsReceiptDocument.GrdSettings.VatType).Item1;
             }
             return VatSum;
         }
 
         private double DeliveryPriceCount()
         {
-            var deliveryPrice = uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.CustomFields ? uxGoodsReceiptDocument.GrdEntries.Sum(x => x.DeliveryCost) : uxGoodsReceiptDocument.GrdSettings.DeliveryCost;
+            var deliveryPrice = uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.Exact ? uxGoodsReceiptDocument.GrdEntries.Sum(x => x.DeliveryCost) : uxGoodsReceiptDocument.GrdSettings.DeliveryCost;
             var delieryPriceVat = VatUtils.CalculateVat((decimal)uxGoodsReceiptDocument.GrdSettings.DeliveryVatRate, (decimal)deliveryPrice, uxGoodsReceiptDocument.GrdSettings.DeliveryVatType);
-            return (double)(delieryPriceVat.NetPrice + delieryPriceVat.VatAmount);
+            return (double)(delieryPriceVat.Item2 + delieryPriceVat.Item1);
         }
 
         private double TotalCostCount()
@@ -366,7 +366,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
         public async void SaveGrd()
         {
             var _createGrdService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<CreateGrdService>();
-            uxGoodsReceiptDocument.TransactionType = EnumAssetTransactionType.TransactionTypeIn;
+            uxGoodsReceiptDocument.TransactionType = EnumAssetTransactionType.Purchase;
             foreach (var uxGrdEntry in uxGoodsReceiptDocument.GrdEntries)
             {
                 if (uxGrdEntry.GenerateSerialNumbers)
@@ -378,8 +378,8 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             if (response.Errors.Count == 0)
             {
                 InfoMessagesManager.AddCompleted(
-                    messageTitleKey: "GrdEntriesModel_GrdSaveSuccess.Title",
-                    messageTextKey: "GrdEntriesModel_GrdSaveSuccess.Text");
+                    title: "GrdEntriesModel_GrdSaveSuccess.Title",
+                    text: "GrdEntriesModel_GrdSaveSuccess.Text");
                 NavigationManagement.GlobalNavigationManager.Navigate("/bookkeeping");
             }
         }
@@ -389,7 +389,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             var request = new UxSearchRequest
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.GoodSearch,
+                Type = EnumSearchType.Assets,
                 SearchCriteria = new UxSearchCriteria
                 {
                     Filter = new UxFilterGroup

@@ -46,8 +46,8 @@ namespace PeltaZa.Pages.CashDesks.Administration
             {
                  new UxFieldFilter
                  {
-                     Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.CASH_DESK_NAME,
-                     Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.LIKE,
+                     Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.CashDeskName,
+                     Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like,
                      Values = new string[] { searchGridControlPatternInfo.SearchPattern }
                  }
             };
@@ -55,8 +55,8 @@ namespace PeltaZa.Pages.CashDesks.Administration
             {
                 filters.Add(new UxFieldFilter
                 {
-                    Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.CASH_DESK_IS_ARCHIVED,
-                    Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.EQUAL,
+                    Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.CashDeskIsArchived,
+                    Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Equal,
                     Values = new string[] { "true" }
                 });
             }
@@ -64,7 +64,7 @@ namespace PeltaZa.Pages.CashDesks.Administration
             var searchRequest = new UxSearchRequest()
             {
                 IsLiteSearch = false,
-                Type = BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.SEARCH_WORK_CASH_DESK,
+                Type = BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType.CashDesks,
                 SearchCriteria = new UxSearchCriteria
                 {
                     Filter = new UxFilterGroup
@@ -80,8 +80,8 @@ namespace PeltaZa.Pages.CashDesks.Administration
                     {
                         new UxFieldSortOrder()
                         {
-                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.CASH_DESK_NAME,
-                            SortDirection = BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection.ASC,
+                            Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.CashDeskName,
+                            SortDirection = BRIRAREN.Libs.Protos.Common.Protos.EnumSortDirection.Asc,
                         }
                     }
                 }

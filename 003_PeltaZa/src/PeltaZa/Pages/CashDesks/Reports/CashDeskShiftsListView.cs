@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Navigation.NavigationEvents;
 using PeltaZa.BL.Repository;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 using PeltaZa.Controls.SearchGridControl.View;

@@ -36,7 +36,7 @@ namespace PeltaZa.Pages.CashDesks.Reports
 
             var grid = new Grid();
 
-            _searchGrid = new SearchGridControl<UxCashDesk>(true, BL.Attributes.EnumPages.Bookkeeper_ReportsCashDesksView);
+            _searchGrid = new SearchGridControl<UxCashDesk>(true, BL.Attributes.EnumPages.EnumCashDesks);
             _searchGrid.HorizontalAlignment = HorizontalAlignment.Stretch;
             _searchGrid.VerticalAlignment = VerticalAlignment.Stretch;
 

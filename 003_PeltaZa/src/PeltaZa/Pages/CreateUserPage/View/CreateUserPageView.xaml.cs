@@ -1,23 +1,18 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using MELNOTIX.Libs.Common.Contracts.Interfaces;
-using MELNOTIX.Libs.Common.Exceptions;
 using PeltaZa.BL.Repository;
-using PeltaZa.BL.Service.LBServices;
-using PeltaZa.BL.Validations;
 using PeltaZa.Converters;
 using PeltaZa.Handlers.Alerts;
-using PeltaZa.Messages;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
+using PeltaZa.Resources.Shell.Settings.System;
 using log4net;
 using System.Text.RegularExpressions;
 using Wpf.Ui.Controls;
 using Binding = System.Windows.Data.Binding;
 using Grid = System.Windows.Controls.Grid;
 using TextBox = Wpf.Ui.Controls.TextBox;
-using ValidationResult = MELNOTIX.Libs.Common.Validation.ValidationResult;
 
 namespace PeltaZa.Pages.CreateUserPage.View;
 
@@ -275,8 +270,8 @@ internal class CreateUserPageView : ListedPage<CreateUserPageModel>, INavigation
             Height = 40,
             VerticalAlignment = VerticalAlignment.Top,
             ItemsSource = _createUserPageModel.UxUserGroupList,
-            DisplayMemberPath = nameof(JTUserGroupUX.Name),
-            SelectedValuePath = nameof(JTUserGroupUX.Id),
+            DisplayMemberPath = nameof(BL.DTO.Sessions.UxUserGroupLite.Name),
+            SelectedValuePath = nameof(BL.DTO.Sessions.UxUserGroupLite.Id),
         };
         _createUserPageModel.GroupCombobox = comboboxUserGroup;
 

@@ -1,8 +1,6 @@
 using PeltaZa.BL;
 using PeltaZa.BL.Repository;
-using PeltaZa.BL.Services;
 using PeltaZa.Controls;
-using PeltaZa.Controls.Buttons;
 using PeltaZa.Controls.Menu;
 using PeltaZa.Controls.ThemesControlsWatcher;
 using PeltaZa.Handlers.Alerts;
@@ -10,22 +8,20 @@ using PeltaZa.Handlers.Themes;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
 using Microsoft.Extensions.DependencyInjection;
-using static BRIRAREN.Libs.Protos.Common.Protos;
-using static BRIRAREN.Libs.Protos.Common.Protos.EnumDocumentState;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.BookKeeping.Grd;
 using System.Collections.Generic;
-using PeltaZa.Common.Utils;
 using Wpf.Ui.Controls;
 using Button = Wpf.Ui.Controls.Button;
 using System.Windows;
 using Syncfusion.UI.Xaml.Grid;
 using System.Windows.Controls;
-using PeltaZa.Translator;
 using System.Windows.Data;
 using System.Linq;
 using PeltaZa.BL.Attributes;
+using BRIRAREN.Libs.Protos.Common.Protos;
 using PeltaZa.Controls.ThemesControlsWatchers.Wrappers.SfDataGridWrappers;
+using ThemesControlsWatcher = PeltaZa.Controls.ThemesControlsWatcher;
 
 namespace PeltaZa.Pages.GrdPages.GrdEntries
 {
@@ -107,7 +103,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
             _sfDataGrid.VerticalAlignment = VerticalAlignment.Stretch;
             _sfDataGrid.RowHeight = 30;
 
-            ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(_sfDataGrid, EnumPages.Common));
+            ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(_sfDataGrid, EnumPages.None));
 
             _sfDataGrid.AutoGenerateColumns = false;
 
@@ -221,7 +217,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
 
             _sumSfDataGrid.RowHeight = 30;
 
-            ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(_sumSfDataGrid, EnumPages.Common));
+            ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(_sumSfDataGrid, EnumPages.None));
             border.Background = _sumSfDataGrid.Background;
 
             _sumSfDataGrid.AutoGenerateColumns = false;
@@ -297,7 +293,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
                 _grdEntriesModel.uxGoodsReceiptDocument = uxGoodsReceiptDocument;
             }
 
-            if (_grdEntriesModel.uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DeliveryCostAllocationTypeNone)
+            if (_grdEntriesModel.uxGoodsReceiptDocument.GrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost)
             {
                 gridDeliveryCostColumn.IsHidden = true;
             }

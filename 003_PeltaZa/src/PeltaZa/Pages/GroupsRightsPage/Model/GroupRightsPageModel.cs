@@ -59,7 +59,7 @@ namespace PeltaZa.Pages.GroupsRightsPage
             var mapperConfig = new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile<GroupsAndPermissionsModelToUxUserGroupMappingProfile>();
-            }, new NullLoggerFactory());
+            });
 
             var mapper = mapperConfig.CreateMapper();
             var SelectedUserGroup = GroupsAndPermissionsModels.FirstOrDefault(x => x.Id == selectedUserId);

@@ -1,4 +1,3 @@
-using MELNOTIX.Libs.Sessions.Model.Permissions.Repository;
 using PeltaZa.BL.Attributes;
 using PeltaZa.BL.DTO.Sessions;
 using PeltaZa.BL.Enums;
@@ -10,7 +9,6 @@ using PeltaZa.Controls.ThemesControlsWatchers.Wrappers.SfDataGridWrappers;
 using PeltaZa.Converters;
 using PeltaZa.Handlers.Themes;
 using BRIRAREN.Libs.Sessions;
-using BRIRAREN.Libs.Sessions.Model.UserGroup;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -96,7 +94,7 @@ internal static class GroupRightsGroupsPanelFactory {
       ColumnSizer = GridLengthUnitType.Star,
     });
     _sfDataGrid.Columns.Add(new GridTextColumn {
-      MappingName = $"{nameof(GroupsAndPermissionsModel.Branch)}.{nameof(Branch.Name)}",
+      MappingName = $"{nameof(GroupsAndPermissionsModel.Branch)}.{nameof(GroupsAndPermissionsModel.Branch.Name)}",
       HeaderText = MessagesRepository.Instance.Get("GroupRightsGroupsPanelFactory_DataGrid.BranchName"),
       ColumnSizer = GridLengthUnitType.Star
     });
@@ -190,14 +188,14 @@ internal static class GroupRightsGroupsPanelFactory {
 
     _createNewGroupButton = CreateNewGroupButton();
     _createNewGroupButton.Tag = new ElementTagDataModel {
-      AccessEnumUserPermission = EnumUserPermission.UserGroupCreate
+      AccessEnumUserPermission = EnumUserPermission.GroupManage
     };
 
     menuStack.AddElement(_createNewGroupButton);
 
     _editGroupButton = EditGroupButton();
     _editGroupButton.Tag = new ElementTagDataModel {
-      AccessEnumUserPermission = EnumUserPermission.UserGroupCreate
+      AccessEnumUserPermission = EnumUserPermission.GroupManage
     };
     menuStack.AddElement(_editGroupButton);
 
@@ -205,7 +203,7 @@ internal static class GroupRightsGroupsPanelFactory {
 
     _copyGroupButton = CopyGroupButton();
     _copyGroupButton.Tag = new ElementTagDataModel {
-      AccessEnumUserPermission = EnumUserPermission.UserGroupCreate
+      AccessEnumUserPermission = EnumUserPermission.GroupManage
     };
     menuStack.AddElement(_copyGroupButton);
 
@@ -213,7 +211,7 @@ internal static class GroupRightsGroupsPanelFactory {
 
     _removeGroupButton = RemoveGroupButton();
     _removeGroupButton.Tag = new ElementTagDataModel {
-      AccessEnumUserPermission = EnumUserPermission.UserGroupCreate
+      AccessEnumUserPermission = EnumUserPermission.GroupManage
     };
     menuStack.AddElement(_removeGroupButton);
 
@@ -221,7 +219,7 @@ internal static class GroupRightsGroupsPanelFactory {
 
     _saveGroupButton = SaveGroupButton();
     _saveGroupButton.Tag = new ElementTagDataModel {
-      AccessEnumUserPermission = EnumUserPermission.UserGroupCreate
+      AccessEnumUserPermission = EnumUserPermission.GroupManage
     };
     menuStack.AddElement(_saveGroupButton);
 
@@ -266,7 +264,7 @@ internal static class GroupRightsGroupsPanelFactory {
     button.ToolTip = MessagesRepository.Instance.Get("GroupRightsGroupsPanelFactory_Create");
     button.Clicked += (_, _) => {
       PeltaZa.Navigation.NavigationManagement.GlobalNavigationManager.NavigateAction("/managegroups", [
-        new KeyValuePair<string, object>("EditWindowMode", EnumEditWindowMode.CreateGroup),        
+        new KeyValuePair<string, object>("EditWindowMode", EnumEditWindowMode.Add),        
       ]);
     };
     return button;
@@ -325,7 +323,7 @@ internal static class GroupRightsGroupsPanelFactory {
     };
     button.Clicked += (_, _) => {
       PeltaZa.Navigation.NavigationManagement.GlobalNavigationManager.NavigateAction("/managegroups", [
-        new KeyValuePair<string, object>("EditWindowMode", EnumEditWindowMode.EditGroup),
+        new KeyValuePair<string, object>("EditWindowMode", EnumEditWindowMode.Edit),
         new KeyValuePair<string, object>("id", _groupRightsPageViewModel.SelectedUserId)
       ]);
     };

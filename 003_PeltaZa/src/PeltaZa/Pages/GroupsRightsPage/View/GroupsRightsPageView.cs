@@ -1,4 +1,3 @@
-using MELNOTIX.Libs.Sessions.Model.Permissions.Repository;
 using PeltaZa.BL.DTO.Sessions;
 using PeltaZa.BL.Grpc.UserGroups;
 using PeltaZa.BL.Repository;

@@ -7,8 +7,8 @@ using PeltaZa.BL.Enums;
 using PeltaZa.BL.Grpc.Admission.Rates;
 using PeltaZa.BL.Repository;
 using PeltaZa.Controls;
+using PeltaZa.Converters;
 using PeltaZa.Handlers.Alerts;
-using PeltaZa.Handlers.NotificationsHandler;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
 using BRIRAREN.Libs.Admission;
@@ -54,7 +54,7 @@ namespace PeltaZa.Pages.Rates.RatesActions
                 Height = 40,
                 VerticalAlignment = VerticalAlignment.Top
             };
-            var visitTypes = EnumUtils.ToList<EnumVisitType>(buildAllItem: true)
+            var visitTypes = EnumUtils.ToList<EnumVisitType>(removeUndefined: true)
                                       .Select(enumValue => new { Value = enumValue, Display = MessagesRepository.Instance.Get($"VisitType_{enumValue}") })
                                       .ToList();
             comboBox.ItemsSource = visitTypes;
@@ -340,7 +340,7 @@ namespace PeltaZa.Pages.Rates.RatesActions
                 var editWindowMode = AnotherArgs.FirstOrDefault(x => x.Key == "EditWindowMode");
                 var editRateDetailId = AnotherArgs.FirstOrDefault(x => x.Key == "RateDetailId");
                 value = editWindowMode.Value;
-                if (value is EnumEditWindowMode Enum && Enum == EnumEditWindowMode.Update
+                if (value is EnumEditWindowMode Enum && Enum == EnumEditWindowMode.Edit
                     && editRateDetailId.Value is int id && id > 0)
                 {
                     ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageRateDetailActionView_ManageRateDetailTitle");

@@ -11,7 +11,6 @@ using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.BookKeeping;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Controls.SearchGridControl.View;
-using PeltaZa.Models.Instances;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 using EnumAssignmentActionType = BRIRAREN.Libs.Protos.Common.Protos.EnumAssignmentActionType;
@@ -102,7 +101,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
 
         public async Task IconicAssignAsset_Clicked(object? sender, EventArgs e)
         {
-            var dialogResult = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(EnumSearchType.Asset, EnumField.AssetSerialCode, listPreFillerLogic: null, isLiteMode: false);
+            var dialogResult = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(EnumSearchType.Assets, EnumField.AssetName, customSearchRequestFunc: null, isCustomDefaultSearch: false);
 
             // if user Ok
             if (dialogResult != null)
@@ -113,7 +112,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
                 var request = new UxAssignItemsToRentalKitRequest()
                 {
                     AssetIds = dialogResult.Select(x => x.Id).ToList(),
-                    AssignmentAction = EnumAssignmentActionType.Assigned,
+                    AssignmentAction = EnumAssignmentActionType.Assign,
                     RentalKitId = selectedRentalKitId,
                 };
 
@@ -133,7 +132,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
         
         public async Task IconicAssignAssetGroup_Clicked(object? sender, EventArgs e)
         {
-            var dialogResult = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(EnumSearchType.AssetGroup, EnumField.AssetGroupCode, listPreFillerLogic: null, isLiteMode: false);
+            var dialogResult = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(EnumSearchType.AssetGroups, EnumField.AssetGroupName, customSearchRequestFunc: null, isCustomDefaultSearch: false);
 
             // if user Ok
             if (dialogResult != null)
@@ -144,7 +143,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
                 var request = new UxAssignItemsToRentalKitRequest()
                 {
                     AssetGroupIds = dialogResult.Select(x => x.Id).ToList(),
-                    AssignmentAction = EnumAssignmentActionType.Assigned,
+                    AssignmentAction = EnumAssignmentActionType.Assign,
                     RentalKitId = selectedRentalKitId,
                 };
 
@@ -171,7 +170,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
             {
                 AssetGroupIds = selectedUxRentalKitContentElement.Where(x => x.IsAssetGroup).Select(x => x.Id).ToList(),
                 AssetIds = selectedUxRentalKitContentElement.Where(x => !x.IsAssetGroup).Select(x => x.Id).ToList(),
-                AssignmentAction = EnumAssignmentActionType.Unassigned,
+                AssignmentAction = EnumAssignmentActionType.Unassign,
                 RentalKitId = selectedRentalKitId,
             };
 
@@ -187,7 +186,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
         
         public async Task IconicAddAssetToGroup_Clicked(object? sender, EventArgs e)
         {
-            var dialogResult = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(EnumSearchType.Asset, EnumField.AssetSerialCode, (searchGridControlPatternInfo)=>GetUxLiteSearchRequest(searchGridControlPatternInfo), isLiteMode: false);
+            var dialogResult = LiteSearchModalController.ShowLightSearchArrayWindowDialog<UxLiteSearchItem>(EnumSearchType.Assets, EnumField.AssetName, (searchGridControlPatternInfo)=>GetUxLiteSearchRequest(searchGridControlPatternInfo), isCustomDefaultSearch: false);
 
             // if user Ok
             if (dialogResult != null && dialogResult.Count > 0)
@@ -206,7 +205,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
             return new UxSearchRequest()
             {
                 IsLiteSearch = true,
-                Type = EnumSearchType.Asset,
+                Type = EnumSearchType.Assets,
                 SearchCriteria = new UxSearchCriteria()
                 {
                     Filter = new UxFilterGroup
@@ -215,14 +214,14 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
                         [
                             new UxFieldFilter()
                             {
-                                Field = EnumField.AssetSerialCode,
-                                Operator = EnumOperator.StartWith,
+                                Field = EnumField.AssetName,
+                                Operator = EnumOperator.StartsWith,
                                 Values = [searchGridControlPatternInfo.SearchPattern],
                             },
                             new UxFieldFilter()
                             {
-                                Field = EnumField.RentalKitAssignedId,
-                                Operator = EnumOperator.IntersectIfNotInclude,
+                                Field = EnumField.AssetGroupId,
+                                Operator = EnumOperator.Exclude,
                                 Values = [selectedUxRentalKitContentElement.First().Id.ToString()],
                             }
                         ],
@@ -237,8 +236,8 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
                     [
                         new UxFieldSortOrder()
                         {
-                            Field = EnumField.AssetSerialCode,
-                            SortDirection = EnumSortDirection.ASC,
+                            Field = EnumField.AssetName,
+                            SortDirection = EnumSortDirection.Asc,
                         }
                     ]
                 }
@@ -254,7 +253,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
             var request = new UxAssignAssetsToGroupRequest
             {
                 AssetGroupId = selectedUxRentalKitContentElement.First().Id,
-                AssignmentAction = PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups.EnumAssignmentActionType.Assigned,
+                AssignmentAction = PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups.EnumAssignmentActionType.EnumAssign,
                 AssetIds = assetsIds.ToList()
             };
 
@@ -270,7 +269,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
             var request = new UxAssignAssetsToGroupRequest
             {
                 AssetGroupId = selectedUxRentalKitContentElement.First().Id,
-                AssignmentAction = PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups.EnumAssignmentActionType.Unassigned,
+                AssignmentAction = PeltaZa.BL.DTO.BookKeeping.Warehouse.AssetGroups.EnumAssignmentActionType.EnumUnassign,
                 AssetIds = assetsIds.ToList()
             };
 

@@ -4,24 +4,17 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using MELNOTIX.Libs.Common;
-using PeltaZa.BL.BL;
 using PeltaZa.BL.DTO;
-using PeltaZa.BL.DTO.BookKeeping.Protos;
 using PeltaZa.BL.DTO.BookKeeping.Warehouse;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.BookKeeping;
 using PeltaZa.BL.RequestWrappers;
 using PeltaZa.BL.Repository;
-using PeltaZa.Controls.GridEditManager;
 using PeltaZa.Controls.SearchGridControl.View;
-using PeltaZa.Dialogs.Common;
-using PeltaZa.Dialogs.MerchandiseDigDeep;
 using PeltaZa.Handlers.Alerts;
-using PeltaZa.Pages.BookKeeping.Suppliers.SupplierCard;
 using PeltaZa.Navigation;
 using PeltaZa.Navigation.NavigationManagement;
-using BRIRAREN.Libs.Protos.BookKeeping.Merch;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 using FilterGroup = PeltaZa.BL.DTO.Search.UxFilterGroup;
@@ -45,7 +38,7 @@ namespace PeltaZa.Pages.Suppliers.SuppliersViewer
             var searchRequest = new UxSearchRequest
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.StEqual,
+                Type = EnumSearchType.Suppliers,
                 SearchCriteria = new UxSearchCriteria
                 {
                     Filter = new FilterGroup
@@ -54,8 +47,8 @@ namespace PeltaZa.Pages.Suppliers.SuppliersViewer
                         [
                             new UxFieldFilter
                             {
-                                Field = EnumField.CommonString,
-                                Operator = EnumOperator.OpIn,
+                                Field = EnumField.SupplierName,
+                                Operator = EnumOperator.In,
                                 Values = [searchGridControlPatternInfo.SearchPattern],
                             }
                         ]
@@ -71,8 +64,8 @@ namespace PeltaZa.Pages.Suppliers.SuppliersViewer
                     [
                         new UxFieldSortOrder
                         {
-                            Field = EnumField.CommonString,
-                            SortDirection = EnumSortDirection.SdAsc,
+                            Field = EnumField.SupplierName,
+                            SortDirection = EnumSortDirection.Asc,
                         }
                     ]
                 }
@@ -91,7 +84,7 @@ namespace PeltaZa.Pages.Suppliers.SuppliersViewer
         public async void DeleteSelectedSupplier()
         {
             var deleteResponse = await ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<DeleteSupplierService>()
-                .CallApiHubAsync(new UxCommonIdsRequest { Ids = [SelectedUxSupplier?.SupplierId ?? -1] })
+                .CallApiHubAsync<UxCommonManageResponse, UxCommonIdsRequest>(new UxCommonIdsRequest { Ids = [SelectedUxSupplier?.SupplierId ?? -1] })
                 .ConfigureAwait(true);
 
             if (deleteResponse?.Ids?.FirstOrDefault() > 0)

@@ -38,7 +38,7 @@ internal class TurnstilesViewerModel : INotifyPropertyChanged
                         new UxFieldFilter
                         {
                             Field = BRIRAREN.Libs.Protos.Common.Protos.EnumField.TurnstileName,
-                            Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Contains,
+                            Operator = BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like,
                             Values = [ searchGridControlPatternInfo.SearchPattern ]
                         }
                     ]

@@ -127,7 +127,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
         }
 
         // Only when server confirmed success we load the rate groups
-        if (ok && response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionCompletedSuccessfully)
+        if (ok && response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.Completed)
         {
             _logger.Info("OpenShift: the shift is open, loading the active rate groups.");
             await LoadActiveRateGroupsAsync().ConfigureAwait(true);
@@ -197,7 +197,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
 
         // if cash in/out is still in progress, retry with the external id
         if (
-            response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionInProgress &&
+            response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.Pending &&
             !string.IsNullOrEmpty(response.ExternalId)
             )
         {
@@ -210,7 +210,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
 
         // if receipt is prepared, print it
         if (
-            response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.ActionCompletedSuccessfully &&
+            response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.Completed &&
             !string.IsNullOrEmpty(response?.PreparedReceipt?.Base64Data)
             )
         {
@@ -408,7 +408,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
         // Back item
         CashDeskItems.Add(new CashDeskStackPanelItem
         {
-            Text = MessagesRepository.Instance.Get(StaticStrings.CashDeskView_Back),
+            Text = MessagesRepository.Instance.Get("CashDeskView_Back"),
             ConnectedObject = BackToken
         });
 
@@ -433,11 +433,11 @@ internal class CashDeskViewModel : INotifyPropertyChanged
             return;
         }
 
-        if (rate.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.Identify) == true)
+        if (rate.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.AssignIdentifierToAccount) == true)
         {
             var alreadyInCart = RCartRatesList.Any(r =>
                 r?.RateId == rate.RateId &&
-                r.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.Identify) == true);
+                r.SellLifecycleActions?.Contains(BRIRAREN.Libs.Admission.EnumSellLifecycleAction.AssignIdentifierToAccount) == true);
 
             if (alreadyInCart)
             {

@@ -118,7 +118,7 @@ internal class RatesPageView : Page, INavigationPage
 
 	private void CreateSfDataTableUxRate()
 	{
-		searchGridControlUxRate = new SearchGridControl<UxRate>(true, EnumPages.Spool);
+		searchGridControlUxRate = new SearchGridControl<UxRate>(true, EnumPages.EnumRates);
 		searchGridControlUxRate.SelectedItemChanged += SearchGridControlUxRate_SelectedItemChanged;
 		searchGridControlUxRate.SetSelectionMode(GridSelectionMode.SingleDeselect);
 
@@ -149,7 +149,7 @@ internal class RatesPageView : Page, INavigationPage
 
 	private void CreateSfDataTableSellLifecycle()
 	{
-		searchGridControlSellLifecycle = new SearchGridControl<UxSellLifecycleActionItem>(true, EnumPages.Spool);
+		searchGridControlSellLifecycle = new SearchGridControl<UxSellLifecycleActionItem>(true, EnumPages.EnumRates);
 		searchGridControlSellLifecycle.HideSearch();
 		searchGridControlSellLifecycle.SetSelectionMode(GridSelectionMode.Single);
 		searchGridControlSellLifecycle.SetBinding(IsEnabledProperty, new Binding(nameof(SelectedRate)) { Source = this, Converter = new NullToBoolConverter() });
@@ -175,7 +175,7 @@ internal class RatesPageView : Page, INavigationPage
 		{
 			ToolTip = MessagesRepository.Instance.Get("CommonAddButton")
 		};
-		addLifecycleButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		addLifecycleButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 		addLifecycleButton.SetBinding(IsEnabledProperty, new Binding(nameof(IsEnabled)) { Source = searchGridControlSellLifecycle, Mode = BindingMode.OneWay });
 
 		addLifecycleButton.Clicked += (_, _) =>
@@ -231,7 +231,7 @@ internal class RatesPageView : Page, INavigationPage
 				OnSelectedRateChanged();
 			}
 		})
-		{ Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add } };
+		{ Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage } };
 	}
 
 	private void UpdateRateActionButtons()
@@ -279,7 +279,7 @@ internal class RatesPageView : Page, INavigationPage
 		var request = new UxSearchRequest
 		{
 			IsLiteSearch = false,
-			Type = EnumSearchType.Rate,
+			Type = EnumSearchType.Rates,
 			SearchCriteria = new UxSearchCriteria
 			{
 				Filter = new UxFilterGroup
@@ -288,7 +288,7 @@ internal class RatesPageView : Page, INavigationPage
 					{
 						new UxFieldFilter
 						{
-							Field = EnumField.Name,
+							Field = EnumField.RateName,
 							Operator = EnumOperator.Like,
 							Values = new[] { searchGridControlPatternInfo.SearchPattern }
 						}
@@ -303,8 +303,8 @@ internal class RatesPageView : Page, INavigationPage
 				{
 					new()
 					{
-						Field = EnumField.Name,
-						SortDirection = EnumSortDirection.Ascending
+						Field = EnumField.RateName,
+						SortDirection = EnumSortDirection.Asc
 					}
 				},
 			}
@@ -323,7 +323,7 @@ internal class RatesPageView : Page, INavigationPage
 		addRateButton.Clicked += (_, _) =>
 		{
 			_lastManageType = LastManageType.Rate;
-			GlobalNavigationManager.NavigateAction("/managerateactionview", new List<KeyValuePair<string, object>>{new ("EditWindowMode", EnumEditWindowMode.AddWindowMode)});
+			GlobalNavigationManager.NavigateAction("/managerateactionview", new List<KeyValuePair<string, object>>{new ("EditWindowMode", EnumEditWindowMode.Add)});
 		};
 
 		return addRateButton;
@@ -364,7 +364,7 @@ internal class RatesPageView : Page, INavigationPage
 			// Keep state/buttons aligned
 			UpdateRateActionButtons();
 		};
-		copyRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		copyRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 
 		return copyRateButton;
 	}
@@ -376,7 +376,7 @@ internal class RatesPageView : Page, INavigationPage
 			ToolTip = MessagesRepository.Instance.Get("RatesPageView_CreateFavorite"),
 			IsEnabled = false
 		};
-		favoriteRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		favoriteRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 
 		favoriteRateButton.Clicked += async (_, _) =>
 		{
@@ -415,7 +415,7 @@ internal class RatesPageView : Page, INavigationPage
 			ToolTip = MessagesRepository.Instance.Get("RatesPageView_CreateActivation"),
 			IsEnabled = false
 		};
-		activationRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		activationRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 
 		activationRateButton.Clicked += async (_, _) =>
 		{
@@ -453,7 +453,7 @@ internal class RatesPageView : Page, INavigationPage
 		{
 			ToolTip = MessagesRepository.Instance.Get("CommonEditButton")
 		};
-		editRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		editRateButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 		editRateButton.SetBinding(IsEnabledProperty, new Binding(nameof(RatesPageModel.SelectedRateItems)) { Source = _model, Converter = new CountEqualsOneConverter() });
 
 		editRateButton.Clicked += (_, _) =>
@@ -463,7 +463,7 @@ internal class RatesPageView : Page, INavigationPage
 				_lastManageType = LastManageType.Rate;
 				GlobalNavigationManager.NavigateAction("/managerateactionview", new List<KeyValuePair<string, object>>
 				{
-					new ("EditWindowMode", EnumEditWindowMode.EditWindowMode),
+					new ("EditWindowMode", EnumEditWindowMode.Edit),
 					new ("RateId", uxUxRate.RateId)
 				});
 			}
@@ -491,7 +491,7 @@ internal class RatesPageView : Page, INavigationPage
 		{ ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton") };
 
 		deleteButton.SetBinding(IsEnabledProperty, new Binding(nameof(RatesPageModel.SelectedRateItems)) { Source = _model, Converter = new CountGreaterThanZeroConverter() });
-		deleteButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		deleteButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 		return deleteButton;
 	}
 	#endregion CreateSfDataTableUxRate
@@ -511,7 +511,7 @@ internal class RatesPageView : Page, INavigationPage
 
 	private async void OnSelectedRateChanged()
 	{
-		var isRentalRate = SelectedRate?.RateType == EnumRateType.Rental;
+		var isRentalRate = SelectedRate?.RateType == EnumRateType.Asset;
 
 		// Only RateDetail should be disabled for Rental
 		if (searchGridControlUxRateDetail != null)
@@ -586,7 +586,7 @@ internal class RatesPageView : Page, INavigationPage
 
 	private void OnSelectedRateDetailChanged()
 	{
-		var isRentalRate = SelectedRate?.RateType == EnumRateType.Rental;
+		var isRentalRate = SelectedRate?.RateType == EnumRateType.Asset;
 
 		if (searchGridControlUxRateDetailSchedule != null)
 			searchGridControlUxRateDetailSchedule.IsEnabled = SelectedRateDetail != null && !isRentalRate;
@@ -622,7 +622,7 @@ internal class RatesPageView : Page, INavigationPage
 
 	private void CreateSfDataTableRentalUxRateDetail()
 	{
-		searchGridControlUxRateDetail = new SearchGridControl<UxRateDetail>(true, EnumPages.Spool);
+		searchGridControlUxRateDetail = new SearchGridControl<UxRateDetail>(true, EnumPages.EnumRates);
 
 		searchGridControlUxRateDetail.AddMenuElement(CreateAddRateDetailButton());
 		searchGridControlUxRateDetail.AddMenuElement(CreateEditRateDetailButton());
@@ -646,7 +646,7 @@ internal class RatesPageView : Page, INavigationPage
 
 	private void CreateSfDataTableUxRateDetailSchedule()
 	{
-		searchGridControlUxRateDetailSchedule = new SearchGridControl<UxRateDetailSchedule>(true, EnumPages.Spool);
+		searchGridControlUxRateDetailSchedule = new SearchGridControl<UxRateDetailSchedule>(true, EnumPages.EnumRates);
 
 		searchGridControlUxRateDetailSchedule.AddMenuElement(CreateAddRateDetailScheduleButton());
 		searchGridControlUxRateDetailSchedule.AddMenuElement(CreateEditRateDetailScheduleButton());
@@ -706,11 +706,11 @@ internal class RatesPageView : Page, INavigationPage
 			var rateId = SelectedRate?.RateId ?? 0;
 			GlobalNavigationManager.NavigateAction("/manageratedetailactionview", new List<KeyValuePair<string, object>>
 			{
-				new ("EditWindowMode", EnumEditWindowMode.AddWindowMode),
+				new ("EditWindowMode", EnumEditWindowMode.Add),
 				new ("RateId", rateId)
 			});
 		};
-		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 		return button;
 	}
 
@@ -722,7 +722,7 @@ internal class RatesPageView : Page, INavigationPage
 		};
 
 		button.SetBinding(IsEnabledProperty, new Binding(nameof(RatesPageModel.SelectedRateDetailItems)) { Source = _model, Converter = new CountEqualsOneConverter() });
-		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 
 		button.Clicked += (_, _) =>
 		{
@@ -731,7 +731,7 @@ internal class RatesPageView : Page, INavigationPage
 				_lastManageType = LastManageType.RateDetail;
 				GlobalNavigationManager.NavigateAction("/manageratedetailactionview", new List<KeyValuePair<string, object>>
 				{
-					new ("EditWindowMode", EnumEditWindowMode.EditWindowMode),
+					new ("EditWindowMode", EnumEditWindowMode.Edit),
 					new ("RateDetailId", uxUxRateDetail.RateDetailId)
 				});
 			}
@@ -753,7 +753,7 @@ internal class RatesPageView : Page, INavigationPage
 				searchGridControlUxRateDetailSchedule.SetEmptyValue();
 			}
 		})
-		{ Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add }, ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton") };
+		{ Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage }, ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton") };
 
 		deleteButton.SetBinding(IsEnabledProperty, new Binding(nameof(RatesPageModel.SelectedRateDetailItems)) { Source = _model, Converter = new CountGreaterThanZeroConverter() });
 		return deleteButton;
@@ -769,7 +769,7 @@ internal class RatesPageView : Page, INavigationPage
 		{
 			ToolTip = MessagesRepository.Instance.Get("CommonAddButton")
 		};
-		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 
 		button.Clicked += (_, _) =>
 		{
@@ -778,7 +778,7 @@ internal class RatesPageView : Page, INavigationPage
 			{
 				GlobalNavigationManager.NavigateAction("/manageratedetailscheduleactionview", new List<KeyValuePair<string, object>>
 				{
-					new ("EditWindowMode", EnumEditWindowMode.AddWindowMode),
+					new ("EditWindowMode", EnumEditWindowMode.Add),
 					new ("RateDetail", detail),
 					new ("Rate", SelectedRate)
 				});
@@ -794,7 +794,7 @@ internal class RatesPageView : Page, INavigationPage
 		};
 
 		button.SetBinding(IsEnabledProperty, new Binding(nameof(RatesPageModel.SelectedRateDetailScheduleItems)) { Source = _model, Converter = new CountEqualsOneConverter() });
-		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add };
+		button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage };
 
 		button.Clicked += (_, _) =>
 		{
@@ -804,7 +804,7 @@ internal class RatesPageView : Page, INavigationPage
 				_lastManageType = LastManageType.RateDetailSchedule;
 				GlobalNavigationManager.NavigateAction("/manageratedetailscheduleactionview", new List<KeyValuePair<string, object>>
 				{
-					new ("EditWindowMode", EnumEditWindowMode.EditWindowMode),
+					new ("EditWindowMode", EnumEditWindowMode.Edit),
 					new ("RateDetailScheduleId", detailSchedule.RateDetailScheduleId),
 					new ("RateDetail", uxRateDetail),
 					new ("Rate", SelectedRate)
@@ -833,7 +833,7 @@ internal class RatesPageView : Page, INavigationPage
 			}
 
 		})
-		{ Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.Add }, ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton") };
+		{ Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.RatesManage }, ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton") };
 
 		deleteButton.SetBinding(IsEnabledProperty, new Binding(nameof(RatesPageModel.SelectedRateDetailScheduleItems)) { Source = _model, Converter = new CountGreaterThanZeroConverter() });
 		return deleteButton;

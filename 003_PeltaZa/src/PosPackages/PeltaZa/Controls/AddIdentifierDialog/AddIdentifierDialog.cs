@@ -5,12 +5,12 @@ using System.Windows.Input;
 using PeltaZa.BL.Repository;
 using Wpf.Ui.Controls;
 using Button = Wpf.Ui.Controls.Button;
-using CardReader = PeltaZa.BL.Utils.CardReaderUtils.CardReader;
 using TextBlock = Wpf.Ui.Controls.TextBlock;
 using TextBox = Wpf.Ui.Controls.TextBox;
 
 namespace PeltaZa.Controls.AddIdentifierDialog
 {
+    using CardReader = PeltaZa.BL.Utils.CardReaderUtils.CardReader;
     internal class AddIdentifierDialog : FluentWindow
     {
         private readonly Grid _mainGrid;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using PeltaZa.BL.Repository;
 using Wpf.Ui.Controls;
-using PeltaZa.Controls.CustomNumberBox;
 using Button = Wpf.Ui.Controls.Button;
 using TextBlock = Wpf.Ui.Controls.TextBlock;
 

@@ -1,33 +1,18 @@
 using MELNOTIX.Libs.Common.Logging;
 using BRIRAREN.Libs.Admission;
 using BRIRAREN.Libs.BookKeeping;
-using PeltaZa.BL.BLL.Accounts;
-using PeltaZa.BL.BLL.Admission;
-using PeltaZa.BL.BLL.BookKeeping.CashDesk;
-using PeltaZa.BL.BLL.Common;
-using PeltaZa.BL.DBContext;
 using PeltaZa.BL.DTO;
 using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.DTO.Enums;
 using PeltaZa.BL.Pos;
 using PeltaZa.BL.Repository;
-using PeltaZa.BL.Repository.Localisation;
-using PeltaZa.BL.Settings;
-using PeltaZa.Dialogs;
 using PeltaZa.Handlers;
-using PeltaZa.Helpers;
-using PeltaZa.Localisation;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.CashDesks;
-using PeltaZa.Pages.CashDesks.OpenShift;
-using PeltaZa.Properties;
 using Syncfusion.Windows.Controls.Input;
-using PeltaZa.Services;
 using Syncfusion.UI.Xaml.Grid;
-using PeltaZa.UserControls.CashDeskItemsPresenters;
 using Syncfusion.Windows.Shared;
 using System;
 using System.Collections.Generic;
@@ -465,7 +450,7 @@ internal partial class CashDeskView : Page, INavigationPage
                     return;
                 }
 
-                if (result != null && result.ActionStatus == EnumCashDeskShiftActionStatusType.CashDeskClosedSuccessful)
+                if (result != null && result.ActionStatus == EnumCashDeskShiftActionStatusType.Completed)
                 {
                     _logger.Info("CloseShift: the shift was closed, resetting the local state.");
 

@@ -6,6 +6,7 @@ namespace PeltaZa.Pages.ListedPages
     internal class ListedRowElement
     {
         public UIElement UIElement;
+        public FrameworkElement? DataControl => UIElement as FrameworkElement;
         public string LabelText;
         public RowDefinition AnccessterRowDefinition;
         public GridLength DataGridLength = new GridLength(50, GridUnitType.Pixel);

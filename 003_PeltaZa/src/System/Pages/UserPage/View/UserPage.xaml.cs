@@ -7,6 +7,7 @@ using PeltaZa.Handlers.Alerts;
 using PeltaZa.Handlers.ApplicationLifecycle;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
+using PeltaZa.Resources.Shell.Settings.System;
 using BRIRAREN.Libs.BRIRAREN.Libs.Notifications;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -274,7 +275,7 @@ namespace PeltaZa.Pages.UserPage.View
                         {
                             Recipient = phone,
                             NotificationChanelType = EnumNotificationChanelType.Sms,
-                            OtpActionType = EnumOtpActionType.SendOtpForVerification
+                            OtpActionType = EnumOtpActionType.AccountConfirmation
                         };
 
                         var resp = await logic.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxOtpRequest>(req);

@@ -27,7 +27,7 @@ namespace PeltaZa.Pages.Manufacturers.ManufacturersViewer
 			var uxSearchRequest = new UxSearchRequest()
 			{
 				IsLiteSearch = false,
-				Type = EnumSearchType.ContainInName,
+				Type = EnumSearchType.Manufacturers,
 				SearchCriteria = new()
 				{
 					Filter = new()
@@ -36,7 +36,7 @@ namespace PeltaZa.Pages.Manufacturers.ManufacturersViewer
 							new UxFieldFilter
 							{
 								Field = EnumField.ManufacturerName,
-								Operator = EnumOperator.Contains,
+								Operator = EnumOperator.Like,
 								Values = [searchGridControlPatternInfo.SearchPattern]
 							}
 						}

@@ -225,7 +225,7 @@ namespace PeltaZa.Pages.Rates.RatesActions
             _saveButton = new Wpf.Ui.Controls.Button() { Content = MessagesRepository.Instance.Get("CommonSaveButton"), Icon = new SymbolIcon(SymbolRegular.Save24, 24), Height = 35, HorizontalAlignment = HorizontalAlignment.Right };
             var saveCanBinding = new MultiBinding() { Mode = BindingMode.OneWay, Converter = new RateSaveButtonEnabledMultiConverter() };
             saveCanBinding.Bindings.Add(new Binding(nameof(ManageRateDetailScheduleActionModel.CanSave)) { Source = _actionModel });
-            saveCanBinding.Bindings.Add(new Binding(nameof(ObjectsChangeTracker.HasChanges)) { Source = _objectsChangeTracker });
+            saveCanBinding.Bindings.Add(new Binding(nameof(PeltaZa.BL.Common.ObjectsChangeTracker<>.HasChanges)) { Source = _objectsChangeTracker });
             _saveButton.SetBinding(IsEnabledProperty, saveCanBinding);
             _saveButton.Click += SaveButton_Click;
 

@@ -227,8 +227,8 @@ internal class ManageCompanyModel : INotifyPropertyChanged
         }
     }
 
-    public bool IsPrivatBankSelected => _posBankImplementation == EnumPosBankImplementation.PrivatBank;
-    public bool IsABankSelected => _posBankImplementation == EnumPosBankImplementation.ABank;
+    public bool IsPrivatBankSelected => _posBankImplementation == EnumPosBankImplementation.PrivatBankEcr;
+    public bool IsABankSelected => _posBankImplementation == EnumPosBankImplementation.ABankSsi;
 
     public string PrivatBankMerchantId
     {
@@ -354,7 +354,7 @@ internal class ManageCompanyModel : INotifyPropertyChanged
         SeniorCashierId = 0;
         SeniorCashierPin = string.Empty;
 
-        PosBankImplementation = EnumPosBankImplementation.None;
+        PosBankImplementation = EnumPosBankImplementation.Undefined;
         PrivatBankMerchantId = string.Empty;
         ABankMerchantId = string.Empty;
     }

@@ -33,7 +33,7 @@ internal class CompanyViewerView : Page, INavigationPage
 
         DataContext = _companyViewerModel;
 
-        SearchGridControl<UxCompany> searchGridControl = new(true, EnumPages.ContractorViewPage)
+        SearchGridControl<UxCompany> searchGridControl = new(true, EnumPages.EnumCompanies)
         {
             SearchFunction = _companyViewerModel.Send,
             HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch,
@@ -58,7 +58,7 @@ internal class CompanyViewerView : Page, INavigationPage
     {
         IconicButton button = new(new SymbolIcon(SymbolRegular.Add24, 24, false))
         {
-            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.Add_Companies, },
+            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.CompaniesManage, },
             ToolTip = MessagesRepository.Instance.Get("CommonAddButton"),
         };
         button.Clicked += (_, _) =>
@@ -73,7 +73,7 @@ internal class CompanyViewerView : Page, INavigationPage
     {
         IconicButton button = new(new SymbolIcon(SymbolRegular.KeyboardTabEdit24, 24, false))
         {
-            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.Add_Companies, },
+            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.CompaniesManage, },
             ToolTip = MessagesRepository.Instance.Get("CommonEditButton"),
         };
         _companyViewerModel._searchGridControl!.AddMenuElement(button);
@@ -82,7 +82,7 @@ internal class CompanyViewerView : Page, INavigationPage
 
         button.Clicked += (_, _) =>
         {
-            GlobalNavigationManager.NavigateAction("/managecompaniesview", new List<KeyValuePair<string, object>>() { new("EditWindowMode", EnumEditWindowMode.Update), new("id", _companyViewerModel.SelectedCompany!.CompanyId) });
+            GlobalNavigationManager.NavigateAction("/managecompaniesview", new List<KeyValuePair<string, object>>() { new("EditWindowMode", EnumEditWindowMode.Edit), new("id", _companyViewerModel.SelectedCompany!.CompanyId) });
         };
     }
 
@@ -94,7 +94,7 @@ internal class CompanyViewerView : Page, INavigationPage
             return Task.CompletedTask;
         }))
         {
-            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.Add_Companies, },
+            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.CompaniesManage, },
             ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton"),
         };
         _companyViewerModel._searchGridControl!.AddMenuElement(button);

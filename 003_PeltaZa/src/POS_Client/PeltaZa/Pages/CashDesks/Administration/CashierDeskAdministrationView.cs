@@ -44,7 +44,7 @@ internal class CashierDeskAdministrationView : Page, INavigationPage
     var content = new Grid();
 
     var searchGridControl =
-      new SearchGridControl<UxCashDesk>(useLocalizationInColumns: true, enumPages: EnumPages.ManageCashDesk)
+      new SearchGridControl<UxCashDesk>(isAutoSearch: true, enumPage: EnumPages.EnumCashDesks)
         { HorizontalAlignment = HorizontalAlignment.Stretch, VerticalAlignment = VerticalAlignment.Stretch };
     searchGridControl.SearchFunction = _model.Send;
     searchGridControl.SelectedItemChanged += _model.SearchGridControl_SelectedItemChanged;

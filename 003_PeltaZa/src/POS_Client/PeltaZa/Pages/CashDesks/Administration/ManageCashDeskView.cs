@@ -124,7 +124,7 @@ internal class ManageCashDeskView : ListedPage<UxCashDesk>, INavigationPage
           ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageCashDeskView_ManageCashDeskTitle");
           break;
 
-        case EnumEditWindowMode.Create:
+        case EnumEditWindowMode.Add:
           ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageCashDeskView_AddNewCashDeskTitle");
           break;
       }
@@ -144,8 +144,8 @@ internal class ManageCashDeskView : ListedPage<UxCashDesk>, INavigationPage
   private void CompanySearch_Clicked(object sender, EventArgs e) 
   {
     var companyResult = LiteSearchModalController.ShowLightSearchWindowDialog<UxLiteSearchItem>(
-      EnumSearchType.Company,
-      EnumField.Name);
+      EnumSearchType.Companies,
+      EnumField.CompanyName);
 
     if (companyResult is null)
     {

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
-using MELNOTIX.Libs.Common.Enums;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Admission.Venues;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Grpc.Admission.Venues;
 using PeltaZa.Navigation.NavigationManagement;
+using NavigationManagement = PeltaZa.Navigation.NavigationManagement;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace PeltaZa.Pages.Venues.VenuesActions.ManageVenues

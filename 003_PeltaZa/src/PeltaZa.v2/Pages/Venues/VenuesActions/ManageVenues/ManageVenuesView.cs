@@ -12,10 +12,9 @@ using PeltaZa.BL;
 using PeltaZa.BL.Common;
 using PeltaZa.BL.Enums;
 using PeltaZa.BL.Repository;
-using PeltaZa.Extensions;
 using PeltaZa.Navigation.NavigationManagement;
+using NavigationManagement = PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
-using PeltaZa.Pages.VenueTables.VenueTableAction.ManageVenueTable;
 using PeltaZa.Pages.Venues.VenuesActions.ManageVenues;
 using BRIRAREN.Libs.Protos;
 using Wpf.Ui.Controls;
@@ -138,7 +137,7 @@ namespace PeltaZa.Pages.Venues.VenuesActions.ManageVenues
             {
                 switch ((EnumEditWindowMode)editWindowMode)
                 {
-                    case EnumEditWindowMode.EditView:
+                    case EnumEditWindowMode.Edit:
                         {
                             ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageVenuesView_ManageVenueTitle");
                             _manageVenuesModel.LoadEditMode();
@@ -146,7 +145,7 @@ namespace PeltaZa.Pages.Venues.VenuesActions.ManageVenues
                             break;
                         }
 
-                    case EnumEditWindowMode.AddView:
+                    case EnumEditWindowMode.Add:
                         {
                             ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageVenuesView_AddNewVenueTitle");
                             _manageVenuesModel.LoadAddMode();

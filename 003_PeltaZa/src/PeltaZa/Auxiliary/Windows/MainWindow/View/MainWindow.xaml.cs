@@ -18,7 +18,6 @@ using PeltaZa.Handlers.Alerts.InfoMessages;
 using PeltaZa.Handlers.ApplicationLifecycle;
 using PeltaZa.Handlers.Resources;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Resources.Images;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -161,19 +160,19 @@ namespace PeltaZa.Windows.MainWindow.View
             {
                 var pattern = data.Trim();
 
-                var target = PeltaZa.BL.Common.LocalSettings.DeviceSettingsManager.CardReader?.CardReaderTarget ?? BL.Common.LocalSettings.EnumCardReaderTarget.Pos;
+                var target = PeltaZa.BL.Common.LocalSettings.DeviceSettingsManager.CardReader?.CardReaderTarget ?? BL.Common.LocalSettings.EnumCardReaderTarget.CashDesk;
                 switch (target)
                 {
                     case BL.Common.LocalSettings.EnumCardReaderTarget.None: break;
-                    case BL.Common.LocalSettings.EnumCardReaderTarget.Pos:
+                    case BL.Common.LocalSettings.EnumCardReaderTarget.CashDesk:
                         Navigation.NavigationManagement.CardScanNavigateHelper.Set(pattern);
                         Application.Current?.Dispatcher?.Invoke(() => Navigation.NavigationManagement.GlobalNavigationManager.Navigate("/cashdeskview"));
                         break;
-                    case BL.Common.LocalSettings.EnumCardReaderTarget.Rent:
+                    case BL.Common.LocalSettings.EnumCardReaderTarget.RentDesk:
                         Navigation.NavigationManagement.CardScanNavigateHelper.Set(pattern);
                         Application.Current?.Dispatcher?.Invoke(() => Navigation.NavigationManagement.GlobalNavigationManager.Navigate("/rentdeskview"));
                         break;
-                    case BL.Common.LocalSettings.EnumCardReaderTarget.Global:
+                    case BL.Common.LocalSettings.EnumCardReaderTarget.AccountsDesk:
                         try { await SearchAndStoreAccountAsync(pattern).ConfigureAwait(false); } catch { }
                         break;
                     default: break;
@@ -196,20 +195,20 @@ namespace PeltaZa.Windows.MainWindow.View
 
                 var filterGroup = new UxFilterGroup
                 {
-                    JoinOperator = EnumJoinOperator.JoinOperatorOr,
+                    JoinOperator = EnumJoinOperator.Or,
                     Filters = new List<UxFilter>
                     {
-                        new UxFieldFilter(EnumField.FieldEquipmentCardNumber, EnumOperator.Equal, pattern),
-                        new UxFieldFilter(EnumField.FieldEquipmentFaceIdCardNumber, EnumOperator.Contain, pattern),
-                        new UxFieldFilter(EnumField.FieldEquipmentQrCode, EnumOperator.Contain, pattern),
-                        new UxFieldFilter(EnumField.FieldEquipmentAdditionalCardNumber, EnumOperator.Contain, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Equal, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
                     }
                 };
 
                 var request = new UxSearchRequest
                 {
                     IsLiteSearch = false,
-                    Type = EnumSearchType.SearchEquipmentAccount,
+                    Type = EnumSearchType.Accounts,
                     SearchCriteria = new UxSearchCriteria
                     {
                         Filter = new UxFilterGroup { Filters = new List<UxFilter> { filterGroup } },
@@ -218,8 +217,8 @@ namespace PeltaZa.Windows.MainWindow.View
                         {
                             new UxFieldSortOrder
                             {
-                                Field = EnumField.FieldEquipmentFaceIdCardNumber,
-                                SortDirection = EnumSortDirection.Descending
+                                Field = EnumField.Identifier,
+                                SortDirection = EnumSortDirection.Desc
                             }
                         }
                     }

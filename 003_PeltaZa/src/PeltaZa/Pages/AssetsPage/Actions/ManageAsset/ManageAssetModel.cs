@@ -15,7 +15,6 @@ using PeltaZa.BL.Repository;
 using MELNOTIX.Libs.Common.Utils;
 using PeltaZa.Controls;
 using PeltaZa.Controls.LiteSearchModal;
-using PeltaZa.Images;
 using PeltaZa.Navigation.NavigationManagement;
 using Microsoft.Extensions.DependencyInjection;
 using Wpf.Ui.Controls;
@@ -58,9 +57,9 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
         public void SearchManufacturerButton_Clicked(object sender, EventArgs e)
         {
             var selectedItem = LiteSearchModalController.ShowLightSearchWindowDialog<UxLiteSearchItem>(
-                EnumSearchType.Left,
-                EnumField.ManufacturersSearch,
-                showOnlyOnSearchClick: false);
+                EnumSearchType.Manufacturers,
+                EnumField.ManufacturerName,
+                isCustomDefaultSearch: false);
 
             if (selectedItem == null)
             {

@@ -23,7 +23,6 @@ using TextBox = Wpf.Ui.Controls.TextBox;
 using UserControl = System.Windows.Controls.UserControl;
 using BRIRAREN.Libs.BookKeeping;
 using MELNOTIX.Libs.Common.Utils;
-using static BRIRAREN.Libs.Protos.Common.Protos.Signal.Types;
 
 namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
 {

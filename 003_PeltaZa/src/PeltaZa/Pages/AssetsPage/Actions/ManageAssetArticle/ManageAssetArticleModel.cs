@@ -9,7 +9,6 @@ using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Enums;
 using PeltaZa.BL.Grpc.BookKeeping;
 using PeltaZa.BL.RequestWrappers;
-using PeltaZa.BL.Services;
 using PeltaZa.Navigation.NavigationManagement;
 using Microsoft.Extensions.DependencyInjection;
 

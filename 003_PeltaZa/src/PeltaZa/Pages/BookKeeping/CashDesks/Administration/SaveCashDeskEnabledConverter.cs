@@ -17,7 +17,7 @@ namespace PeltaZa.Pages.CashDesks.Administration
             var val2 = values[2] is int currencyId ? currencyId : 0;
             bool hasCurrency = val2 != 0;
 
-            bool hasProvider = values[3] != null && !values[3].Equals(EnumPaymentProvider.EnumPaymentProviderUndefined);
+            bool hasProvider = values[3] != null && !values[3].Equals(EnumPaymentProvider.Undefined);
 
             // Все условия должны быть выполнены
             return isTrackerEnabled && hasName && hasCurrency && hasProvider;

@@ -472,7 +472,7 @@ namespace PeltaZa.Pages.CreateUserPage.Actions.CreateGuestUserAction
                 {
                     Recipient = recipient,
                     NotificationChanelType = EnumNotificationChanelType.Sms,
-                    OtpActionType = EnumOtpActionType.Logon
+                    OtpActionType = EnumOtpActionType.Registration
                 };
 
                 var svc = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<SendOtpService>();

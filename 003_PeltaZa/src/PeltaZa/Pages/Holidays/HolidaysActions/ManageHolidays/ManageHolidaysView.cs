@@ -6,10 +6,7 @@ using PeltaZa.BL.Repository;
 using PeltaZa.Converters;
 using PeltaZa.Handlers.Themes;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.Common.ManageClasses;
 using PeltaZa.Pages.ListedPages;
-using PeltaZa.Pages.Products.ProductSettings.Model;
-using PeltaZa.Pages.Products.ProductSettings.View;
 using Microsoft.Extensions.DependencyInjection;
 using Syncfusion.UI.Xaml.Grid;
 using Syncfusion.Windows.Shared;
@@ -100,7 +97,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysActions.ManageHolidays
                 Converter = new SaveButtonEnabledConverter()
             };
 
-            binding.Bindings.Add(new Binding(nameof(ObjectChangeTracker.HasChanges))
+            binding.Bindings.Add(new Binding(nameof(PeltaZa.BL.Common.ObjectsChangeTracker<>.HasChanges))
             {
                 Source = _objectsChangeTracker
             });

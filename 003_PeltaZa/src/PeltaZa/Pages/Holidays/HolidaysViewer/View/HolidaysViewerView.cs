@@ -5,17 +5,13 @@ using PeltaZa.BL.Enums;
 using PeltaZa.BL.Grpc.Admission.Holidays;
 using PeltaZa.BL.Repository;
 using PeltaZa.Controls;
-using PeltaZa.Controls.Addons;
 using PeltaZa.Controls.Common;
 using PeltaZa.Controls.SearchGridControl.Addons;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.Converters;
-using PeltaZa.Handlers.Authorization;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.Customers.ManageCustomer.View;
 using PeltaZa.Pages.Holidays;
 using PeltaZa.Pages.Holidays.HolidaysActions.ManageHolidays;
-using PeltaZa.Pages.Holidays.HolidaysViewer.Model;
 using BRIRAREN.Libs.Sessions;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -37,7 +33,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer.View
         {
             _holidaysViewerModel = new HolidaysViewerModel();
             DataContext = _holidaysViewerModel;
-            SearchGridControl<UxHoliday> searchGridControl = new SearchGridControl<UxHoliday>(true, EnumPages.FasiaHoliday);
+            SearchGridControl<UxHoliday> searchGridControl = new SearchGridControl<UxHoliday>(true, EnumPages.EnumHolidays);
             searchGridControl.SearchFunction = _holidaysViewerModel.Send;
             searchGridControl.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
             searchGridControl.SetSfDataGridColumns(
@@ -65,7 +61,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer.View
         void CreateAddButton()
         {
             IconicButton iconicButton = new IconicButton(new SymbolIcon(SymbolRegular.DataPie24, 24));
-            iconicButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.HolidayOperations };
+            iconicButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.HolidaysManage };
             iconicButton.ToolTip = MessagesRepository.Instance.Get("CommonAddButton");
 
             iconicButton.Clicked += (_, _) =>
@@ -82,7 +78,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer.View
         void CreateEditButton()
         {
             IconicButton iconicButton = new IconicButton(new SymbolIcon(SymbolRegular.GanttChart24, 24));
-            iconicButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.HolidayOperations };
+            iconicButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.HolidaysManage };
             iconicButton.ToolTip = MessagesRepository.Instance.Get("CommonEditButton");
 
             _holidaysViewerModel._searchGridControl.AddMenuElement(iconicButton);
@@ -107,7 +103,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer.View
                 return Task.CompletedTask;
             });
 
-            sGDeleteButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.HolidayOperations };
+            sGDeleteButton.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.HolidaysManage };
             sGDeleteButton.ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton");
 
             _holidaysViewerModel._searchGridControl.AddMenuElement(sGDeleteButton);

@@ -1,7 +1,6 @@
 using PeltaZa.BL.DTO.BookKeeping.Warehouse;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Grpc.BookKeeping;
-using PeltaZa.Helpers.Notificator;
 using PeltaZa.Navigation.NavigationManagement;
 using Microsoft.Extensions.DependencyInjection;
 using System.ComponentModel;

@@ -77,12 +77,12 @@ internal class ManageSupplierView : ListedPage<ManageSupplierModel>, INavigation
         {
             switch (objectEditWindowMode)
             {
-                case EnumEditWindowMode.Editing_prohibited:
+                case EnumEditWindowMode.View:
                     break;
-                case EnumEditWindowMode.On_addmode:
+                case EnumEditWindowMode.Add:
                     ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageSupplierView_AddNewSupplierTitle");
                     break;
-                case EnumEditWindowMode.On_editmode:
+                case EnumEditWindowMode.Edit:
                     ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageSupplierView_ManageSupplierTitle");
                     _model.LoadEditMode();
                     break;

@@ -31,7 +31,7 @@ internal class SuppliersViewerView : System.Windows.Controls.Page, INavigationPa
         _suppliersViewerModel = new SuppliersViewerModel();
         DataContext = _suppliersViewerModel;
 
-        SearchGridControl<UxSupplier> searchGridControl = new(isVisibleMenu: true, pageParent: EnumPages.WarehouseSuppliers)
+        SearchGridControl<UxSupplier> searchGridControl = new(isAutoSearch: true, enumPage: EnumPages.EnumSuppliers)
         {
             HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch,
             SearchFunction = _suppliersViewerModel.Send
@@ -58,13 +58,13 @@ internal class SuppliersViewerView : System.Windows.Controls.Page, INavigationPa
         IconicButton iconicAddButton = new(new SymbolIcon(SymbolRegular.Add24))
         {
             ToolTip = MessagesRepository.Instance.Get("CommonAddButton"),
-            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.Manager | EnumUserPermission.Admin | EnumUserPermission.Cashier }
+            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.SuppliersManage }
         };
 
         iconicAddButton.Clicked += (_, _) =>
         {
             GlobalNavigationManager.NavigateAction("/managesupplierview",
-                [new("EditWindowMode", BL.Enums.EnumEditWindowMode.On_addmode)]);
+                [new("EditWindowMode", BL.Enums.EnumEditWindowMode.Add)]);
         };
 
         _suppliersViewerModel._searchGridControl.AddMenuElement(iconicAddButton);
@@ -75,7 +75,7 @@ internal class SuppliersViewerView : System.Windows.Controls.Page, INavigationPa
         IconicButton iconicAddButton = new(new SymbolIcon(SymbolRegular.Edit24))
         {
             ToolTip = MessagesRepository.Instance.Get("CommonEditButton"),
-            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.Manager | EnumUserPermission.Admin | EnumUserPermission.Cashier }
+            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.SuppliersManage }
         };
         _suppliersViewerModel._searchGridControl.AddMenuElement(iconicAddButton);
         iconicAddButton.SetBinding(IsEnabledProperty, new System.Windows.Data.Binding("SelectedUxSupplier")
@@ -86,7 +86,7 @@ internal class SuppliersViewerView : System.Windows.Controls.Page, INavigationPa
         iconicAddButton.Clicked += (_, _) =>
         {
             GlobalNavigationManager.NavigateAction("/managesupplierview",
-                [new("EditWindowMode", BL.Enums.EnumEditWindowMode.On_editmode), new("id", _suppliersViewerModel.SelectedUxSupplier.SupplierId)]);
+                [new("EditWindowMode", BL.Enums.EnumEditWindowMode.Edit), new("id", _suppliersViewerModel.SelectedUxSupplier.SupplierId)]);
         };
     }
 
@@ -99,7 +99,7 @@ internal class SuppliersViewerView : System.Windows.Controls.Page, INavigationPa
             return Task.CompletedTask;
         })
         {
-            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.Manager | EnumUserPermission.Admin | EnumUserPermission.Cashier },
+            Tag = new ElementTagDataModel() { AccessEnumUserPermission = EnumUserPermission.SuppliersManage },
             ToolTip = MessagesRepository.Instance.Get("CommonDeleteButton"),
         };
 

@@ -31,7 +31,7 @@ internal class TurnstilesViewerView : Page, INavigationPage
         _turnstilesViewerModel = new TurnstilesViewerModel();
         this.DataContext = _turnstilesViewerModel;
 
-        var searchGridControl = new SearchGridControl<UxTurnstile>(isHighPanelShown: true, EnumPages.Turnstiles)
+        var searchGridControl = new SearchGridControl<UxTurnstile>(isAutoSearch: true, EnumPages.EnumTurnstiles)
         {
             SearchFunction = _turnstilesViewerModel.Send,
             HorizontalAlignment = HorizontalAlignment.Stretch,
@@ -89,7 +89,7 @@ internal class TurnstilesViewerView : Page, INavigationPage
 
     private void CreateAddButton()
     {
-        var button = new IconicButton(SymbolIcon: new SymbolIcon(Wpf.Ui.Controls.SymbolRegular.AddCircle24, 24))
+        var button = new IconicButton(iconElement: new SymbolIcon(Wpf.Ui.Controls.SymbolRegular.AddCircle24, 24))
         {
             ToolTip = MessagesRepository.Instance.Get("TurnstilesViewerView_RegisterTurnstile")
         };
@@ -101,18 +101,18 @@ internal class TurnstilesViewerView : Page, INavigationPage
             });
         };
 
-        button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AddEdit_Delete_Turnstile_Facility };
+        button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.TurnstilesManage };
 
         _turnstilesViewerModel._searchGridControl.AddMenuElement(button);
     }
 
     private void CreateEditButton()
     {
-        var button = new IconicButton(SymbolIcon: new SymbolIcon(Wpf.Ui.Controls.SymbolRegular.Edit24, 24));
+        var button = new IconicButton(iconElement: new SymbolIcon(Wpf.Ui.Controls.SymbolRegular.Edit24, 24));
         _turnstilesViewerModel._searchGridControl.AddMenuElement(button);
 
         button.ToolTip = MessagesRepository.Instance.Get("TurnstilesViewerView_EditTurnstile");
-        button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.AddEdit_Delete_Turnstile_Facility };
+        button.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.TurnstilesManage };
 
         button.SetBinding(IsEnabledProperty, new Binding(nameof(_turnstilesViewerModel.SelectedTurnstile))
         {
@@ -137,7 +137,7 @@ internal class TurnstilesViewerView : Page, INavigationPage
             return Task.CompletedTask;
         });
 
-        button.Tag = new ElementTagDataModel { AdminLevelPermission = EnumUserType.Admin };
+        button.Tag = new ElementTagDataModel { AdminLevelPermission = EnumUserType.BranchAdmin };
         _turnstilesViewerModel._searchGridControl.AddMenuElement(button);
 
         button.ToolTip = MessagesRepository.Instance.Get("TurnstilesViewerView_DeleteTurnstile");

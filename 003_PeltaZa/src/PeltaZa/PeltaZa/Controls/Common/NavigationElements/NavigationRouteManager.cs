@@ -14,7 +14,7 @@ namespace PeltaZa.Navigation.NavigationManagement
         /// </summary>
         public static List<NavigationRoute> RoutesLibrary = new List<NavigationRoute>()
         {
-            new NavigationRoute(NavigationRouteItemEnums.Groups){
+            new NavigationRoute(NavigationRouteItemEnums.GroupsAndPermissions){
                 Icon = new SymbolIcon(SymbolRegular.Alert24, 24)},
             new NavigationRoute(NavigationRouteItemEnums.Sales){
                 Icon = new SymbolIcon(SymbolRegular.Alert24, 24)}
@@ -24,10 +24,10 @@ namespace PeltaZa.Navigation.NavigationManagement
         /// </summary>
         public static List<NavigationRouteItem> RouteItemsLibrary = new List<NavigationRouteItem>()
         {
-            new NavigationRouteItem(NavigationRouteItemEnums.Groups){
+            new NavigationRouteItem(NavigationRouteItemEnums.GroupsAndPermissions){
                 PageType = typeof(GroupsRightsPageView)
             },
-            new NavigationRouteItem(NavigationRouteItemEnums.Sample){
+            new NavigationRouteItem(NavigationRouteItemEnums.UserPage){
                 PageType = typeof(SampleUserPage)
             },
         };

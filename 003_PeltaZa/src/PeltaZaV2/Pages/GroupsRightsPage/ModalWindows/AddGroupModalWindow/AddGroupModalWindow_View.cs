@@ -12,8 +12,6 @@ using PeltaZa.BL.DTO.Common.Wrappers;
 using PeltaZa.Handlers.Alerts;
 using PeltaZa.BL.Repository;
 using PeltaZa.Controls.Common;
-using PeltaZa.Handlers.Common;
-using PeltaZa.Model;
 using PeltaZa.Navigation.NavigationManagement;
 
 using Button = Wpf.Ui.Controls.Button;
@@ -122,7 +120,7 @@ internal class AddGroupModalWindowView : Page, INavigationPage
         };
 
         var comboBoxItems = EnumUtils.ToList<BRIRAREN.Libs.Sessions.EnumUserType>()
-            .Where(e => !(e == BRIRAREN.Libs.Sessions.EnumUserType.ApiUser)) // Skip API user type
+            .Where(e => !(e == BRIRAREN.Libs.Sessions.EnumUserType.SoftwareApp)) // Skip API user type
             .Select(e => new { Value = e, Display = MessagesRepository.Instance.Get($"UserType_{e}") })
             .ToList();
 
@@ -153,7 +151,7 @@ internal class AddGroupModalWindowView : Page, INavigationPage
         };
         typeLabel.Tag = new ElementTagDataModel()
         {
-            AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.Master
+            AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.SuperAdmin
         };
 
         //ComboBox
@@ -165,7 +163,7 @@ internal class AddGroupModalWindowView : Page, INavigationPage
         };
         typeComboBox.Tag = new ElementTagDataModel()
         {
-            AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.Master
+            AdminLevelPermission = BRIRAREN.Libs.Sessions.EnumUserType.SuperAdmin
         };
 
         _grid.Children.Add(typeLabel);
@@ -232,7 +230,7 @@ internal class AddGroupModalWindowView : Page, INavigationPage
         var m = AnotherArgs.FirstOrDefault(x => x.Key == "EditWindowMode");
         switch (m.Value)
         {
-            case EnumEditWindowMode.Edited:
+            case EnumEditWindowMode.Edit:
                 _model.LoadEditMode();
                 break;
             case EnumEditWindowMode.View:

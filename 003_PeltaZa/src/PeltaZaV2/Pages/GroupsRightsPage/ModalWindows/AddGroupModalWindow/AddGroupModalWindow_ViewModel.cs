@@ -10,7 +10,6 @@ using PeltaZa.BL.Common;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.UserGroups;
 using PeltaZa.BL.DTO.Sessions;
-using PeltaZa.BL.Handlers.Alerts;
 using PeltaZa.BL.Repository;
 using PeltaZa.BL.Grpc.UserGroups;
 using PeltaZa.BL.Enums;

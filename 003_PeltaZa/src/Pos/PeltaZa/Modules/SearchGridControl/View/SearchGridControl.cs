@@ -88,7 +88,7 @@ namespace PeltaZa.Controls.SearchGridControl.View
 
         }
 
-        public SearchGridControl(bool isAutoSearch = false, EnumPages enumPage = EnumPages.Any)
+        public SearchGridControl(bool isAutoSearch = false, EnumPages enumPage = EnumPages.None)
         {
             IsAutoSearch = isAutoSearch;
             CreateGrid();
@@ -148,6 +148,7 @@ namespace PeltaZa.Controls.SearchGridControl.View
                 Update(list);
             }
             _sfDataGrid.ColumnSizer = GridLengthUnitType.Auto;
+            SearchsExcutionDone?.Invoke(this, EventArgs.Empty);
 
         }
         private string GetCellFormattedValue(GridColumn column, object rawValue)
@@ -295,6 +296,7 @@ namespace PeltaZa.Controls.SearchGridControl.View
 
         }
         public event EventHandler<SearchGridControlPatternInfo> SearchGridControlPatternInfoChanged;
+        public event EventHandler SearchsExcutionDone;
         private void SearchTextBox_TextInput(object sender, TextChangedEventArgs e)
         {
             if (sender is TextBox textBox)

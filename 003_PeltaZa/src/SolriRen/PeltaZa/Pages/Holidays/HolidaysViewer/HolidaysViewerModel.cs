@@ -26,7 +26,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer
             UxSearchRequest uxSearchRequest = new UxSearchRequest
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.ServiceForLookup,
+                Type = EnumSearchType.Holidays,
                 SearchCriteria = new UxSearchCriteria
                 {
                     Filter = new UxFilterGroup
@@ -35,8 +35,8 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer
     {
         new UxFieldFilter
         {
-            Field = EnumField.TitleOrName,
-            Operator = EnumOperator.ContainsInsensitive,
+            Field = EnumField.HolidayName,
+            Operator = EnumOperator.Like,
             Values = [searchGridControlPatternInfo.SearchPattern]
         }
         }
@@ -50,7 +50,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysViewer
                     [
                         new UxFieldSortOrder
                         {
-                            Field = EnumField.TitleOrName , SortDirection = EnumSortDirection.Asc
+                            Field = EnumField.HolidayName , SortDirection = EnumSortDirection.Asc
                         }
                     ]
                 }

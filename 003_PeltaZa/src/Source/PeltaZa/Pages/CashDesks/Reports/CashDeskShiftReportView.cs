@@ -94,7 +94,7 @@ internal class CashDeskShiftReportView : Page, INavigationPage
                                                .CallApiHubAsync<UxCashDeskShiftActionResponse, UxCloseCashDeskShiftRequest>(request);
                     _logger.Info($"CloseShift (report): actionStatus={response?.ActionStatus}, errors=[{string.Join(", ", response?.Errors?.Select(e => e.ErrorName) ?? Enumerable.Empty<string>())}].");
 
-                    if (response?.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.CloseShift)
+                    if (response?.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.Completed)
                     {
                         // Shift closed → mark the shared state and navigate back.
                         _shiftIsClosed = true;

@@ -7,11 +7,9 @@ using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.Admission.Rates;
-using PeltaZa.BL.Services.Search;
 using PeltaZa.Controls;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Navigation.NavigationManagement;
-using PeltaZa.Pages.Common;
 using BRIRAREN.Libs.Admission;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Microsoft.Extensions.DependencyInjection;
@@ -48,13 +46,13 @@ internal class ManageRateDetailActionModel : INotifyPropertyChanged
             try { _uxRateDetail.PropertyChanged += UxRateDetail_PropertyChanged; } catch { }
 
 
-            if (_uxRateDetail.VisitType == EnumVisitType.TimeBased)
+            if (_uxRateDetail.VisitType == EnumVisitType.Time)
                 _amountTimeSpan = TimeSpan.FromSeconds(_uxRateDetail.AmountInVisit);
             else
                 _amountTimeSpan = TimeSpan.Zero;
 
             // Wenn AmountInVisit > 82.800 s (> Stunde 23) → initialisiere Stunden-Modus
-            _isAmountHoursMode = _uxRateDetail.VisitType == EnumVisitType.TimeBased
+            _isAmountHoursMode = _uxRateDetail.VisitType == EnumVisitType.Time
                                  && _uxRateDetail.AmountInVisit > MaxTimePickerSeconds;
             if (_isAmountHoursMode)
                 amountHoursSwitchButton?.SetSecondState();
@@ -79,9 +77,9 @@ internal class ManageRateDetailActionModel : INotifyPropertyChanged
     public SwitchButton venueSwitchButton { get; set; }
     public SwitchButton amountHoursSwitchButton { get; set; }
 
-    public bool IsTimeVisitType => uxRateDetail.VisitType == EnumVisitType.TimeBased;
+    public bool IsTimeVisitType => uxRateDetail.VisitType == EnumVisitType.Time;
     public bool IsAmountTime => IsTimeVisitType && !IsAmountHoursMode;
-    public bool IsAmountInt  => uxRateDetail.VisitType == EnumVisitType.SimpleCount;
+    public bool IsAmountInt  => uxRateDetail.VisitType == EnumVisitType.Enter;
 
     public bool IsAmountHoursMode
     {
@@ -234,7 +232,7 @@ internal class ManageRateDetailActionModel : INotifyPropertyChanged
         if (uxRateDetail.IsRent)
         {
             var rentalKitItem = LiteSearchModalController
-            .ShowLightSearchWindowDialog<UxLiteSearchItem>(EnumSearchType.HbRentalKit, EnumField.StandortEquipment, null, false);
+            .ShowLightSearchWindowDialog<UxLiteSearchItem>(EnumSearchType.RentalKits, EnumField.RentalKitName, null, false);
             if (rentalKitItem == null)
             {
                 venueSwitchButton.SetFirstState();
@@ -246,7 +244,7 @@ internal class ManageRateDetailActionModel : INotifyPropertyChanged
         else
         {
             var venueItem = LiteSearchModalController
-            .ShowLightSearchWindowDialog<UxLiteSearchItem>(EnumSearchType.Venue, EnumField.StandardInventoryType, null, false);
+            .ShowLightSearchWindowDialog<UxLiteSearchItem>(EnumSearchType.Venues, EnumField.VenueName, null, false);
             if (venueItem == null)
             {
                 venueSwitchButton.SetFirstState();

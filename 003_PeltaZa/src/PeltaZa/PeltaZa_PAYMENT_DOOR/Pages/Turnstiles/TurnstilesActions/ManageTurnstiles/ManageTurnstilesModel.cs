@@ -4,6 +4,7 @@ using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Grpc.Admission.Turnstiles;
 using PeltaZa.Handlers.Alerts;
 using PeltaZa.Navigation.NavigationManagement;
+using NavigationManagement = PeltaZa.Navigation.NavigationManagement;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
 using System.ComponentModel;

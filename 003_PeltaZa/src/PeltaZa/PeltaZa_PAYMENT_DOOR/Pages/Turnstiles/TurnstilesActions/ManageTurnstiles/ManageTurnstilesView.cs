@@ -4,6 +4,7 @@ using PeltaZa.BL.Repository;
 using PeltaZa.Controls.LiteSearchModal;
 using PeltaZa.Handlers.Alerts;
 using PeltaZa.Navigation.NavigationManagement;
+using NavigationManagement = PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.Pages.ListedPages;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using System.Globalization;
@@ -92,8 +93,8 @@ namespace PeltaZa.Pages.Turnstiles.TurnstilesActions.ManageTurnstiles
         private void VenueSearch_Clicked(object? sender, EventArgs? e)
         {
             UxLiteSearchItem? result = LiteSearchModalController.ShowLightSearchWindowDialog<UxLiteSearchItem>(
-                EnumSearchType.SearchTypeVenue,
-                EnumField.FieldAdmission
+                EnumSearchType.Venues,
+                EnumField.VenueName
             );
             if (result == null)
             {

@@ -6,7 +6,6 @@ using PeltaZa.BL.DTO.Settings;
 using PeltaZa.BL.Grpc.Global;
 using PeltaZa.BL.Grpc.Session;
 using PeltaZa.BL.Repository;
-using PeltaZa.BL.Utils.Cache;
 using PeltaZa.Navigation.NavigationManagement;
 using Microsoft.Extensions.DependencyInjection;
 using System;

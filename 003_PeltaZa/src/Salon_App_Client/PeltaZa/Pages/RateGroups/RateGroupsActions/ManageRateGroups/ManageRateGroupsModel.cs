@@ -1,12 +1,9 @@
 using PeltaZa.BL.Attributes;
 using PeltaZa.BL.DTO.Admission.RateGroups;
 using PeltaZa.BL.DTO.Common;
-using PeltaZa.BL.Events;
 using PeltaZa.BL.Grpc.Admission.RateGroups;
-using PeltaZa.BL.Grpc.Admission.ReservationPurpose;
 using PeltaZa.Controls.Common;
 using PeltaZa.Navigation.NavigationManagement;
-using BRIRAREN.Libs.Protos.Admission.RateGroup;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
 using PeltaZa.Pages.ListedPages;
-using PeltaZa.BL.Events;
-using PeltaZa.BL.PopupMessaging;
 using PeltaZa.BL.Repository;
-using BRIRAREN.Libs.Common.Variables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,7 +103,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsActions.ManageRateGroups
             {
                 switch (us)
                 {
-                    case EnumEditWindowMode.AddNew:
+                    case EnumEditWindowMode.Add:
                         {
                             ConnectedNavigationRouteItem.Title = MessagesRepository.Instance.Get("ManageRateGroupsView_AddNewRateGroupTitle");
                             _manageRateGroupsModel.LoadAddMode();

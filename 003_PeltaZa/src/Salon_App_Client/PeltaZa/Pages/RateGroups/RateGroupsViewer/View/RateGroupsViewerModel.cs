@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using EnumSearchType = BRIRAREN.Libs.Protos.Common.Protos.EnumSearchType;
 using PeltaZa.Controls.SearchGridControl.View;
 using PeltaZa.BL.Attributes;
-using PeltaZa.Controls.SearchGridControl.Controller;
 
 namespace PeltaZa.Pages.RateGroups.RateGroupsViewer
 {
@@ -37,7 +36,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer
             var uxSearchRequest = new BL.DTO.Search.UxSearchRequest
             {
                 IsLiteSearch = false,
-                Type = EnumSearchType.ItemRateGroup,
+                Type = EnumSearchType.RateGroups,
                 SearchCriteria = new BL.DTO.Search.UxSearchCriteria
                 {
                     Filter = new BL.DTO.Search.UxFilterGroup
@@ -46,8 +45,8 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer
                         {
                             new BL.DTO.Search.UxFieldFilter
                             {
-                                Field = EnumField.ItemRateGroupName,
-                                Operator = EnumOperator.Contain,
+                                Field = EnumField.RateGroupName,
+                                Operator = EnumOperator.Like,
                                 Values = new[]
                                 {
                                     searchGridControlPatternInfo.SearchPattern
@@ -64,7 +63,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer
                     {
                         new BL.DTO.Search.UxFieldSortOrder
                         {
-                            Field = EnumField.ItemRateGroupName,
+                            Field = EnumField.RateGroupName,
                             SortDirection = EnumSortDirection.Asc
                         }
                     }

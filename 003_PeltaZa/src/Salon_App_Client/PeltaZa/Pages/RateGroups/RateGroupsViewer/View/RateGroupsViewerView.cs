@@ -38,7 +38,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
         {
             _rateGroupsViewerModel = new RateGroupsViewerModel();
             DataContext = _rateGroupsViewerModel;
-            SearchGridControl<BL.DTO.Admission.RateGroups.UxRateGroup> uxRateGroupSearchGridControl = new(true, EnumPages.RateGroups)
+            SearchGridControl<BL.DTO.Admission.RateGroups.UxRateGroup> uxRateGroupSearchGridControl = new(true, EnumPages.EnumRateGroups)
             {
                 SearchFunction = _rateGroupsViewerModel.Send,
                 HorizontalAlignment = HorizontalAlignment.Stretch
@@ -68,12 +68,12 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
                 GlobalNavigationManager.NavigateAction("/managerategroupsview",
                 new()
                 {
-                    new("EditWindowMode",BL.Enums.EnumEditWindowMode.AddNew)
+                    new("EditWindowMode",BL.Enums.EnumEditWindowMode.Add)
                 });
             };
             addIconicButton.Tag = new ElementTagDataModel
             {
-                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupRatesEdit
+                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.RateGroupsManage
             };
             _rateGroupsViewerModel._searchGridControl.AddMenuElement(addIconicButton);
         }
@@ -87,7 +87,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
             });
             editIconicButton.Tag = new ElementTagDataModel
             {
-                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupRatesEdit
+                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.RateGroupsManage
             };
             editIconicButton.Clicked += (_, _) => {
                 GlobalNavigationManager.NavigateAction("/managerategroupsview", new() {
@@ -107,7 +107,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsViewer.View
             });
             deleteIconicButton.Tag = new ElementTagDataModel
             {
-                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.GroupRatesEdit
+                AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.RateGroupsManage
             };
             deleteIconicButton.Clicked += (_, _) => {
                 _rateGroupsViewerModel.DeleteSelectedRateGroup();

@@ -28,7 +28,7 @@ namespace PeltaZa.Pages.Manufacturers.ManufacturersViewer.View
 
             DataContext = _manufacturersViewerModel;
 
-            SearchGridControl<UxManufacturer> searchGridControl = new SearchGridControl<UxManufacturer>(true, EnumPages.Manufacturers);
+            SearchGridControl<UxManufacturer> searchGridControl = new SearchGridControl<UxManufacturer>(true, EnumPages.EnumManufacturers);
             searchGridControl.SearchFunction = _manufacturersViewerModel.Send;
             searchGridControl.HorizontalAlignment = HorizontalAlignment.Stretch;
 

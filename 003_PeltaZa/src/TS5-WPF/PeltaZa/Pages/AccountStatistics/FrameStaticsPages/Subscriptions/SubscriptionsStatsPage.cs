@@ -1,5 +1,4 @@
 using MELNOTIX.Libs.Common;
-using MELNOTIX.Libs.Common.GRPC;
 using PeltaZa.BL.DTO.Accounts.Subscriptions;
 using PeltaZa.BL.DTO.Search;
 using PeltaZa.BL.Grpc.Accounts;
@@ -473,7 +472,7 @@ internal class SubscriptionsStatsPage : Page
                 ? "Close subscription"
                 : MessagesRepository.Instance.Get("Subscriptions_CloseButton"),
             IsEnabled = false,
-            Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.CLOSE_SUBSCRIPTION }
+            Tag = new ElementTagDataModel { AccessEnumUserPermission = BRIRAREN.Libs.Sessions.EnumUserPermission.AccountSubscriptionClose }
         };
         _btnCloseSubscription.Clicked += (_, _) =>
         {

@@ -5,20 +5,14 @@ using MELNOTIX.Libs.Common.Logging;
 using PeltaZa.BL.DTO.Accounts;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.BookKeeping.CashDesk;
-using PeltaZa.BL.DTO.Printing.Rates;
-using PeltaZa.BL.DTO.Printing.Tickets;
 using PeltaZa.BL.Grpc.Accounts;
-using PeltaZa.BL.Printing;
-using PeltaZa.BL.Printing.HtmlModels;
 using PeltaZa.BL.Repository;
 using PeltaZa.Handlers.Alerts.InfoMessages;
 using PeltaZa.Navigation.NavigationManagement;
 using PeltaZa.BL.Pos;
 using BRIRAREN.Libs.Admission;
-using BRIRAREN.Libs.Authorization;
 using Microsoft.Extensions.DependencyInjection;
 using BRIRAREN.Libs.BookKeeping;
-using BRIRAREN.Libs.Common;
 using System.ComponentModel;
 
 namespace PeltaZa.Pages.CashDesks;
@@ -80,7 +74,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         bool cardPaymentApproved = true;      // always true on other payment type
                         bool posBusyStateApplied = false;
                         var paymentAmount = decimal.Round((decimal)receiptAmount, 2, MidpointRounding.AwayFromZero);
-                        if (_selectedPaymentType == EnumPaymentType.ByDebitCard)
+                        if (_selectedPaymentType == EnumPaymentType.Card)
                         {
                             cardPaymentApproved = false;      // only set to true when the POS approves the payment
                             SetPosBusyState(true);
@@ -145,7 +139,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         {
                             foreach (var it in receipt.CartItems)
                             {
-                                it.TransactionType = it.RateId == 0 ? EnumCashDeskTransactionType.Prepayment : EnumCashDeskTransactionType.Sale;
+                                it.TransactionType = it.RateId == 0 ? EnumCashDeskTransactionType.Deposit : EnumCashDeskTransactionType.Purchase;
                                 if (_assignIdentifiersByRateId.TryGetValue(it.RateId, out var asid) && !string.IsNullOrWhiteSpace(asid))
                                 {
                                     it.AttachedActionData ??= new UxCashDeskReceiptAttachedActionData();
@@ -159,7 +153,7 @@ internal partial class CashDeskView : Page, INavigationPage
                             PaymentType = _selectedPaymentType,
                             Amount = receiptAmount,
                             Description = string.Empty,
-                            BankTransactionInfo = _selectedPaymentType == EnumPaymentType.ByDebitCard && cardPaymentApproved
+                            BankTransactionInfo = _selectedPaymentType == EnumPaymentType.Card && cardPaymentApproved
                                 ? new UxCashDeskReceiptBankTransactionInfo
                                 {
                                     TransactionId = _pendingCardRrn ?? string.Empty,
@@ -170,8 +164,8 @@ internal partial class CashDeskView : Page, INavigationPage
                         };
                         _pendingCardRrn = null;
                         _pendingCardRawMessage = null;
-                        await RegisterReceiptAsync(receipt).ConfigureAwait(true);
-                        if (_selectedPaymentType == EnumPaymentType.ByDebitCard && posBusyStateApplied)
+                        await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
+                        if (_selectedPaymentType == EnumPaymentType.Card && posBusyStateApplied)
                             SetPosBusyState(false);
                         try { _model.RCartRatesList.Clear(); } catch { }
                         _assignIdentifiersByRateId.Clear();
@@ -199,7 +193,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         {
                             foreach (var ci in receipt.CartItems)
                             {
-                                ci.TransactionType = ci.RateId == 0 ? EnumCashDeskTransactionType.Prepayment : EnumCashDeskTransactionType.Sale;
+                                ci.TransactionType = ci.RateId == 0 ? EnumCashDeskTransactionType.Deposit : EnumCashDeskTransactionType.Purchase;
                                 if (_assignIdentifiersByRateId.TryGetValue(ci.RateId, out var assignedId) && !string.IsNullOrWhiteSpace(assignedId))
                                 {
                                     ci.AttachedActionData ??= new UxCashDeskReceiptAttachedActionData();
@@ -212,9 +206,9 @@ internal partial class CashDeskView : Page, INavigationPage
                             PaymentType = _selectedPaymentType,
                             Amount = receiptAmount,
                             Description = string.Empty,
-                            BankTransactionInfo = _selectedPaymentType == EnumPaymentType.ByDebitCard ? new UxCashDeskReceiptBankTransactionInfo { } : null,
+                            BankTransactionInfo = _selectedPaymentType == EnumPaymentType.Card ? new UxCashDeskReceiptBankTransactionInfo { } : null,
                         };
-                        await RegisterReceiptAsync(receipt).ConfigureAwait(true);
+                        await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
                         ExitActionMode();
                         break;
                     }
@@ -249,7 +243,7 @@ internal partial class CashDeskView : Page, INavigationPage
                                 RateId = 0,
                                 Name = MessagesRepository.Instance.Get("CashDeskView_PrepaymentItemName"),
                                 Price = prepayAmount,
-                                RateType = EnumRateType.ProcedureCashed,
+                                RateType = EnumRateType.Rate,
                             };
                             try { _model.RCartRatesList.Add(newAcc); } catch { }
                         }
@@ -281,7 +275,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         {
                             foreach (var it in recData.CartItems)
                             {
-                                it.TransactionType = EnumCashDeskTransactionType.Return;
+                                it.TransactionType = EnumCashDeskTransactionType.Withdrawal;
                                 it.Price = retAmount; // display amount
                             }
                         }
@@ -289,7 +283,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         {
                             recData.CartItems = new List<UxCashDeskReceiptCartItem>
                             {
-                                new UxCashDeskReceiptCartItem { RateId = 0, Quantity = 1, Price = retAmount, TransactionType = EnumCashDeskTransactionType.Return }
+                                new UxCashDeskReceiptCartItem { RateId = 0, Quantity = 1, Price = retAmount, TransactionType = EnumCashDeskTransactionType.Withdrawal }
                             };
                         }
 
@@ -298,10 +292,10 @@ internal partial class CashDeskView : Page, INavigationPage
                             PaymentType = _selectedPaymentType,
                             Amount = retAmount,
                             Description = MessagesRepository.Instance.Get("CashDeskView_Return"),
-                            BankTransactionInfo = _selectedPaymentType == EnumPaymentType.ByDebitCard ? new UxCashDeskReceiptBankTransactionInfo { } : null,
+                            BankTransactionInfo = _selectedPaymentType == EnumPaymentType.Card ? new UxCashDeskReceiptBankTransactionInfo { } : null,
                         };
 
-                        await RegisterReceiptAsync(recData).ConfigureAwait(true);
+                        await RegisterReceiptAndPrintAsync(recData).ConfigureAwait(true);
                         _centerSummaryItems[2].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
@@ -323,12 +317,12 @@ internal partial class CashDeskView : Page, INavigationPage
                         try { receiptAmount = _centerSummaryItems[0].Value; } catch { receiptAmount = 0.0d; }
                         receipt.ReceiptPaymentInfo = new UxCashDeskReceiptPaymentInfo
                         {
-                            PaymentType = EnumPaymentType.ByCredit,
+                            PaymentType = EnumPaymentType.Balance,
                             Amount = receiptAmount,
                             Description = string.Empty,
                             BankTransactionInfo = null,
                         };
-                        await RegisterReceiptAsync(receipt).ConfigureAwait(true);
+                        await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
 
                         // clear list and summary
                         try { _model.RCartRatesList.Clear(); } catch { }

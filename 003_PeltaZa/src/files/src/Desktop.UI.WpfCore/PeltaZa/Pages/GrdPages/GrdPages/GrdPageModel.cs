@@ -32,7 +32,7 @@ namespace PeltaZa.Pages.GrdPages.GrdPage
 
         public void SwitchButton_ClickedFirstState(object? sender, CancelEventArgs e)
         {
-            UxLiteSearchItem? sr = LiteSearchModalController.ShowLightSearchWindowDialog<UxLiteSearchItem>(EnumSearchType.LiteWithQuickSearchBar,EnumField.SupLiteSearchResult);
+            UxLiteSearchItem? sr = LiteSearchModalController.ShowLightSearchWindowDialog<UxLiteSearchItem>(EnumSearchType.Suppliers,EnumField.SupplierName);
             if (sr is null)
             {
                 e.Cancel = true;

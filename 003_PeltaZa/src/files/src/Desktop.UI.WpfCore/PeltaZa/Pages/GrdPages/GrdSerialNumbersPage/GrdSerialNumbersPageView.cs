@@ -1,6 +1,7 @@
 using PeltaZa.BL.DTO.BookKeeping.Grd;
 using PeltaZa.Controls;
 using PeltaZa.Controls.ThemesControlsWatchers.Wrappers.SfDataGridWrappers;
+using ThemesControlsWatcher = PeltaZa.Controls.ThemesControlsWatcher;
 using PeltaZa.Handlers.Alerts;
 using PeltaZa.Handlers.Themes;
 using PeltaZa.Navigation.NavigationManagement;

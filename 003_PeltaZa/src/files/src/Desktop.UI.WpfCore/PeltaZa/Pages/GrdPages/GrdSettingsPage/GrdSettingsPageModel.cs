@@ -21,23 +21,23 @@ namespace PeltaZa.Pages.GrdPages.GrdSettingsPage
         {
             get 
             {
-                var areTypesSet = (uxGrdSettings.DeliveryCostAllocationType != EnumDeliveryCostAllocationType.DELCOSTALLOCTPUndefined &&
-                                   uxGrdSettings.VatType != EnumVatType.VATTpUndefined &&
-                                   uxGrdSettings.DeliveryVatType != EnumVatType.VATTpUndefined) ||
-                                  uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPNOCOST;
+                var areTypesSet = (uxGrdSettings.DeliveryCostAllocationType != EnumDeliveryCostAllocationType.Undefined &&
+                                   uxGrdSettings.VatType != EnumVatType.Undefined &&
+                                   uxGrdSettings.DeliveryVatType != EnumVatType.Undefined) ||
+                                  uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost;
 
-                var isVatRateValid = (uxGrdSettings.VatType != EnumVatType.VATTpNoVATAmounts &&
+                var isVatRateValid = (uxGrdSettings.VatType != EnumVatType.NoVat &&
                                       uxGrdSettings.VatRate > 0) ||
-                                     uxGrdSettings.VatType == EnumVatType.VATTpNoVATAmounts;
+                                     uxGrdSettings.VatType == EnumVatType.NoVat;
 
-                var isDeliveryCostValid = (uxGrdSettings.DeliveryCostAllocationType != EnumDeliveryCostAllocationType.DELCOSTALLOCTPPercentageOfMerchandise &&
+                var isDeliveryCostValid = (uxGrdSettings.DeliveryCostAllocationType != EnumDeliveryCostAllocationType.Value &&
                                            uxGrdSettings.DeliveryCost > 0) ||
-                                          uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPPercentageOfMerchandise ||
-                                          uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPNOCOST;
+                                          uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.Value ||
+                                          uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost;
 
-                var isDeliveryVatRateValid = uxGrdSettings.DeliveryVatType == EnumVatType.VATTpNoVATAmounts ||
+                var isDeliveryVatRateValid = uxGrdSettings.DeliveryVatType == EnumVatType.NoVat ||
                                              uxGrdSettings.DeliveryVatRate > 0 ||
-                                             uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPNOCOST;
+                                             uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost;
                 
                 return areTypesSet && isVatRateValid && isDeliveryCostValid && isDeliveryVatRateValid;
             }
@@ -59,8 +59,8 @@ namespace PeltaZa.Pages.GrdPages.GrdSettingsPage
         private void UxGrdSettings_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
             // VatRateNumber
-            if (this.uxGrdSettings.VatType == EnumVatType.VATTpNoVATAmounts ||
-                this.uxGrdSettings.VatType == EnumVatType.VATTpUndefined)
+            if (this.uxGrdSettings.VatType == EnumVatType.NoVat ||
+                this.uxGrdSettings.VatType == EnumVatType.Undefined)
             {
                 IsVatRateNumberEnabled = false;
             }
@@ -70,8 +70,8 @@ namespace PeltaZa.Pages.GrdPages.GrdSettingsPage
             }
 
             // DeliveryCostNumber
-            if (this.uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPPercentageOfMerchandise ||
-                this.uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPUndefined)
+            if (this.uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.Value ||
+                this.uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.Undefined)
             {
                 IsDeliveryCostEnabled = false;
             }
@@ -81,8 +81,8 @@ namespace PeltaZa.Pages.GrdPages.GrdSettingsPage
             }
 
             // DeliveryVatRateNumber
-            if (this.uxGrdSettings.DeliveryVatType == EnumVatType.VATTpNoVATAmounts || 
-                this.uxGrdSettings.DeliveryVatType == EnumVatType.VATTpUndefined)
+            if (this.uxGrdSettings.DeliveryVatType == EnumVatType.NoVat || 
+                this.uxGrdSettings.DeliveryVatType == EnumVatType.Undefined)
             {
                 IsDeliveryVatRateNumberEnabled = false;
             }
@@ -92,7 +92,7 @@ namespace PeltaZa.Pages.GrdPages.GrdSettingsPage
             }
 
             // DeliveryVatCategory
-            if (this.uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.DELCOSTALLOCTPNOCOST)
+            if (this.uxGrdSettings.DeliveryCostAllocationType == EnumDeliveryCostAllocationType.NoDeliveryCost)
             {
                 IsDeliveryVatRateNumberEnabled = false;
                 IsDeliveryCostEnabled = false;

@@ -80,8 +80,8 @@ namespace PeltaZa.Pages.GrdPages.GrdSettingsPage
 
             IList<EnumDeliveryCostAllocationType> enumDeliveryCostAllocationTypes = EnumUtils.ToList(true, new List<EnumDeliveryCostAllocationType>
             {
-                EnumDeliveryCostAllocationType.DELCOSTALLOCTPAmountOfMerchandise,
-                EnumDeliveryCostAllocationType.DELCOSTALLOCTPQuantityOfMerchandise
+                EnumDeliveryCostAllocationType.Weight,
+                EnumDeliveryCostAllocationType.Volume
             });
 
             List<ValueDisplayPair<EnumDeliveryCostAllocationType, string>> ds = enumDeliveryCostAllocationTypes

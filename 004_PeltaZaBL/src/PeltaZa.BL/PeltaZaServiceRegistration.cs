@@ -173,6 +173,7 @@ public static class PeltaZaServiceRegistration
         services.AddSingleton<GetAccountTransactionsService>();
         services.AddSingleton<DeleteAccountSubscriptionService>();
         services.AddSingleton<ReconcileAccountBalanceService>();
+        services.AddSingleton<AccountActionService>();
 
         services.AddSingleton<TransactionsReportService>();
         services.AddSingleton<BonusesReportService>();

@@ -365,7 +365,57 @@ namespace PeltaZa.Pages.CashDesks
             _btnCloseShift.ToolTip = MessagesRepository.Instance.Get("CashDeskView_CloseShift");
             topMenuStack.AddElement(_btnOpenShift);
 
-            _btnCloseShift.Clicked += (_, _) => OnCloseShiftClickAsync();
+            _btnCloseShift.Clicked += async (_, _) =>
+            {
+                try
+                {
+                    // Prevent closing a shift if there are unpaid sessions in the center grid.
+                    if (_model.RCartRatesList.Count > 0)
+                    {
+                        var msg = MessagesRepository.Instance.Get("CashDeskView_CloseShift_HasItemsInGrid")
+                                  ?? "Please pay all active sessions before closing the shift.";
+                        InfoMessagesManager.AddError(
+                            MessagesRepository.Instance.Get("ActionResult_Question")!,
+                            msg);
+                        return;
+                    }
+
+                    var closedShiftId = UserSessionInfoRepository.Instance.CashDeskShiftId;
+                    var response = await _model.CloseShiftAsync().ConfigureAwait(true);
+
+
+                    if (response != null && response.ActionStatus == BRIRAREN.Libs.BookKeeping.EnumCashDeskShiftActionStatusType.Completed)
+                    {
+                        _isShiftOpen = false;
+                        UserSessionInfoRepository.Instance.CashDeskShiftId = 0;
+                        UserSessionInfoRepository.Instance.SelectedUxAccount = null;
+                        _currentActionMode = null;
+                        if (response.PreparedReceipt != null)
+                            PeltaZa.Handlers.PreparedReceiptHandler.Handle(response.PreparedReceipt);
+
+                        // Navigate to close shift report
+                        var parameters = new List<KeyValuePair<string, object>>
+                        {
+                            new KeyValuePair<string, object>("CashDeskId", UserSessionInfoRepository.Instance.CurrentCashDesk?.CashDeskId ?? 0),
+                            new KeyValuePair<string, object>("CashDeskShiftId", closedShiftId),
+                            new KeyValuePair<string, object>("Data", response),
+                            new KeyValuePair<string, object>("AutoClosed", false)
+                        };
+                        GlobalNavigationManager.NavigateAction("/bookkeeping/cashdesksreports/cashdeskshiftsview/cashdeskshiftslistview/cashdeskshiftreportview", parameters);
+
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error($"CloseShift failed: {ex.GetType().Name}: {ex.Message}", ex);
+                }
+                finally
+                {
+                    _isShiftOpen = false;
+                    UpdateControlsEnabled();
+                    _centerSummaryItems[RowIdxTotal].Value = 0f;
+                }   
+            };
             topMenuStack.AddElement(_btnCloseShift);
 
 

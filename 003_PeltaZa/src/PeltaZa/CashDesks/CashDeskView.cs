@@ -305,6 +305,58 @@ namespace PeltaZa.Pages.CashDesks
         }
         #endregion
 
+        private async Task<bool> RegisterReceiptAsync(PeltaZa.BL.DTO.BookKeeping.CashDesk.UxCashDeskReceipt receipt)
+        {
+            if (receipt == null) return false;
+            try
+            {
+                bool success = false;
+                // the server registers the receipt, RegisterReceiptAndPrintAsync prints the prepared receipt it returns
+                {
+                    var response = await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
+
+                    // Ako cashdesk operacija vraća RRN, razmotri je kao karticu
+                    var rrn = response ? receipt.ReceiptPaymentInfo?.BankTransactionInfo?.TransactionId ?? string.Empty : string.Empty;
+
+                    if (!string.IsNullOrWhiteSpace(rrn))
+                    {
+
+                        SetPosBusyState(false);
+                        HideOverlay();
+                        _currentActionMode = null;
+
+                        success = true;
+                        
+                    }
+                    else
+                    {
+                        // Gotovinska operacija (bez RRN-a)
+                        success = response;
+                    }
+                }
+
+                if (success)
+                {
+                    await RefreshSelectedAccountAsync().ConfigureAwait(true);
+                    return true;
+                }
+
+                return false;
+            }
+            catch (Exception ex)
+            {
+                SentrySdk.CaptureException(ex);
+                try
+                {
+                    PeltaZa.Handlers.Alerts.InfoMessages.InfoMessagesManager.AddError(
+                        "Greška pri spremanju",
+                        "CashDesk transakcija nije spremljena");
+                }
+                catch { /* noop */ }
+                return false;
+            }
+        }
+
         private List<int> GetRateIdsRequiringIdentifier()
         {
             // Pronađi sve rate_id koji zahtijevaju dodavanje identifikatora
@@ -400,7 +452,7 @@ namespace PeltaZa.Pages.CashDesks
                             if (dto == null) return false;
 
                             PeltaZa.BL.DTO.Accounts.UxAccountActionResponse? response;
-                            using (var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.AccountActionService>())
+                            var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.AccountActionService>();
                             {
                                 response = await service.CallApiHubAsync(dto).ConfigureAwait(true);
                             }
@@ -421,7 +473,7 @@ namespace PeltaZa.Pages.CashDesks
                             if (dto == null) return false;
 
                             PeltaZa.BL.DTO.Accounts.UxAccountActionResponse? response;
-                            using (var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.AccountActionService>())
+                            var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.AccountActionService>();
                             {
                                 response = await service.CallApiHubAsync(dto).ConfigureAwait(true);
                             }
@@ -441,7 +493,7 @@ namespace PeltaZa.Pages.CashDesks
                             if (dto == null) return false;
 
                             PeltaZa.BL.DTO.Accounts.UxAccountActionResponse? response;
-                            using (var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.AccountActionService>())
+                            var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<PeltaZa.BL.Grpc.Accounts.AccountActionService>();
                             {
                                 response = await service.CallApiHubAsync(dto).ConfigureAwait(true);
                             }

@@ -1,3 +1,5 @@
+using PeltaZa.BL.DTO.Accounts;
+
 namespace PeltaZa.Pages.CashDesks;
 
 internal partial class CashDeskView
@@ -30,6 +32,14 @@ internal partial class CashDeskView
 
         ExecuteCurrentActionAsync();
     }
+
+    /// <summary>
+    /// The wallet actions done on the account before the payment is registered.
+    /// </summary>
+    private static bool IsPrePaymentAction(AccountDuroTypeAction action) =>
+        action is AccountDuroTypeAction.DailyCredit
+            or AccountDuroTypeAction.EntryDayRemaining
+            or AccountDuroTypeAction.TotalTemptedAmountPay;
 
     #endregion
 }

@@ -64,5 +64,17 @@ namespace PeltaZa.BL.DTO.Accounts
 
         // The account has an identifier (card) that is not deleted
         public bool HasCard => AccountIdentifiers?.Exists(i => i != null && !i.IsDeleted) ?? false;
+
+        // 1 when the account's status lets it pay at the cash desk, 0 when blocked or undefined
+        public int IsActive => AccountStatus is EnumAccountStatus.Active or EnumAccountStatus.PendingKyc or EnumAccountStatus.KycVerified ? 1 : 0;
+
+        // Wallet amounts of the cash desk's pre-payment actions; the server's contract does not send them
+        public double DailyCredit { get; set; }
+
+        public double DailyCreditTempted { get; set; }
+
+        public int EntryDaysRemainingQuantity { get; set; }
+
+        public double TotalTemptedAmount { get; set; }
     }
 }

@@ -164,7 +164,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         };
                         _pendingCardRrn = null;
                         _pendingCardRawMessage = null;
-                        await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
+                        await RegisterReceiptAsync(receipt).ConfigureAwait(true);
                         if (_selectedPaymentType == EnumPaymentType.Card && posBusyStateApplied)
                             SetPosBusyState(false);
                         try { _model.RCartRatesList.Clear(); } catch { }
@@ -208,7 +208,16 @@ internal partial class CashDeskView : Page, INavigationPage
                             Description = string.Empty,
                             BankTransactionInfo = _selectedPaymentType == EnumPaymentType.Card ? new UxCashDeskReceiptBankTransactionInfo { } : null,
                         };
-                        await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
+                        await RegisterReceiptAsync(receipt).ConfigureAwait(true);
+                        // the paid cart and the entered amount are cleared, as after Pay
+                        try { _model.RCartRatesList.Clear(); } catch { }
+                        _assignIdentifiersByRateId.Clear();
+                        _assignEmployeesByCartIndex.Clear();
+                        _centerSummaryItems[2].Value = 0.0f;
+                        _calcText = string.Empty;
+                        _calcFloat = 0.0f;
+                        ClearCalculator();
+                        UpdateTotalsFromCart();
                         ExitActionMode();
                         break;
                     }
@@ -295,7 +304,7 @@ internal partial class CashDeskView : Page, INavigationPage
                             BankTransactionInfo = _selectedPaymentType == EnumPaymentType.Card ? new UxCashDeskReceiptBankTransactionInfo { } : null,
                         };
 
-                        await RegisterReceiptAndPrintAsync(recData).ConfigureAwait(true);
+                        await RegisterReceiptAsync(recData).ConfigureAwait(true);
                         _centerSummaryItems[2].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
@@ -322,7 +331,7 @@ internal partial class CashDeskView : Page, INavigationPage
                             Description = string.Empty,
                             BankTransactionInfo = null,
                         };
-                        await RegisterReceiptAndPrintAsync(receipt).ConfigureAwait(true);
+                        await RegisterReceiptAsync(receipt).ConfigureAwait(true);
 
                         // clear list and summary
                         try { _model.RCartRatesList.Clear(); } catch { }

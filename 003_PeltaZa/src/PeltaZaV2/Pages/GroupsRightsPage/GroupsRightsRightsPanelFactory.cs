@@ -143,21 +143,21 @@ internal class GroupsRightsRightsPanelFactory
         // Grant All logic: Iterates through the visible permission type and sets all to true
         button.ClickedFirstState += (_, _) =>
         {
-            _groupRightsPageViewModel.SelectedPermissionType.PermissionsInType.ToList().ForEach(x => { x.IsGranted = true; });
+            _groupRightsPageViewModel.SelectedPermissionType.PermissionsInType.ForEach(x => { x.IsGranted = true; });
             _groupRightsPageViewModel_PropertyChanged(null, new System.ComponentModel.PropertyChangedEventArgs(nameof(GroupRightsPageViewModel.HasChanges)));
         };
 
         // Deny All logic: Iterates through the visible permission type and sets all to false
         button.ClickedSecondState += (_, _) =>
         {
-            _groupRightsPageViewModel.SelectedPermissionType.PermissionsInType.ToList().ForEach(x => { x.IsGranted = false; });
+            _groupRightsPageViewModel.SelectedPermissionType.PermissionsInType.ForEach(x => { x.IsGranted = false; });
             _groupRightsPageViewModel_PropertyChanged(null, new System.ComponentModel.PropertyChangedEventArgs(nameof(GroupRightsPageViewModel.HasChanges)));
         };
 
         // Toggle Fallback: In cases of partial permissions, clicking Multi-State defaults to Granting All
         button.ClickedMultiState += (_, _) =>
         {
-            _groupRightsPageViewModel.SelectedPermissionType.PermissionsInType.ToList().ForEach(x => { x.IsGranted = true; });
+            _groupRightsPageViewModel.SelectedPermissionType.PermissionsInType.ForEach(x => { x.IsGranted = true; });
             _groupRightsPageViewModel_PropertyChanged(null, new System.ComponentModel.PropertyChangedEventArgs(nameof(GroupRightsPageViewModel.HasChanges)));
         };
 

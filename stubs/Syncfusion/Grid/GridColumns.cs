@@ -202,18 +202,6 @@ public class GridTextColumn : GridColumn
 
 public class GridNumericColumn : GridColumn
 {
-    private int _numberDecimalDigits = 2;
-
-    public int NumberDecimalDigits
-    {
-        get => _numberDecimalDigits;
-        set
-        {
-            _numberDecimalDigits = value;
-            Refresh();
-        }
-    }
-
     public GridNumericColumn()
     {
         TextAlignment = TextAlignment.Right;
@@ -226,7 +214,7 @@ public class GridNumericColumn : GridColumn
         base.Refresh();
         if (DataGridColumn is DataGridTextColumn text && DisplayBinding == null && ValueBinding == null)
         {
-            text.Binding = new Binding(MappingName ?? string.Empty) { Mode = BindingMode.OneWay, StringFormat = "N" + NumberDecimalDigits };
+            text.Binding = new Binding(MappingName ?? string.Empty) { Mode = BindingMode.OneWay, StringFormat = "N2" };
         }
     }
 }

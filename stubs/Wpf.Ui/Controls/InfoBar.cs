@@ -39,9 +39,6 @@ public class InfoBar : UserControl
         nameof(IsOpen), typeof(bool), typeof(InfoBar),
         new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((InfoBar)d).Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed));
 
-    public static readonly DependencyProperty IsClosableProperty = DependencyProperty.Register(
-        nameof(IsClosable), typeof(bool), typeof(InfoBar), new PropertyMetadata(true));
-
     private readonly Border _border = new() { CornerRadius = new CornerRadius(4), Padding = new Thickness(12, 8, 8, 8), BorderThickness = new Thickness(1) };
     private readonly SymbolIcon _icon = new() { FontSize = 20, Margin = new Thickness(0, 0, 12, 0), VerticalAlignment = VerticalAlignment.Top };
 
@@ -50,7 +47,6 @@ public class InfoBar : UserControl
         Visibility = Visibility.Collapsed;
         var close = new Button { Icon = new SymbolIcon(SymbolRegular.Dismiss24, 12), Appearance = ControlAppearance.Transparent, BorderThickness = new Thickness(0), VerticalAlignment = VerticalAlignment.Top };
         close.Click += (_, _) => IsOpen = false;
-        close.SetBinding(VisibilityProperty, new Binding(nameof(IsClosable)) { Source = this, Converter = new BooleanToVisibilityConverter() });
         var title = new System.Windows.Controls.TextBlock { FontWeight = FontWeights.SemiBold, TextWrapping = TextWrapping.Wrap };
         title.SetBinding(System.Windows.Controls.TextBlock.TextProperty, new Binding(nameof(Title)) { Source = this });
         var message = new System.Windows.Controls.TextBlock { TextWrapping = TextWrapping.Wrap };
@@ -91,12 +87,6 @@ public class InfoBar : UserControl
     {
         get => (bool)GetValue(IsOpenProperty);
         set => SetValue(IsOpenProperty, value);
-    }
-
-    public bool IsClosable
-    {
-        get => (bool)GetValue(IsClosableProperty);
-        set => SetValue(IsClosableProperty, value);
     }
 
     private void Paint()

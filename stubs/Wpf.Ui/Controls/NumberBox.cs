@@ -40,17 +40,11 @@ public class NumberBox : TextBox
     public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register(
         nameof(Maximum), typeof(double), typeof(NumberBox), new PropertyMetadata(double.MaxValue));
 
-    public static readonly DependencyProperty SmallChangeProperty = DependencyProperty.Register(
-        nameof(SmallChange), typeof(double), typeof(NumberBox), new PropertyMetadata(1.0));
-
     public static readonly DependencyProperty MaxDecimalPlacesProperty = DependencyProperty.Register(
         nameof(MaxDecimalPlaces), typeof(int), typeof(NumberBox), new PropertyMetadata(6));
 
     public static readonly DependencyProperty SpinButtonPlacementModeProperty = DependencyProperty.Register(
         nameof(SpinButtonPlacementMode), typeof(NumberBoxSpinButtonPlacementMode), typeof(NumberBox), new PropertyMetadata(NumberBoxSpinButtonPlacementMode.Inline));
-
-    public static readonly DependencyProperty NumberFormatterProperty = DependencyProperty.Register(
-        nameof(NumberFormatter), typeof(INumberFormatter), typeof(NumberBox), new PropertyMetadata(null));
 
     public static readonly RoutedEvent ValueChangedEvent = EventManager.RegisterRoutedEvent(
         nameof(ValueChanged), RoutingStrategy.Bubble, typeof(TypedEventHandler<NumberBox, NumberBoxValueChangedEventArgs>), typeof(NumberBox));
@@ -66,11 +60,11 @@ public class NumberBox : TextBox
                     CommitText();
                     break;
                 case Key.Up when SpinButtonPlacementMode != NumberBoxSpinButtonPlacementMode.Hidden:
-                    Value = (Value ?? 0) + SmallChange;
+                    Value = (Value ?? 0) + 1;
                     e.Handled = true;
                     break;
                 case Key.Down when SpinButtonPlacementMode != NumberBoxSpinButtonPlacementMode.Hidden:
-                    Value = (Value ?? 0) - SmallChange;
+                    Value = (Value ?? 0) - 1;
                     e.Handled = true;
                     break;
             }
@@ -101,12 +95,6 @@ public class NumberBox : TextBox
         set => SetValue(MaximumProperty, value);
     }
 
-    public double SmallChange
-    {
-        get => (double)GetValue(SmallChangeProperty);
-        set => SetValue(SmallChangeProperty, value);
-    }
-
     public int MaxDecimalPlaces
     {
         get => (int)GetValue(MaxDecimalPlacesProperty);
@@ -117,12 +105,6 @@ public class NumberBox : TextBox
     {
         get => (NumberBoxSpinButtonPlacementMode)GetValue(SpinButtonPlacementModeProperty);
         set => SetValue(SpinButtonPlacementModeProperty, value);
-    }
-
-    public INumberFormatter NumberFormatter
-    {
-        get => (INumberFormatter)GetValue(NumberFormatterProperty);
-        set => SetValue(NumberFormatterProperty, value);
     }
 
     /// <summary>Reads the typed text into Value (empty text clears it); text that is no number is put back.</summary>
@@ -147,7 +129,7 @@ public class NumberBox : TextBox
     {
         var value = Value;
         var text = value is null ? string.Empty
-            : NumberFormatter?.FormatDouble(value) ?? Math.Round(value.Value, MaxDecimalPlaces).ToString(CultureInfo.CurrentCulture);
+            : Math.Round(value.Value, MaxDecimalPlaces).ToString(CultureInfo.CurrentCulture);
         if (Text != text)
         {
             SetCurrentValue(TextProperty, text);

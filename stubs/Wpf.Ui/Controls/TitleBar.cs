@@ -103,12 +103,6 @@ public class TitleBar : UserControl
         set => _minimize.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
     }
 
-    public bool ShowClose
-    {
-        get => _close.Visibility == Visibility.Visible;
-        set => _close.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
-    }
-
     public bool ShowHelp
     {
         get => _help.Visibility == Visibility.Visible;

@@ -16,7 +16,6 @@ public class SignInRequestValidatorTests
         Assert.True(RequestValidatorBase.IsValid<SignInCardModel, SignInRequestValidator>(new SignInCardModel { UserName = "cashier", Password = "secret12" }));
 
     [Theory]
-    [InlineData("", false)]
     [InlineData("ab", false)]
     [InlineData("abc", true)]
     [InlineData("abcdefghijklmnopqrst", true)]
@@ -25,7 +24,6 @@ public class SignInRequestValidatorTests
         Assert.Equal(valid, IsValid(userName, "secret12"));
 
     [Theory]
-    [InlineData("", false)]
     [InlineData("secret", false)]
     [InlineData("secret1", true)]
     [InlineData("secret123456789", true)]

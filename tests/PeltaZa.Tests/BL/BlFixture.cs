@@ -87,7 +87,7 @@ public sealed class BlFixture : IAsyncLifetime
     /// GlobalWaiterPanelController.Activate, whose fields are a FrameworkElement and a Dispatcher. With no panel set
     /// no WPF code runs, only these types must load: stand-in assemblies declare them.
     /// </summary>
-    private static Assembly? WpfStandIn(AssemblyLoadContext context, AssemblyName name)
+    private static Assembly WpfStandIn(AssemblyLoadContext context, AssemblyName name)
     {
         var builder = new PersistedAssemblyBuilder(new AssemblyName(name.Name!), typeof(object).Assembly);
         var module = builder.DefineDynamicModule(name.Name!);
@@ -126,7 +126,7 @@ public sealed class BlFixture : IAsyncLifetime
     {
         Received[method] = request;
         Headers[method] = context.RequestHeaders;
-        if (Replies.TryRemove(method, out object? reply))
+        if (Replies.TryRemove(method, out object reply))
         {
             if (reply is RpcException rpcException)
             {

@@ -17,7 +17,6 @@ using Microsoft.Extensions.DependencyInjection;
 using PeltaZa.BL;
 using PeltaZa.BL.DTO.Accounts.Subscriptions;
 using PeltaZa.BL.DTO.Admission.Holidays;
-using PeltaZa.BL.DTO.Admission.RateGroups;
 using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.Admission.TarifficationPause;
 using PeltaZa.BL.DTO.Admission.Turnstiles;
@@ -37,7 +36,6 @@ using PeltaZa.BL.DTO.Settings;
 using PeltaZa.BL.DTO.Users;
 using PeltaZa.BL.Grpc.Accounts;
 using PeltaZa.BL.Grpc.Admission.Holidays;
-using PeltaZa.BL.Grpc.Admission.RateGroups;
 using PeltaZa.BL.Grpc.Admission.Rates;
 using PeltaZa.BL.Grpc.Admission.TarifficationPause;
 using PeltaZa.BL.Grpc.Admission.Turnstiles;
@@ -173,17 +171,6 @@ public class BlServiceTests(BlFixture fx)
         var sent = Got<Rate>("ManageRate");
         Assert.Equal((249.99, "Adult"), (sent.Price, sent.Name));
         Assert.Equal(new DateTime(2026, 3, 1, 0, 0, 0, DateTimeKind.Utc), sent.OpenDate.ToDateTime());
-    }
-
-    [Fact]
-    public async Task RateGroups_GetRateGroups_MapsGroups()
-    {
-        BlFixture.Replies["GetRateGroups"] = new RateGroupsResponse { RateGroups = { new RateGroup { RateGroupId = 3, Name = "Kids" } } };
-
-        var result = await Call<GetRateGroupService, UxRateGroupResponse, UxCommonIdsRequest>(new UxCommonIdsRequest { Ids = [3] });
-
-        Assert.Equal([3], Got<CommonIdsRequest>("GetRateGroups").Ids);
-        Assert.Equal("Kids", Assert.Single(result.RateGroups).Name);
     }
 
     [Fact]

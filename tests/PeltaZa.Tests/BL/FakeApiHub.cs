@@ -29,7 +29,6 @@ internal sealed class FakeMessages : MessagesService.MessagesServiceBase
 
 internal sealed class FakeSettings : SettingsService.SettingsServiceBase
 {
-    public override Task<CheckboxSettingsResponse> GetCheckBoxSettings(Empty r, ServerCallContext c) => Answer<CheckboxSettingsResponse>(r, c);
     public override Task<CommonManageResponse> UpdateGlobalSettings(GlobalSettings r, ServerCallContext c) => Answer<CommonManageResponse>(r, c);
 }
 
@@ -53,7 +52,6 @@ internal sealed class FakeAdmission : AdmissionService.AdmissionServiceBase
 {
     public override Task<VenuesResponse> GetVenue(CommonIdRequest r, ServerCallContext c) => Answer<VenuesResponse>(r, c);
     public override Task<CommonManageResponse> ManageHoliday(Holiday r, ServerCallContext c) => Answer<CommonManageResponse>(r, c);
-    public override Task<RateGroupsResponse> GetRateGroups(CommonIdsRequest r, ServerCallContext c) => Answer<RateGroupsResponse>(r, c);
     public override Task<CommonManageResponse> ManageRate(Rate r, ServerCallContext c) => Answer<CommonManageResponse>(r, c);
     public override Task<TarifficationPauseResponse> PauseTariffication(TarifficationPauseRequest r, ServerCallContext c) => Answer<TarifficationPauseResponse>(r, c);
 }
@@ -65,9 +63,7 @@ internal sealed class FakeTurnstiles : TurnstileService.TurnstileServiceBase
 
 internal sealed class FakeAccounts : AccountsService.AccountsServiceBase
 {
-    public override Task<AccountsResponse> GetAccount(CommonIdRequest r, ServerCallContext c) => Answer<AccountsResponse>(r, c);
     public override Task<AccountSubscriptionsResponse> GetAccountSubscriptions(AccountActivityRequest r, ServerCallContext c) => Answer<AccountSubscriptionsResponse>(r, c);
-    public override Task<AccountRentInfoResponse> GetRentServiceInfo(AccountRentServiceInfoRequest r, ServerCallContext c) => Answer<AccountRentInfoResponse>(r, c);
 }
 
 internal sealed class FakeBookKeeping : BookKeepingService.BookKeepingServiceBase

@@ -20,6 +20,8 @@ public class VatUtilsTests
     }
 }
 
+// The LB_ variables and AppSettingsUtils.AppSettings are shared with the BL host: run in its collection.
+[Collection("BL")]
 public class ConfigUtilsTests
 {
     [Fact]

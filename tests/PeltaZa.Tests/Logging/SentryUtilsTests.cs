@@ -6,9 +6,11 @@ using Xunit;
 
 namespace PeltaZa.Tests.Logging;
 
+// SENTRY_DSN is read by the BL host too (PeltaZaServiceRegistration.HostBuilder().UseSentry()): run in its collection.
+[Collection("BL")]
 public class SentryUtilsTests
 {
-    private static bool HasSentryProvider(string? dsn)
+    private static bool HasSentryProvider(string dsn)
     {
         Environment.SetEnvironmentVariable("SENTRY_DSN", dsn);
         try

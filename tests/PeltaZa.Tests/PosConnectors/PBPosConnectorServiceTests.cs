@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.WebSockets;
 using System.Text;
 using System.Threading.Channels;
@@ -40,7 +41,17 @@ internal sealed class TerminalWebSocketTransport : IPosTransport
 
 public sealed class PBPosConnectorFixture : IAsyncLifetime
 {
-    public Task InitializeAsync() => PBPosConnectorService.Initialize(useWebSocket: true);
+    // The service's port 8088 is fixed: another test run on this machine may hold it for a while.
+    public async Task InitializeAsync()
+    {
+        for (int attempt = 0; ; attempt++)
+            try { await PBPosConnectorService.Initialize(useWebSocket: true); return; }
+            catch (HttpListenerException) when (attempt < 150)
+            {
+                await PBPosConnectorService.DisposeSingleton();
+                await Task.Delay(200);
+            }
+    }
 
     public Task DisposeAsync() => PBPosConnectorService.DisposeSingleton();
 }

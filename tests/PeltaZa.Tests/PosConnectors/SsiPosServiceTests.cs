@@ -118,3 +118,23 @@ public class SsiPosServiceTests
         Assert.DoesNotContain(_terminal.Requests, r => r.GetProperty("method").GetString() == "GetResultByUid");
     }
 }
+
+public class ABankSsiPosClientTests
+{
+    [Theory]
+    [InlineData("0000", false, PeltaZa.BL.Pos.PosOutcome.Approved)]
+    [InlineData("0051", false, PeltaZa.BL.Pos.PosOutcome.Declined)]
+    [InlineData("0000", true, PeltaZa.BL.Pos.PosOutcome.Unknown)]
+    public async Task Purchase_TerminalOutcome_KeepsUnknownApartFromDeclined(string responseCode, bool corruptResult, PeltaZa.BL.Pos.PosOutcome expected)
+    {
+        var terminal = new FakeSsiTerminal { ResponseCode = responseCode, CorruptResult = corruptResult };
+        var client = new PeltaZa.BL.Pos.ABankSsiPosClient(new SsiPosService(terminal, new SsiPosOptions(), (_, _) => Task.CompletedTask));
+
+        var result = await client.PurchaseAsync(new PeltaZa.BL.Pos.PosPurchaseRequest { Amount = 125.5m, MerchantId = " M1 ", TransactionUid = "uid-3" });
+
+        Assert.Equal(expected, result.Outcome);
+        Assert.Equal(expected == PeltaZa.BL.Pos.PosOutcome.Approved ? "412345678901" : string.Empty, result.Rrn);
+        JsonElement sent = terminal.Requests.Single(r => r.GetProperty("method").GetString() == "Purchase").GetProperty("params");
+        Assert.Equal("12550", sent.GetProperty("transAmount").GetString());
+    }
+}

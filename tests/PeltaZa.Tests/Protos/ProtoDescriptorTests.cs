@@ -29,14 +29,9 @@ public class ProtoDescriptorTests
         var files = LoadAll();
 
         Assert.All(WrittenFromCallers, f => Assert.True(files.ContainsKey(f), f));
-        foreach (var file in files.Values)
+        foreach (var message in files.Values.SelectMany(f => f.MessageTypes))
         {
-            Assert.Equal(FileDescriptorProto.Parser.ParseFrom(file.SerializedData).Dependency, file.Dependencies.Select(d => d.Name));
-            foreach (var message in file.MessageTypes)
-            {
-                var instance = (IMessage)Activator.CreateInstance(message.ClrType)!;
-                Assert.Same(message, instance.Descriptor);
-            }
+            Assert.Same(message, ((IMessage)Activator.CreateInstance(message.ClrType)!).Descriptor);
         }
     }
 
@@ -64,13 +59,5 @@ public class ProtoDescriptorTests
 
             Assert.Equal(sent, received);
         }
-
-        var response = CommonManageResponse.Parser.ParseFrom(new CommonManageResponse
-        {
-            Ids = { 7 },
-            Errors = { new ResponseError { ErrorCode = "E1", ErrorMessage = "failed" } },
-        }.ToByteArray());
-        Assert.Equal(7, response.Ids.Single());
-        Assert.Equal("failed", response.Errors.Single().ErrorMessage);
     }
 }

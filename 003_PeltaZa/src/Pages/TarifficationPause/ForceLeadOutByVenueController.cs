@@ -98,8 +98,8 @@ namespace PeltaZa.Pages.TarifficationPause
 						[
 							new UxFieldFilter
 							{
-								Field = EnumField.Undefined,
-								Operator = EnumOperator.Equal,
+								Field = EnumField.VenueName,
+								Operator = EnumOperator.Like,
 								Values = [string.Empty]
 							}
 						]
@@ -111,7 +111,7 @@ namespace PeltaZa.Pages.TarifficationPause
 					},
 					FieldSortOrder =
 					[
-						new UxFieldSortOrder { Field = EnumField.Undefined, SortDirection = EnumSortDirection.Asc }
+						new UxFieldSortOrder { Field = EnumField.VenueName, SortDirection = EnumSortDirection.Asc }
 					]
 				}
 			};

@@ -17,6 +17,7 @@ public class RateDetailScheduleToDtoMappingProfile : Profile
             .ForMember(dest => dest.BaseRate, m => m.MapFrom(src => src.BaseRate))
             .ForMember(dest => dest.OverRateTimeDurationTypeId, m => m.MapFrom(src => src.OverRateTimeDurationTypeId))
             .ForMember(dest => dest.OverRateTimeDurationValue, m => m.MapFrom(src => src.OverRateTimeDurationValue))
-            .ForMember(dest => dest.OverRate, m => m.MapFrom(src => src.OverRate));
+            .ForMember(dest => dest.OverRate, m => m.MapFrom(src => src.OverRate))
+            .ReverseMap();
     }
 }

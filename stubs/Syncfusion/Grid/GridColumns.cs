@@ -19,7 +19,8 @@ public abstract class GridColumn : DependencyObject
     private string _headerText;
     private double _width = double.NaN;
     private bool _isHidden;
-    private bool _allowEditing = true;
+    private bool? _allowEditing;
+    private bool _gridAllowsEditing;
     private bool _isReadOnly;
     private bool _allowSorting = true;
     private TextAlignment _textAlignment = TextAlignment.Left;
@@ -68,10 +69,10 @@ public abstract class GridColumn : DependencyObject
         }
     }
 
-    /// <summary>Whether the cells may be edited when the grid allows editing.</summary>
+    /// <summary>Whether the cells may be edited; while it is not set, the grid's AllowEditing decides.</summary>
     public bool AllowEditing
     {
-        get => _allowEditing;
+        get => _allowEditing ?? _gridAllowsEditing;
         set
         {
             _allowEditing = value;
@@ -143,6 +144,16 @@ public abstract class GridColumn : DependencyObject
         }
     }
 
+    /// <summary>The grid's AllowEditing, which the column follows while its own is not set.</summary>
+    internal bool GridAllowsEditing
+    {
+        set
+        {
+            _gridAllowsEditing = value;
+            Refresh();
+        }
+    }
+
     /// <summary>The WPF column that shows this column (made once, kept up to date).</summary>
     internal DataGridColumn DataGridColumn
     {
@@ -161,7 +172,14 @@ public abstract class GridColumn : DependencyObject
     protected abstract DataGridColumn CreateColumn();
 
     /// <summary>The binding of the cell's shown value.</summary>
-    protected BindingBase CellBinding() => DisplayBinding ?? ValueBinding ?? new Binding(MappingName ?? string.Empty) { Mode = BindingMode.OneWay };
+    protected BindingBase CellBinding() => DisplayBinding ?? ValueBinding ?? MappedBinding(null);
+
+    /// <summary>The binding of the MappingName: two way, so an edited value reaches the item, when the cells may be edited.</summary>
+    protected Binding MappedBinding(string stringFormat) => new(MappingName ?? string.Empty)
+    {
+        Mode = IsReadOnly || !AllowEditing ? BindingMode.OneWay : BindingMode.TwoWay,
+        StringFormat = stringFormat,
+    };
 
     protected virtual void Refresh()
     {
@@ -189,6 +207,11 @@ public abstract class GridColumn : DependencyObject
             {
                 element.Setters.Add(new Setter(TextBlock.TextAlignmentProperty, TextAlignment));
             }
+            else
+            {
+                // As in WPF's own column: the shown check box is not clicked itself; a click begins the cell's edit.
+                element.Setters.Add(new Setter(UIElement.IsHitTestVisibleProperty, false));
+            }
 
             bound.ElementStyle = element;
         }
@@ -214,7 +237,7 @@ public class GridNumericColumn : GridColumn
         base.Refresh();
         if (DataGridColumn is DataGridTextColumn text && DisplayBinding == null && ValueBinding == null)
         {
-            text.Binding = new Binding(MappingName ?? string.Empty) { Mode = BindingMode.OneWay, StringFormat = "N2" };
+            text.Binding = MappedBinding("N2");
         }
     }
 }
@@ -256,7 +279,7 @@ public class GridDateTimeColumn : GridColumn
         base.Refresh();
         if (DataGridColumn is DataGridTextColumn text && DisplayBinding == null && ValueBinding == null)
         {
-            text.Binding = new Binding(MappingName ?? string.Empty) { Mode = BindingMode.OneWay, StringFormat = "{0:" + DateTimePatterns.Format(Pattern, CustomPattern) + "}" };
+            text.Binding = MappedBinding("{0:" + DateTimePatterns.Format(Pattern, CustomPattern) + "}");
         }
     }
 }

@@ -51,11 +51,13 @@ public class SfDataGrid : SfGridBase
     private Style _headerStyle;
     private Brush _rowSelectionBrush;
     private Brush _currentCellBorderBrush;
+    private bool _allowEditing;
 
     public SfDataGrid()
     {
         base.AutoGenerateColumns = false;
-        IsReadOnly = true;
+        CanUserAddRows = false;
+        CanUserDeleteRows = false;
         SelectionUnit = DataGridSelectionUnit.FullRow;
         base.SelectionMode = DataGridSelectionMode.Single;
         HeadersVisibility = DataGridHeadersVisibility.Column;
@@ -155,10 +157,15 @@ public class SfDataGrid : SfGridBase
         set => CanUserSortColumns = value;
     }
 
+    /// <summary>Whether the cells of the columns that do not set their own AllowEditing may be edited.</summary>
     public bool AllowEditing
     {
-        get => !IsReadOnly;
-        set => IsReadOnly = !value;
+        get => _allowEditing;
+        set
+        {
+            _allowEditing = value;
+            ShowColumns();
+        }
     }
 
     /// <summary>The records the grid shows, in their shown order.</summary>
@@ -287,6 +294,7 @@ public class SfDataGrid : SfGridBase
         base.Columns.Clear();
         foreach (var column in _columns)
         {
+            column.GridAllowsEditing = _allowEditing;
             var shown = column.DataGridColumn;
             if (column.ColumnSizer != GridLengthUnitType.None)
             {

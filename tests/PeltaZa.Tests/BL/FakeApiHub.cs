@@ -20,6 +20,7 @@ namespace PeltaZa.Tests.BL;
 internal sealed class FakeSessions : SessionsService.SessionsServiceBase
 {
     public override Task<SessionInfoResponse> Create(CreateSessionRequest r, ServerCallContext c) => Answer<SessionInfoResponse>(r, c);
+    public override Task<InitializeUxResponse> InitializeUx(CommonIdRequest r, ServerCallContext c) => Answer<InitializeUxResponse>(r, c);
 }
 
 internal sealed class FakeMessages : MessagesService.MessagesServiceBase

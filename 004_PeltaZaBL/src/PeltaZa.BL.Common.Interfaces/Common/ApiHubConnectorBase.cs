@@ -56,6 +56,7 @@ public abstract class ApiHubConnectorBase
         catch (Exception e)
         {
             _logger.Error(e);
+            GlobalWaiterPanelController.Deactivate();
 
             return default;
         }

@@ -132,7 +132,7 @@ namespace PeltaZa.BL.Grpc
             var client = new UserServiceClient(channel);
             return await GrpcRequestLogger.LogAndCallAsync<UserRequest, UserResponse>(
                 (req, meta) => client.GetAsync(req, meta).ResponseAsync,
-                UserGroupsService.Descriptor, nameof(client.Get), request
+                UserService.Descriptor, nameof(client.Get), request
                 ).ConfigureAwait(false);
         }
 

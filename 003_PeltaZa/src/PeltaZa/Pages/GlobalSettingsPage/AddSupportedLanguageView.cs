@@ -76,12 +76,12 @@ namespace PeltaZa.Pages.GlobalSettingsPage
 
             _saveButton.SetBinding(IsEnabledProperty, binding);
 
-            _saveButton.Click += (sender, e) =>
+            _saveButton.Click += async (sender, e) =>
             {
                 var newLang = _langTextBox.Text?.Trim();
                 if (!string.IsNullOrWhiteSpace(newLang) && !_model.SupportedLanguages.Contains(newLang))
                 {
-                    _model.AddLanguageFromField();
+                    await _model.AddLanguageFromField();
                     GlobalNavigationManager.NavigateBack();
                 }
             };

@@ -14,6 +14,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using System.Windows;
 
 namespace PeltaZa.Pages.GlobalSettingsPage
@@ -156,14 +157,14 @@ namespace PeltaZa.Pages.GlobalSettingsPage
             ModelLoaded?.Invoke(this, EventArgs.Empty);
 
         }
-        public void AddLanguageFromField()
+        public Task AddLanguageFromField()
         {
             var lang = LanguageName?.Trim();
             SupportedLanguages.Add(lang);
             LanguageName = string.Empty;
 
             OnPropertyChanged(nameof(SupportedLanguages));
-            SaveSettings();
+            return SaveSettings();
         }
 
         private void RemoveLanguage(string lang)
@@ -190,7 +191,7 @@ namespace PeltaZa.Pages.GlobalSettingsPage
             RemoveLanguage(lang);
         }
 
-        private async void SaveSettings()
+        private async Task SaveSettings()
         {
             var settings = new UxGlobalSettings
             {
@@ -206,7 +207,7 @@ namespace PeltaZa.Pages.GlobalSettingsPage
                                               .ConfigureAwait(true);
             if (response?.Ids?.FirstOrDefault() > 0)
             {
-                var initResponse = await ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<InitializeUxRequestService>().CallApiHubAsync<UxInitializeUxResponse, EmptyRequest>(null)
+                var initResponse = await ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<InitializeUxRequestService>().CallApiHubAsync<UxInitializeUxResponse, UxCommonIdRequest>(new UxCommonIdRequest() { Id = UserSessionInfoRepository.Instance.CurrentCashDesk?.CashDeskId ?? 0 })
                                                                  .ConfigureAwait(true);
                 InitUxRepositories.Init(initResponse);
             }

@@ -113,8 +113,22 @@ namespace PeltaZa.Pages.GlobalSettingsPage
                 Mode = BindingMode.TwoWay
             });
 
+            var addButton = new Wpf.Ui.Controls.Button { Icon = new Wpf.Ui.Controls.SymbolIcon(Wpf.Ui.Controls.SymbolRegular.Add24), Height = 37, Margin = new Thickness(8, 0, 0, 0) };
+            addButton.Click += _model.AddLanguageButton_Click;
+
+            var deleteButton = new Wpf.Ui.Controls.Button { Icon = new Wpf.Ui.Controls.SymbolIcon(Wpf.Ui.Controls.SymbolRegular.Delete24), Height = 37, Margin = new Thickness(8, 0, 0, 0) };
+            deleteButton.Click += (_, _) =>
+            {
+                if (combo.SelectedItem is string lang)
+                {
+                    _model.DeleteLanguageButton_Click(lang);
+                }
+            };
+
             stackPanel.Children.Add(label);
             stackPanel.Children.Add(combo);
+            stackPanel.Children.Add(addButton);
+            stackPanel.Children.Add(deleteButton);
             _root.Children.Add(stackPanel);
         }
         private void CreateAllowRentForUnverifiedRow()
@@ -177,6 +191,9 @@ namespace PeltaZa.Pages.GlobalSettingsPage
 
         public void NavigatedBack()
         {
+            // The settings as the repository holds them now (a language added on /addsupportedlanguageview included).
+            _model = new GlobalSettingsModel();
+            DataContext = _model;
         }
 
         public bool NavigatingAway(string destinationRoute)

@@ -174,11 +174,12 @@ public abstract class GridColumn : DependencyObject
     /// <summary>The binding of the cell's shown value.</summary>
     protected BindingBase CellBinding() => DisplayBinding ?? ValueBinding ?? MappedBinding(null);
 
-    /// <summary>The binding of the MappingName: two way, so an edited value reaches the item, when the cells may be edited.</summary>
+    /// <summary>The binding of the MappingName: two way, so an edited value reaches the item (a tick at once), when the cells may be edited.</summary>
     protected Binding MappedBinding(string stringFormat) => new(MappingName ?? string.Empty)
     {
         Mode = IsReadOnly || !AllowEditing ? BindingMode.OneWay : BindingMode.TwoWay,
         StringFormat = stringFormat,
+        UpdateSourceTrigger = this is GridCheckBoxColumn ? UpdateSourceTrigger.PropertyChanged : UpdateSourceTrigger.Default,
     };
 
     protected virtual void Refresh()

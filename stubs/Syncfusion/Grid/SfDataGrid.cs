@@ -164,7 +164,10 @@ public class SfDataGrid : SfGridBase
         set
         {
             _allowEditing = value;
-            ShowColumns();
+            foreach (var column in _columns)
+            {
+                column.GridAllowsEditing = value;
+            }
         }
     }
 

@@ -21,14 +21,14 @@ namespace PeltaZa.Handlers.Alerts
         #region Ctors
 
         /// <summary>
-        /// Creates the snackbar and places it in the last row of the given grid, spanning all its columns.
+        /// Creates the snackbar and places its presenter in the last row of the given grid, spanning all its columns.
         /// </summary>
         public AlertsManager(Grid ownerGridContainer)
         {
             _basicSnackbar = CreateSnackbar();
-            ownerGridContainer.Children.Add(_basicSnackbar);
-            Grid.SetColumnSpan(_basicSnackbar, ownerGridContainer.ColumnDefinitions.Count);
-            Grid.SetRow(_basicSnackbar, ownerGridContainer.RowDefinitions.Count - 1);
+            ownerGridContainer.Children.Add(_basicSnackbar.Presenter);
+            Grid.SetColumnSpan(_basicSnackbar.Presenter, ownerGridContainer.ColumnDefinitions.Count);
+            Grid.SetRow(_basicSnackbar.Presenter, ownerGridContainer.RowDefinitions.Count - 1);
         }
         #endregion Ctors
 

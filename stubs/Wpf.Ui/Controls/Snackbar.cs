@@ -6,7 +6,7 @@ using System.Windows.Data;
 
 namespace Wpf.Ui.Controls;
 
-/// <summary>The place a snackbar shows in; here the snackbar shows itself where the program put it.</summary>
+/// <summary>The place a snackbar shows in: the program puts the presenter in its layout, and the snackbar shows in it.</summary>
 public class SnackbarPresenter : ContentPresenter
 {
 }
@@ -84,6 +84,7 @@ public class Snackbar : ContentControl
     public async Task ShowAsync()
     {
         var shown = ++_shown;
+        Presenter.Content = this;
         Visibility = Visibility.Visible;
         await Task.Delay(Timeout);
         if (shown == _shown)

@@ -50,7 +50,7 @@ internal static class AppLifecycleController
                 }
                 else
                 {
-                    await Application.Current!.Dispatcher.InvokeAsync(async () =>
+                    await await Application.Current!.Dispatcher.InvokeAsync(async () =>
                     {
                         try
                         {

@@ -948,6 +948,7 @@ namespace PeltaZa.Pages.AccountStatistics
             try
             {
                 bool hasSelection = acc != null;
+                _btnCreateUserFromAccount.IsEnabled = hasSelection;
                 _btnEditAccount.IsEnabled = hasSelection;
                 _btnCreateAccountIdentifier.IsEnabled = hasSelection;
                 _btnAdjustAccountBalance.IsEnabled = hasSelection;
@@ -1010,6 +1011,10 @@ namespace PeltaZa.Pages.AccountStatistics
                 }
                 catch { }
                 LoadSelectedAccountStatsDeferred();
+
+                // Reclaim the global card reader released in NavigatingAway.
+                CardReaderUtils.CardReader.IsHookedByScreen = true;
+                AttachCardReaderHandler();
                 if (_currentMode == StatsViewMode.Subscriptions)
                 {
                     (_contentFrame.Content as SubscriptionsStatsPage)?.NavigatedBack();

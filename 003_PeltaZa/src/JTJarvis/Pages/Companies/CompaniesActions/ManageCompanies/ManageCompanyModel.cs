@@ -296,7 +296,7 @@ internal class ManageCompanyModel : INotifyPropertyChanged
         var response = await manageCompanyService
             .CallApiHubAsync<UxCommonManageResponse, UxCompany>(uxCompany)
             .ConfigureAwait(true);
-        if (response?.Ids?.FirstOrDefault() != 0)
+        if ((response?.Ids?.FirstOrDefault() ?? 0) != 0)
         {
             GlobalNavigationManager.NavigateBack();
         }

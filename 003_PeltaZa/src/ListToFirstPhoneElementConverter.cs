@@ -31,9 +31,9 @@ internal class ListToFirstPhoneElementConverter : IValueConverter
         {
             // jeżeli parametr binding to lista, to zaktualizuj wartość pierwszego elementu
             if (parameter is IList<UxPhone> list && list.Count > 0)
-                list[0].PhoneNumber = editedNumber;
+                list[0].PhoneNumber = editedNumber.StartsWith("+", StringComparison.Ordinal) ? editedNumber.Substring(1) : editedNumber;
         }
-        return null;
+        return Binding.DoNothing;
     }
     #endregion Public Methods
 }

@@ -171,7 +171,7 @@ internal class CloseSubscriptionView : ListedPage<UxDeleteSubscriptionRequest>, 
                 UxCommonManageResponse response = await service.CallApiHubAsync<UxCommonManageResponse, UxDeleteSubscriptionRequest>(_model).ConfigureAwait(true);
 
                 // Navigate back when no errors are returned
-                if (response?.Errors is null || response.Errors.Count == 0)
+                if (response != null && (response.Errors is null || response.Errors.Count == 0))
                 {
                     GlobalNavigationManager.NavigateBack();
                 }

@@ -151,7 +151,7 @@ internal partial class CreateAccountIdentifierView : ListedPage<CreateAccountIde
                 UxCommonManageResponse response = await service.CallApiHubAsync<UxCommonManageResponse, UxCreateAccountIdentifierRequest>(request).ConfigureAwait(true);
 
                 // Navigate back only when succeeded
-                if (response?.Errors is null || response.Errors.Count == 0)
+                if (response != null && (response.Errors is null || response.Errors.Count == 0))
                 {
                     InfoMessagesManager.AddCompleted(nameof(CreateAccountIdentifierView) + "_Completed.Title", nameof(CreateAccountIdentifierView) + "_Completed.Text");             
                     GlobalNavigationManager.NavigateBack();

@@ -26,6 +26,7 @@ namespace PeltaZa.Pages.Accounts.Actions.AdjustAccountBalance
     {
         private Button _confirmButton;
         private int _accountId;
+        private bool _isSubmitting;
 
         public new NavigationRouteItem ConnectedNavigationRouteItem { get; set; }
         public new List<KeyValuePair<string, object>> AnotherArgs { get; set; }
@@ -165,6 +166,11 @@ namespace PeltaZa.Pages.Accounts.Actions.AdjustAccountBalance
 
             _confirmButton.Click += async (_, _) =>
             {
+                if (_isSubmitting)
+                {
+                    return;
+                }
+                _isSubmitting = true;
                 try
                 {
                     if (_accountId <= 0)
@@ -180,13 +186,17 @@ namespace PeltaZa.Pages.Accounts.Actions.AdjustAccountBalance
                         Reason = _model.Reason?.Trim() ?? string.Empty
                     };
                     var response = await service.CallApiHubAsync<UxCommonManageResponse, UxAdjustAccountBalanceRequest>(request);
-                    if (response?.Errors == null || response.Errors.Count == 0)
+                    if (response != null && (response.Errors == null || response.Errors.Count == 0))
                     {
                         InfoMessagesManager.AddCompleted("AdjustAccountBalanceView_Completed.Title", "AdjustAccountBalanceView_Completed.Text");
                         GlobalNavigationManager.NavigateBack();
                     }
                 }
                 catch { }
+                finally
+                {
+                    _isSubmitting = false;
+                }
             };
 
             _grid.Children.Add(_confirmButton);

@@ -411,9 +411,9 @@ namespace PeltaZa.Pages.CashDesks
                 }
                 finally
                 {
-                    _isShiftOpen = false;
                     UpdateControlsEnabled();
-                    _centerSummaryItems[RowIdxTotal].Value = 0f;
+                    if (!_isShiftOpen)
+                        _centerSummaryItems[RowIdxTotal].Value = 0f;
                 }   
             };
             topMenuStack.AddElement(_btnCloseShift);

@@ -533,7 +533,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
         return new UxSearchResult<UxRentalKitContents>()
         {
             Items = p,
-            AllItemsCount = _model.allUxRentalKitContents.Count,
+            AllItemsCount = _model.allUxRentalKitContents.Count(x => x.Name.ToLower().Contains(searchGridControlPatternInfo.SearchPattern.ToLower())),
             Page = searchGridControlPatternInfo.PageIndex,
             PageSize = searchGridControlPatternInfo.PageSize,
         };

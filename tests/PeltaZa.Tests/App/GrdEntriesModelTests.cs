@@ -39,4 +39,21 @@ public class GrdEntriesModelTests
     public void ExclusiveVat_ComesOnTopOfTheNetPrice_AndExactAllocationSumsTheEntriesDeliveryCosts() =>
         Assert.Equal([100, 21, 6, 127], Sums(EnumVatType.Exclusive, EnumDeliveryCostAllocationType.Exact,
             new UxGrdEntry { Quantity = 1, CostPerUnit = 100, VatRate = 21, DeliveryCost = 5 }));
+
+    [Fact]
+    public void RecountedSums_RefreshTheSaveButtonState()
+    {
+        var model = new GrdEntriesModel
+        {
+            uxGoodsReceiptDocument = new UxGoodsReceiptDocument
+            {
+                GrdEntries = new ObservableCollection<UxGrdEntry>([new UxGrdEntry { Quantity = 1, CostPerUnit = 10 }]),
+                GrdSettings = new UxGrdSettings { VatType = EnumVatType.NoVat, DeliveryCostAllocationType = EnumDeliveryCostAllocationType.NoDeliveryCost }
+            }
+        };
+        var changed = new List<string>();
+        model.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+        model.RecountSum();
+        Assert.Contains(nameof(GrdEntriesModel.IsSaveEnabled), changed);
+    }
 }

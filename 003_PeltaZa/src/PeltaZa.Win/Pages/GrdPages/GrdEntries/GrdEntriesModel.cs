@@ -41,6 +41,7 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
         public GrdEntriesModel()
         {
             SumGrds.CollectionChanged += SumGrds_CollectionChanged;
+            SumGrds_CollectionChanged(SumGrds, null);
         }
 
         private void SumGrds_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -280,6 +281,10 @@ namespace PeltaZa.Pages.GrdPages.GrdEntries
                         if (uxGoodsReceiptDocument.GrdSettings.VatRate != 0 || uxGoodsReceiptDocument.GrdSettings.VatType == EnumVatType.NoVat)
                         {
                             column.IsHidden = true;
+                        }
+                        else
+                        {
+                            column.IsHidden = false;
                         }
                         break;
                     case nameof(grd.DeliveryCost):

@@ -60,7 +60,7 @@ namespace PeltaZa.Controls.LiteSearchModal
 			Content = _mainGrid;
 
 			_enumField = enumField;
-            BuildAndSendRequest(_searchGridControl.GetCurrentSearchPattern());
+            Loaded += (s, a) => BuildAndSendRequest(_searchGridControl!.GetCurrentSearchPattern());
         }
 
 		private void CreateButtonsRow()

@@ -147,6 +147,9 @@ internal class DiiaDocumentModelDialog
 
         Content = _mainGrid;
 
+        // Любое закрытие окна останавливает опрос статуса
+        Closed += (_, __) => _isCancelledByUser = true;
+
         // Автофокус при первом Loaded — используем Activate + BeginInvoke с приоритетом Background
         Loaded += (_, __) =>
         {

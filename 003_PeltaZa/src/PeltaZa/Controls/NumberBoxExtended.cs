@@ -93,7 +93,7 @@ namespace PeltaZa.Controls {
             string pattern;
 
             if (IsInt) {
-                pattern = IsPositive ? @"^\d+$" : @"^-?\d+$";
+                pattern = IsPositive ? @"^\d+$" : @"^-?\d*$";
             }
             else {
                 pattern = IsPositive ? @"^\d*([.,]\d*)?$" : @"^-?\d*([.,]\d*)?$";

@@ -18,9 +18,11 @@ namespace PeltaZa.Controls {
             try {
                 Value = double.Parse(target.Text);
                 if (IsPositive) {
-                    if (Value < 0) Value = 0;
+                    if (Value < 0) {
+                        Value = 0;
+                        Text = Value.ToString();
+                    }
                 }
-                Text = Value.ToString();
 
                 SetCurrentValue(ValueProperty, Value);
                 SetCurrentValue(System.Windows.Controls.TextBox.TextProperty, Text);

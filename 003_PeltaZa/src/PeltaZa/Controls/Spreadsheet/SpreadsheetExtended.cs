@@ -195,7 +195,9 @@ namespace PeltaZa.Controls.Spreadsheet
                     var app = engine.Excel;
                     using var ms = new MemoryStream(bytes);
                     var workbook = app.Workbooks.Open(ms, delim);
-                    if (workbook != null && workbook.Worksheets.Count > 0)
+                    if (workbook != null && workbook.Worksheets.Count > 0
+                        && (delim == delimiters[delimiters.Length - 1]
+                            || (workbook.Worksheets[0].UsedRange != null && workbook.Worksheets[0].UsedRange.LastColumn > workbook.Worksheets[0].UsedRange.Column)))
                     {
                         try
                         {
@@ -393,7 +395,15 @@ namespace PeltaZa.Controls.Spreadsheet
                 var res = dlg.ShowDialog();
                 if (res == true)
                 {
-                    System.IO.File.WriteAllText(dlg.FileName, csv, new System.Text.UTF8Encoding(true));
+                    try
+                    {
+                        System.IO.File.WriteAllText(dlg.FileName, csv, new System.Text.UTF8Encoding(true));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                     try
                     {
                         System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo

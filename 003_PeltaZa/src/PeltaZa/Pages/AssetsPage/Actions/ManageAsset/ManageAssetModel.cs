@@ -97,7 +97,7 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
             UxCommonIdsRequest request = new UxCommonIdsRequest { Ids = new List<int> { id } };
 
             UxAssetResponse response = await service.CallApiHubAsync<UxAssetResponse, UxCommonIdsRequest>(request).ConfigureAwait(true);
-            CurrentAsset = response.Assets.FirstOrDefault();
+            CurrentAsset = response?.Assets?.FirstOrDefault();
             PropertyChanged(this, new PropertyChangedEventArgs(nameof(CurrentAsset)));
 
             return CurrentAsset;

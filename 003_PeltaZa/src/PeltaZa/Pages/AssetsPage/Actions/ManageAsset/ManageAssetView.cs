@@ -283,6 +283,10 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
             if (idArg is int id)
             {
                 UxAsset currentAsset = await _model.GetAsset(id).ConfigureAwait(false);
+                if (currentAsset == null)
+                {
+                    return;
+                }
                 InitChangeTracker(currentAsset, _model._objectsChangeTracker_PropertyChanged);
                 if (currentAsset.ManufacturerId != 0)
                 {

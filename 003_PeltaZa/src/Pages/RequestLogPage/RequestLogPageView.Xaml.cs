@@ -77,8 +77,14 @@ internal class RequestLogPageView : Page, INavigationPage
         var col1Factory = new FrameworkElementFactory(typeof(ColumnDefinition));
         col1Factory.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Star));
 
-        gridFactory.AppendChild(col0Factory);
-        gridFactory.AppendChild(col1Factory);
+        gridFactory.AddHandler(LoadedEvent, new RoutedEventHandler((s, e) =>
+        {
+            if (s is Grid g && g.ColumnDefinitions.Count == 0)
+            {
+                g.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+                g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+            }
+        }));
 
         // IconsStackPanel
         var iconsStackFactory = new FrameworkElementFactory(typeof(StackPanel));

@@ -430,9 +430,15 @@ namespace PeltaZa.Pages.CashDesks
             var colSpacerRight = new System.Windows.FrameworkElementFactory(typeof(System.Windows.Controls.ColumnDefinition));
             colSpacerRight.SetValue(System.Windows.Controls.ColumnDefinition.WidthProperty, new System.Windows.GridLength(spacing, System.Windows.GridUnitType.Star));
 
-            gridFactory.AppendChild(colDef1);
-            gridFactory.AppendChild(colSpacerBetween);
-            gridFactory.AppendChild(colSpacerRight);
+            gridFactory.AddHandler(System.Windows.FrameworkElement.LoadedEvent, new System.Windows.RoutedEventHandler(( s, e ) =>
+            {
+                if( s is System.Windows.Controls.Grid g && g.ColumnDefinitions.Count == 0 )
+                {
+                    g.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition { Width = new System.Windows.GridLength(leftWidth, System.Windows.GridUnitType.Star) });
+                    g.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition { Width = new System.Windows.GridLength(spacing, System.Windows.GridUnitType.Star) });
+                    g.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition { Width = new System.Windows.GridLength(spacing, System.Windows.GridUnitType.Star) });
+                }
+            }));
 
 
             var tbLeftFactory = new System.Windows.FrameworkElementFactory(typeof(System.Windows.Controls.TextBlock));

@@ -291,9 +291,15 @@ namespace PeltaZa.Pages.CashDesks
             col1.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Star));
             var col2 = new FrameworkElementFactory(typeof(ColumnDefinition));
             col2.SetValue(ColumnDefinition.WidthProperty, new GridLength(0, GridUnitType.Auto));
-            factory.AppendChild(col0);
-            factory.AppendChild(col1);
-            factory.AppendChild(col2);
+            factory.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler((s, e) =>
+            {
+                if (s is System.Windows.Controls.Grid g && g.ColumnDefinitions.Count == 0)
+                {
+                    g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0, GridUnitType.Auto) });
+                    g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+                    g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0, GridUnitType.Auto) });
+                }
+            }));
 
             var txtName = new FrameworkElementFactory(typeof(TextBlock));
             txtName.SetBinding(TextBlock.TextProperty, new Binding("Name"));

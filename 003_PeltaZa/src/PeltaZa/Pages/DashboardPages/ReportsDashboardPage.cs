@@ -221,8 +221,14 @@ internal class ReportsDashboardPage : Page, INavigationPage
         var rowContent = new FrameworkElementFactory(typeof(RowDefinition));
         rowContent.SetValue(RowDefinition.HeightProperty, new GridLength(1, GridUnitType.Star));
 
-        grid.AppendChild(rowHeader);
-        grid.AppendChild(rowContent);
+        grid.AddHandler(LoadedEvent, new RoutedEventHandler((s, e) =>
+        {
+            if (s is Grid g && g.RowDefinitions.Count == 0)
+            {
+                g.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                g.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
+            }
+        }));
 
         var header = new FrameworkElementFactory(typeof(Label));
         header.SetValue(Control.PaddingProperty, new Thickness(0));

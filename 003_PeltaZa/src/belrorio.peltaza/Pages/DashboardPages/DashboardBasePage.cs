@@ -92,8 +92,15 @@ namespace PeltaZa.Pages.DashboardPages
                 var row1 = new FrameworkElementFactory(typeof(RowDefinition));
                 row1.SetValue(RowDefinition.HeightProperty, new GridLength(1, GridUnitType.Star));
 
-                grid.AppendChild(row0);
-                grid.AppendChild(row1);
+                var headerHeight = string.IsNullOrEmpty(pair.Key) ? new GridLength(0, GridUnitType.Pixel) : new GridLength(0, GridUnitType.Auto);
+                grid.AddHandler(LoadedEvent, new RoutedEventHandler((s, e) =>
+                {
+                    if (s is Grid g && g.RowDefinitions.Count == 0)
+                    {
+                        g.RowDefinitions.Add(new RowDefinition { Height = headerHeight });
+                        g.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
+                    }
+                }));
 
                 // HEADER Label
                 var header = new FrameworkElementFactory(typeof(Label));

@@ -100,17 +100,17 @@ namespace PeltaZa.Pages.CashDesks
                         ),
                         new UxFieldFilter(
                             EnumField.Identifier,
-                            EnumOperator.Like,
+                            EnumOperator.Equal,
                             code
                         ),
                         new UxFieldFilter(
                             EnumField.Identifier,
-                            EnumOperator.Like,
+                            EnumOperator.Equal,
                             code
                         ),
                         new UxFieldFilter(
                             EnumField.Identifier,
-                            EnumOperator.Like,
+                            EnumOperator.Equal,
                             code
                         ),
                     },

@@ -199,9 +199,9 @@ namespace PeltaZa.Windows.MainWindow.View
                     Filters = new List<UxFilter>
                     {
                         new UxFieldFilter(EnumField.Identifier, EnumOperator.Equal, pattern),
-                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
-                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
-                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Like, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Equal, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Equal, pattern),
+                        new UxFieldFilter(EnumField.Identifier, EnumOperator.Equal, pattern),
                     }
                 };
 

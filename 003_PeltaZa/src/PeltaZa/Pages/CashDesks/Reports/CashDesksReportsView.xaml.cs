@@ -148,7 +148,7 @@ namespace PeltaZa.Pages.CashDesks.Reports
                         Items = filtered,
                         Page = native.Page,
                         PageSize = native.PageSize,
-                        AllItemsCount = filtered.Count
+                        AllItemsCount = native.AllItemsCount
                     };
                 }
             }

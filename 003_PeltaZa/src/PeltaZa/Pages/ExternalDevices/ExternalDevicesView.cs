@@ -507,6 +507,7 @@ namespace PeltaZa.Pages.ExternalDevices
                 }
                 else
                 {
+                    CardReader.StartListen();
                     InfoMessagesManager.AddError("ExternalDevices_Cr_TestCanceled.Title", "ExternalDevices_Cr_TestCanceled.Text");
                 }
             }
@@ -515,6 +516,7 @@ namespace PeltaZa.Pages.ExternalDevices
                 CardReader.CardDataReceived -= onCrData;
                 CardReader.StopListen();
                 CardReader.IsHookedByWindow = false;
+                CardReader.StartListen();
 
                 InfoMessagesManager.AddError("ExternalDevices_Cr_TestFailed.Title", "ExternalDevices_Cr_TestFailed.Text");
             }

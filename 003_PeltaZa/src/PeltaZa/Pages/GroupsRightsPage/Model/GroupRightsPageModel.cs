@@ -48,9 +48,11 @@ namespace PeltaZa.Pages.GroupsRightsPage
                     OnPropertyChanged(nameof(HasChanges));
                 });
             }
-            catch
+            catch (Exception ex)
             {
-
+                _logger.Error(ex.Message, ex);
+                _objectsChangeTracker.PropertyChanged -= ObjectsChangeTracker_PropertyChanged;
+                _objectsChangeTracker.PropertyChanged += ObjectsChangeTracker_PropertyChanged;
             }
         }
         

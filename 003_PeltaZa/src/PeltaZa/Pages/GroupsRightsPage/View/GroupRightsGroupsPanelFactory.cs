@@ -149,7 +149,7 @@ internal static class GroupRightsGroupsPanelFactory {
   private static void SfDataGrid_ItemsSourceChanged(object? sender, GridItemsSourceChangedEventArgs e) {
     if (_sfDataGrid.ItemsSource is System.Collections.ObjectModel.ObservableCollection<GroupsAndPermissionsModel> dataSource) {
       if (_groupRightsPageViewModel.SelectedUserId != 0) {
-        _sfDataGrid.SelectedItem = dataSource.First(x => x.Id == _groupRightsPageViewModel.SelectedUserId);
+        _sfDataGrid.SelectedItem = dataSource.FirstOrDefault(x => x.Id == _groupRightsPageViewModel.SelectedUserId);
       } else {
         if (dataSource.Count > 0) {
           _sfDataGrid.SelectedItem = dataSource.First();

@@ -307,7 +307,7 @@ internal class ManageCompanyModel : INotifyPropertyChanged
     {
         GetCompanyService getCompanyService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetCompanyService>();
         UxCommonIdsRequest idsRequest = new() { Ids = [id] };
-        UxCompany? uxCompany = (await getCompanyService.CallApiHubAsync<UxCompanyResponse, UxCommonIdsRequest>(idsRequest).ConfigureAwait(true)).Companies.FirstOrDefault();
+        UxCompany? uxCompany = (await getCompanyService.CallApiHubAsync<UxCompanyResponse, UxCommonIdsRequest>(idsRequest).ConfigureAwait(true))?.Companies?.FirstOrDefault();
         if (uxCompany is not null)
         {
             _id = uxCompany.CompanyId;

@@ -92,7 +92,7 @@ namespace PeltaZa.Pages.Venues.VenuesActions.ManageVenues
                 Ids = [id]
             };
 
-            var venue = (await venueService.CallApiHubAsync<UxVenueResponse, UxCommonIdsRequest>(request).ConfigureAwait(true)).Venues.FirstOrDefault();
+            var venue = (await venueService.CallApiHubAsync<UxVenueResponse, UxCommonIdsRequest>(request).ConfigureAwait(true))?.Venues?.FirstOrDefault();
 
             if (venue != null)
             {

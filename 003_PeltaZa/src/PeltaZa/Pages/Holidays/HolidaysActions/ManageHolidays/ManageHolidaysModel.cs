@@ -125,7 +125,7 @@ namespace PeltaZa.Pages.Holidays.HolidaysActions.ManageHolidays
         {
             GetHolidayService getHolidayService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetHolidayService>();
             UxCommonIdsRequest uxCommonIdsRequest = new UxCommonIdsRequest { Ids = new List<int> { id } };
-            UxHoliday uxHoliday = (await getHolidayService.CallApiHubAsync<UxHolidayResponse, UxCommonIdsRequest>(uxCommonIdsRequest).ConfigureAwait(true)).Holidays.FirstOrDefault();
+            UxHoliday uxHoliday = (await getHolidayService.CallApiHubAsync<UxHolidayResponse, UxCommonIdsRequest>(uxCommonIdsRequest).ConfigureAwait(true))?.Holidays?.FirstOrDefault();
 
             if (uxHoliday != null)
             {

@@ -72,7 +72,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsActions.ManageRateGroups
             {
                 Ids = new List<int> { id }
             };
-            UxRateGroup? rateGroup = (await getRateGroupService.CallApiHubAsync<UxRateGroupResponse, UxCommonIdsRequest>(request).ConfigureAwait(true)).RateGroups.FirstOrDefault();
+            UxRateGroup? rateGroup = (await getRateGroupService.CallApiHubAsync<UxRateGroupResponse, UxCommonIdsRequest>(request).ConfigureAwait(true))?.RateGroups?.FirstOrDefault();
             if (rateGroup != null) {
                 _id = rateGroup.RateGroupId;
                 Name = rateGroup.Name;

@@ -57,6 +57,10 @@ internal class ManageSupplierModel : INotifyPropertyChanged
             Ids = [id]
         };
         var res = await getSupplierService.CallApiHubAsync<UxSupplierResponse, UxCommonIdsRequest>(request).ConfigureAwait(true);
+        if (res?.Supplier == null)
+        {
+            return;
+        }
 
         _id = res.Supplier.SupplierId;
         Name = res.Supplier.Name;

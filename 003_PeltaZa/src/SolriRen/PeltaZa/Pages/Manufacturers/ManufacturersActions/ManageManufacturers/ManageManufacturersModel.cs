@@ -61,6 +61,10 @@ namespace PeltaZa.Pages.Manufacturers.ManufacturersActions.ManageManufacturers
             };
 
             UxManufacturerResponse uxManufacturerResponse = await getPaneButtonsService.CallApiHubAsync<UxManufacturerResponse, UxCommonIdsRequest>(uxButtonPanelsRequest).ConfigureAwait(true);
+            if (uxManufacturerResponse?.Manufacturer == null)
+            {
+                return;
+            }
             _id = uxManufacturerResponse.Manufacturer.ManufacturerId;
             Name = uxManufacturerResponse.Manufacturer.Name;
         }

@@ -29,7 +29,7 @@ namespace PeltaZa.Navigation.NavigationControllerPages
 
         private void RootNavigationControllerBasePage_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            _frameNavigationControl.MaxHeight = this.ActualHeight - 1;
+            _frameNavigationControl.MaxHeight = Math.Max(0, this.ActualHeight - 1);
         }
         private void RootNavigationControllerBasePage_Loaded(object sender, RoutedEventArgs e)
         {

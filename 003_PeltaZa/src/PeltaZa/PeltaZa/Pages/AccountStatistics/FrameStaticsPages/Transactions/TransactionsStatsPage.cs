@@ -62,7 +62,10 @@ internal class TransactionsStatsPage : Page
 		if (_isLoading)
 		{
 			if (_currentAccountId == accountId)
+			{
+				_pendingAccountId = null;
 				_pendingSameAccountReload = true;
+			}
 			else
 				_pendingAccountId = accountId;
 			_loadSeq++;

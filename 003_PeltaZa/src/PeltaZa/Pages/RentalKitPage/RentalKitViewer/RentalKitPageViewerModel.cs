@@ -67,6 +67,7 @@ namespace PeltaZa.Pages.RentalKitPage.RentalKitViewer
 
             // Call the service
             UxRentalKitsResponse? response = await svc.CallApiHubAsync<UxRentalKitsResponse, UxCommonIdsRequest>(request).ConfigureAwait(true);
+            if (selectedRentalKitId != id) return;
             
             allUxRentalKitContents.Clear();
             

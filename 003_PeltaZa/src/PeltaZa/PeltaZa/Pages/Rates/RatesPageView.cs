@@ -550,6 +550,7 @@ internal class RatesPageView : Page, INavigationPage
 		var request = new UxCommonIdRequest { Id = SelectedRate.RateId };
 		var rateResponse = await ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetRateService>()
 			.CallApiHubAsync<UxRateResponse, UxCommonIdRequest>(request).ConfigureAwait(true);
+		if (SelectedRate?.RateId != request.Id) return;
 
 		var rateDetails = rateResponse?.Rate?.RateDetails ?? new List<UxRateDetail>();
 
@@ -615,6 +616,7 @@ internal class RatesPageView : Page, INavigationPage
 		var detailResponse = await getRateDetailService.CallApiHubAsync<
 			UxRateDetailResponse,
 			UxCommonIdRequest>(request).ConfigureAwait(true);
+		if (SelectedRateDetail?.RateDetailId != request.Id) return;
 
 		var schedules = detailResponse?.RateDetails?.FirstOrDefault()?.RateDetailSchedules ?? new List<UxRateDetailSchedule>();
 		searchGridControlUxRateDetailSchedule.Update(schedules);

@@ -23,6 +23,7 @@ namespace PeltaZa.Windows.Reports
 		private readonly DatePicker _toPicker;
 		private Func<UxReportRequest, Task<UxReportResponse>> _sendRequestAsync;
 		private bool _isLoading;
+		private bool _isSwapping;
 		private readonly Grid _root;
 
 		public ReportCsvWindow()
@@ -99,14 +100,23 @@ namespace PeltaZa.Windows.Reports
 
 		private async void OnDateChanged()
 		{
+			if (_isSwapping) return;
 			// Enforce DateStart <= DateEnd: if DateStart is later than DateEnd, swap the two dates
 			var from = _fromPicker.SelectedDate ?? DateTime.Today.AddDays(-1);
 			var to = _toPicker.SelectedDate ?? DateTime.Today;
 			if (from > to)
 			{
 				var tmp = _fromPicker.SelectedDate;
-				_fromPicker.SelectedDate = _toPicker.SelectedDate;
-				_toPicker.SelectedDate = tmp;
+				_isSwapping = true;
+				try
+				{
+					_fromPicker.SelectedDate = _toPicker.SelectedDate;
+					_toPicker.SelectedDate = tmp;
+				}
+				finally
+				{
+					_isSwapping = false;
+				}
 				from = _fromPicker.SelectedDate ?? from;
 				to = _toPicker.SelectedDate ?? to;
 			}

@@ -72,6 +72,8 @@ namespace PeltaZa.Controls.AddIdentifierDialog
                 IsPositive = true,
                 IsInt = false
             };
+            if (min.HasValue) _numberBox.numberBox.Minimum = min.Value;
+            if (max.HasValue) _numberBox.numberBox.Maximum = max.Value;
 
             // wire event to update dialog result when number box value changes
             _numberBox.ValueManuallyChanged += (_, newVal) =>

@@ -38,7 +38,8 @@ namespace PeltaZa.Pages.AssetGroupsPage
         }
         void Register_Searchs_ExcutionDone()
         {
-            assetGroupsViewerModel.assetGroupsSearchGridControl.SearchsExcutionDone += subTabItemHeader.MakeVisibleSearchBar;
+            if (subTabItemHeader is not null)
+                assetGroupsViewerModel.assetGroupsSearchGridControl.SearchsExcutionDone += subTabItemHeader.MakeVisibleSearchBar;
         }
 
         private void AssignClicked(object sender, object e)

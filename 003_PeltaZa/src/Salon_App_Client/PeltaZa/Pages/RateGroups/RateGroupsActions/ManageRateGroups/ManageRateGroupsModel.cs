@@ -60,7 +60,7 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsActions.ManageRateGroups
                 RateGroupId = _id
             };
             var result = await manageRateGroupService.CallApiHubAsync<UxCommonManageResponse, UxRateGroup>(rateGroup).ConfigureAwait(true);
-            if (result?.Ids?.FirstOrDefault() !=0) {
+            if ((result?.Ids?.FirstOrDefault() ?? 0) != 0) {
                 GlobalNavigationManager.NavigateBack();
             }
         }

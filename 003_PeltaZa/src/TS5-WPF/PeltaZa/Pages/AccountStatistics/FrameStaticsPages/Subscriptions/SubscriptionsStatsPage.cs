@@ -53,6 +53,8 @@ internal class SubscriptionsStatsPage : Page
 
 	private bool _isLoadingCsv;
 
+	private int? _pendingCsvSubscriptionId;
+
 	private int? _pendingAccountId;
 	private long _listLoadSeq;
 
@@ -177,7 +179,7 @@ internal class SubscriptionsStatsPage : Page
         {
             _suspendPagerLoading = false;
             _isLoadingAccountList = false;
-            if (_pendingAccountId.HasValue && _pendingAccountId.Value != _currentAccountId)
+            if (_pendingAccountId.HasValue)
             {
                 var next = _pendingAccountId.Value;
                 _pendingAccountId = null;
@@ -318,6 +320,7 @@ internal class SubscriptionsStatsPage : Page
     {
         if (_isLoadingCsv)
         {
+            _pendingCsvSubscriptionId = accountSubscriptionId;
             return;
         }
 
@@ -332,6 +335,10 @@ internal class SubscriptionsStatsPage : Page
             };
 
             var response = await svc.CallApiHubAsync<UxAccountSubscriptionsResponse, UxAccountSubscriptionRequest>(req).ConfigureAwait(true);
+            if (_pendingCsvSubscriptionId.HasValue)
+            {
+                return;
+            }
             var item = response?.AccountSubscriptions?.FirstOrDefault();
             if (item == null)
             {
@@ -358,6 +365,12 @@ internal class SubscriptionsStatsPage : Page
         finally
         {
             _isLoadingCsv = false;
+            if (_pendingCsvSubscriptionId.HasValue)
+            {
+                var nextCsv = _pendingCsvSubscriptionId.Value;
+                _pendingCsvSubscriptionId = null;
+                _ = LoadCsvForSubscriptionIdAsync(nextCsv);
+            }
         }
     }
 

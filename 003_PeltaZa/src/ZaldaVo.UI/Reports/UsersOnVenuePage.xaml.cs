@@ -15,6 +15,7 @@ using PeltaZa.BL.Repository;
 using Syncfusion.UI.Xaml.Grid;
 using Wpf.Ui.Controls;
 using PeltaZa.Controls;
+using PeltaZa.Handlers.Alerts.InfoMessages;
 
 namespace PeltaZa.Pages.Reports;
 
@@ -106,12 +107,19 @@ internal class UsersOnVenuePage : Page, INavigationPage
 
             var service = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<BL.Grpc.BookKeeping.RegisterSubscriptionEventService>();
             var result = await service.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, BL.DTO.BookKeeping.Rent.UxRegisterSubscriptionEventRequest>(request).ConfigureAwait(true);
+            if (result == null) ShowExitFailed();
 
             try { await _grid.SearchWithLastPatternInfo(); } catch { }
         }
         catch
         {
+            ShowExitFailed();
         }
+    }
+
+    private static void ShowExitFailed()
+    {
+        InfoMessagesManager.AddError("UsersOnVenue_ExitFailed.Title", "UsersOnVenue_ExitFailed.Text");
     }
 
     private async Task<object> SearchAsync(SearchGridControlPatternInfo p)

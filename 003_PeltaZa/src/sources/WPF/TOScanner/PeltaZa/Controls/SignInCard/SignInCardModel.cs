@@ -136,6 +136,8 @@ internal class SignInCardModel
                 {
                     _logger.Error(
                         "SignInCardModel.SignIn: Cash desk registration failed: No cash desk returned from server. Please investigate.");
+                    IsErrorMessageVisible = true;
+                    return;
                 }
 
                 UserSessionInfoRepository.Instance.Initialize(new UxSessionInfo(response));

@@ -2,9 +2,11 @@ using BRIRAREN.Libs.Protos.Admission;
 using BRIRAREN.Libs.Protos.Common.Protos;
 using Grpc.Core;
 using PeltaZa.BL.DTO.Admission.Holidays;
+using PeltaZa.BL.DTO.Admission.Rates;
 using PeltaZa.BL.DTO.Admission.Venues;
 using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Grpc.Admission.Holidays;
+using PeltaZa.BL.Grpc.Admission.Rates;
 using PeltaZa.BL.Grpc.Admission.Venues;
 using Xunit;
 
@@ -57,5 +59,12 @@ public class ApiHubRulesTests(BlFixture fx)
 
         Assert.Null(result);
         Assert.Equal(before + 1, fx.Unauthenticated);
+
+        // A rate action's service hands the failure on to the same rule.
+        BlFixture.Replies["ManageRateAction"] = new RpcException(new Status(StatusCode.Unauthenticated, "session expired"));
+
+        Assert.Null(await fx.Service<ManageRateActionService>().CallApiHubAsync<UxCommonManageResponse, UxManageRateActionRequest>(new UxManageRateActionRequest { RateId = 3 }));
+        Assert.Equal(before + 2, fx.Unauthenticated);
     }
+
 }

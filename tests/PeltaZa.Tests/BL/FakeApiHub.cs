@@ -54,6 +54,7 @@ internal sealed class FakeAdmission : AdmissionService.AdmissionServiceBase
     public override Task<VenuesResponse> GetVenue(CommonIdRequest r, ServerCallContext c) => Answer<VenuesResponse>(r, c);
     public override Task<CommonManageResponse> ManageHoliday(Holiday r, ServerCallContext c) => Answer<CommonManageResponse>(r, c);
     public override Task<CommonManageResponse> ManageRate(Rate r, ServerCallContext c) => Answer<CommonManageResponse>(r, c);
+    public override Task<CommonManageResponse> ManageRateAction(ManageRateActionRequest r, ServerCallContext c) => Answer<CommonManageResponse>(r, c);
     public override Task<TarifficationPauseResponse> PauseTariffication(TarifficationPauseRequest r, ServerCallContext c) => Answer<TarifficationPauseResponse>(r, c);
 }
 

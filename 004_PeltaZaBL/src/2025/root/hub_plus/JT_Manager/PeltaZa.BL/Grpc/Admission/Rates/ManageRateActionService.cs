@@ -48,7 +48,7 @@ namespace PeltaZa.BL.Grpc.Admission.Rates
             }
             catch (System.Exception)
             {
-                return default;
+                throw;
             }
             
             

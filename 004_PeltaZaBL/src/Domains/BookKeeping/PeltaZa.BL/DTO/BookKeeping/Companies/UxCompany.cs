@@ -70,6 +70,7 @@ namespace PeltaZa.BL.DTO.BookKeeping.Companies
         public string ABankMerchantId { get; set; }
     }
 
+    [ProtoContract]
     public class UxCompanyResponse : IWarningsErrorsApiHubResponse
     {
         [ProtoMember(1)]

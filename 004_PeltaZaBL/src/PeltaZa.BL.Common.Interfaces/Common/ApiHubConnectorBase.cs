@@ -49,6 +49,10 @@ public abstract class ApiHubConnectorBase
                 // Perform UnAuthorized logic.
                 UxWarningsManagerConnector.UnAuthenticateAction.Invoke();
             }
+            else
+            {
+                _logger.Error(ex);
+            }
             GlobalWaiterPanelController.Deactivate();
 
             return default;

@@ -110,7 +110,7 @@ namespace PeltaZa.BL.Common
             if (obj is DateTime dt) return dt.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
             if (obj is DateOnly dOnly) return dOnly.ToString("O", CultureInfo.InvariantCulture);
 
-            if (type.IsPrimitive) return obj;
+            if (type.IsPrimitive || obj is decimal) return obj;
             if (type.IsEnum) return (int)obj;  // Enum -> integer
 
             if (obj is IEnumerable enumerable and not IDictionary)

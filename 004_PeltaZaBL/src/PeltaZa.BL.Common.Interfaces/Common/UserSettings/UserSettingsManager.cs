@@ -64,7 +64,8 @@ public static class UserSettingsManager
 
     private static string GetSystemCountry()
     {
-        return CultureInfo.CurrentUICulture.Name.Split('-')[1];
+        string[] parts = CultureInfo.CurrentUICulture.Name.Split('-');
+        return parts.Length > 1 ? parts[1] : RegionInfo.CurrentRegion.TwoLetterISORegionName;
     }
 
     private static string GetSystemLanguage()

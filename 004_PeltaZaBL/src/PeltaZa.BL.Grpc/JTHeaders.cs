@@ -86,7 +86,7 @@ public sealed class JTHeaders
 
     public string? GetRequestId()
     {
-        return SessionInfo.FirstOrDefault(m => m.Key == "x-request-id")?.Value;
+        return _metadata.FirstOrDefault(m => m.Key == "x-request-id")?.Value;
     }
 
     private static string CreateRandomTraceId()

@@ -8,6 +8,7 @@ using PeltaZa.BL.DTO.Common;
 using PeltaZa.BL.Grpc.Admission.Holidays;
 using PeltaZa.BL.Grpc.Admission.Rates;
 using PeltaZa.BL.Grpc.Admission.Venues;
+using PeltaZa.BL.Repository;
 using Xunit;
 
 namespace PeltaZa.Tests.BL;
@@ -67,4 +68,13 @@ public class ApiHubRulesTests(BlFixture fx)
         Assert.Equal(before + 2, fx.Unauthenticated);
     }
 
+    [Fact]
+    public async Task RequestLog_HoldsTheIdTheCallWasSentWith()
+    {
+        BlFixture.Replies["GetVenue"] = new VenuesResponse();
+
+        await GetVenue();
+
+        Assert.Equal(BlFixture.Headers["GetVenue"].GetValue("x-request-id"), RequestLogsRepository.Instance.Get().First().RequestId);
+    }
 }

@@ -5,6 +5,7 @@ using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Admission.Holidays
 {
+    [ProtoContract]
     public class UxHolidayResponse : IWarningsErrorsApiHubResponse
     {
         [ProtoMember(1)] public IList<UxHoliday> Holidays { get; set; } = new List<UxHoliday>();

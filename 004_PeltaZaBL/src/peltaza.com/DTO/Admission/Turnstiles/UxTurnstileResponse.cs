@@ -5,6 +5,7 @@ using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Admission.Turnstiles
 {
+    [ProtoContract]
     public class UxTurnstileResponse : IWarningsErrorsApiHubResponse
     {
         [ProtoMember(1)]

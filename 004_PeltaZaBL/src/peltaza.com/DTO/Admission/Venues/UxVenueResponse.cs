@@ -5,6 +5,7 @@ using ProtoBuf;
 
 namespace PeltaZa.BL.DTO.Admission.Venues
 {
+    [ProtoContract]
     public class UxVenueResponse : IWarningsErrorsApiHubResponse
     {
         [ProtoMember(1)]

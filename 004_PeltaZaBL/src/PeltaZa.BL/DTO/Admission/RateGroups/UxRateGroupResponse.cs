@@ -5,6 +5,7 @@ using PeltaZa.BL.DTO.Common;
 
 namespace PeltaZa.BL.DTO.Admission.RateGroups
 {
+    [ProtoContract]
     public class UxRateGroupResponse : IWarningsErrorsApiHubResponse
     {
         [ProtoMember(1)] public IList<UxRateGroup> RateGroups { get; set; } = new List<UxRateGroup>();

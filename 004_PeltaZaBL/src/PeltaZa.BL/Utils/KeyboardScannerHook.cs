@@ -19,6 +19,7 @@ public sealed class KeyboardScannerHook : INotifyPropertyChanged
 
     private string _lastAddedText = string.Empty;
     private DateTime _lastAddTime = DateTime.MinValue;
+    private TextComposition? _lastComposition;
 
     public string Buffer
     {
@@ -92,7 +93,7 @@ public sealed class KeyboardScannerHook : INotifyPropertyChanged
             var text = tc.Text;
             if (string.IsNullOrEmpty(text)) return;
 
-            if (text == _lastAddedText)
+            if (text == _lastAddedText && ReferenceEquals(tc.TextComposition, _lastComposition))
             {
                 var dt = DateTime.UtcNow - _lastAddTime;
                 if (dt.TotalMilliseconds < 5) return;
@@ -104,6 +105,7 @@ public sealed class KeyboardScannerHook : INotifyPropertyChanged
 
             _lastAddedText = text;
             _lastAddTime = DateTime.UtcNow;
+            _lastComposition = tc.TextComposition;
             return;
         }
 

@@ -17,6 +17,7 @@ namespace PeltaZa.BL.DTO.BookKeeping.Warehouse
         public string Name { get; set; }
     }
 
+    [ProtoContract]
     public class UxSupplierResponse : IWarningsErrorsApiHubResponse
     {
         [ProtoMember(1)]

@@ -51,7 +51,7 @@ namespace PeltaZa.BL.DTO.Persons
             set => SetField(ref _email, value);
         }
 
-        [ProtoMember(6)]
+        [ProtoMember(6, OverwriteList = true)]
         public IList<UxPhone> Phones
         {
             get

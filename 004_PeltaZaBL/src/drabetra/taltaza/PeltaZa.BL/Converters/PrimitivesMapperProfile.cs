@@ -18,14 +18,14 @@ public class PrimitivesMapperProfile : Profile
             .ConvertUsing(src => src.ToDateTime().ToLocalTime());
 
         CreateMap<DateTime, Timestamp>()
-            .ConvertUsing(src => Timestamp.FromDateTime(DateTime.SpecifyKind(src, DateTimeKind.Local).ToUniversalTime()));
+            .ConvertUsing(src => Timestamp.FromDateTime(src.ToUniversalTime()));
 
         // Nullable Protobuf Timestamp <-> Nullable DateTime
         CreateMap<Timestamp, DateTime?>()
             .ConvertUsing(src => src == null ? null : src.ToDateTime().ToLocalTime());
 
         CreateMap<DateTime?, Timestamp>()
-            .ConvertUsing(src => src.HasValue ? Timestamp.FromDateTime(DateTime.SpecifyKind(src.Value, DateTimeKind.Local).ToUniversalTime()) : null);
+            .ConvertUsing(src => src.HasValue ? Timestamp.FromDateTime(src.Value.ToUniversalTime()) : null);
 
         // Protobuf Timestamp <-> DateOnly
         CreateMap<Timestamp, DateOnly>()

@@ -74,7 +74,20 @@ public class PBPosConnectorService : IAsyncDisposable
         }
 
         _logger.Info($"PBPosConnectorService.Initialize: {comPort}, {baud} baud, webSocket={useWebSocket}.");
-        await instance.StartAsync().ConfigureAwait(false);
+        try
+        {
+            await instance.StartAsync().ConfigureAwait(false);
+        }
+        catch
+        {
+            lock (_lock)
+            {
+                if (_instance == instance)
+                    _instance = null;
+            }
+            try { await instance.DisposeAsync().ConfigureAwait(false); } catch { }
+            throw;
+        }
     }
 
     /// <summary>

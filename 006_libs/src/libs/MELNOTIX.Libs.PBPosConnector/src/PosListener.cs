@@ -127,18 +127,23 @@ public sealed class PosListener : IAsyncDisposable
         }
     }
 
-    private Task SafeSend(object msg, CancellationToken ct)
+    private async Task SafeSend(object msg, CancellationToken ct)
     {
         string json = JsonSerializer.Serialize(msg);
         _log.Enqueue("TX:" + json);
-        return _transport.SendAsync(json, ct);
+        try
+        {
+            await _transport.SendAsync(json, ct);
+        }
+        catch (Exception ex) when (!ct.IsCancellationRequested)
+        {
+            _log.Enqueue("TX_ERROR:" + ex.Message);
+        }
     }
 
     private Task SafeSendPingResponse(PingResponse resp, CancellationToken ct)
     {
-        string json = JsonSerializer.Serialize(resp);
-        _log.Enqueue("TX:" + json);
-        return _transport.SendAsync(json, ct);
+        return SafeSend(resp, ct);
     }
 
     private static PosMessage BuildParseError(string? details) => new()

@@ -89,6 +89,19 @@ public class PBPosConnectorServiceTests : IClassFixture<PBPosConnectorFixture>
     }
 
     [Fact]
+    public async Task Ping_AfterATerminalDroppedWithoutClosing_TheNextTerminalAnswers()
+    {
+        using (ClientWebSocket dropped = new())
+        {
+            await dropped.ConnectAsync(new Uri("ws://localhost:8088/pos/"), CancellationToken.None);
+            dropped.Abort();
+        }
+        await using PosListener terminal = await TerminalAsync(new PingHandler());
+
+        Assert.NotNull(await WhenConnected(() => Service.SendPingAsync(2000)));
+    }
+
+    [Fact]
     public async Task Purchase_TerminalApproves_Success()
     {
         await using PosListener terminal = await TerminalAsync(new PurchaseHandler());

@@ -34,9 +34,16 @@ public sealed class WebSocketTransport : IPosTransport, IAsyncDisposable
                     ctx.Response.Close();
                     continue;
                 }
-                var wsCtx = await ctx.AcceptWebSocketAsync(null);
-                _socket = wsCtx.WebSocket;
-                await ReceiveLoop(_socket, ct);
+                try
+                {
+                    var wsCtx = await ctx.AcceptWebSocketAsync(null);
+                    _socket = wsCtx.WebSocket;
+                    await ReceiveLoop(_socket, ct);
+                }
+                catch (Exception) when (!ct.IsCancellationRequested)
+                {
+                    // client dropped; keep accepting new connections
+                }
             }
         }, ct);
     }

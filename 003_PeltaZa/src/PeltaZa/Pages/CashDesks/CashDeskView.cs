@@ -1,513 +1,628 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using PeltaZa.BL.DTO.Accounts;
+using PeltaZa.BL.DTO.Admission.Rates;
+using PeltaZa.BL.DTO.Common;
+using PeltaZa.BL.Grpc.Accounts;
+using PeltaZa.BL.Repository;
+using PeltaZa.BL.Utils;
+using PeltaZa.BL.Utils.CardReaderUtils;
+using PeltaZa.Controls;
+using PeltaZa.Controls.AddIdentifierDialog;
+using PeltaZa.Handlers.Alerts.InfoMessages;
+using PeltaZa.Navigation;
+using PeltaZa.Navigation.NavigationManagement;
+using MELNOTIX.Libs.Common.Logging;
+using BRIRAREN.Libs.Admission;
+using BRIRAREN.Libs.BookKeeping;
+using Microsoft.Extensions.DependencyInjection;
+using Wpf.Ui.Controls;
+using UiButton = Wpf.Ui.Controls.Button;
+
 namespace PeltaZa.Pages.CashDesks
 {
-    using MELNOTIX.Libs.Common;
-    using PeltaZa.BL;
-    using PeltaZa.BL.Repository;
-    using PeltaZa.Controls;
-    using PeltaZa.Controls.Common;
-    using PeltaZa.Controls.ThemesControlsWatchers.Wrappers.SfDataGridWrappers;
-    using PeltaZa.Handlers;
-    using PeltaZa.Handlers.Fonts;
-    using PeltaZa.Handlers.Themes;
-    using BRIRAREN.Libs.BookKeeping;
-    using BRIRAREN.Libs.Sessions;
-    using Microsoft.Extensions.DependencyInjection;
-    using System;
-    using System.Collections.Specialized;
-    using System.Globalization;
-    using System.Linq;
-    using System.Threading.Tasks;
-    using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Data;
-    using Google.Protobuf.Collections;
-    using PeltaZa.Navigation.NavigationManagement;
-    using Syncfusion.UI.Xaml.Grid;
-    using Syncfusion.Windows.Shared;
-    using Wpf.Ui.Controls;
-    using Button = Wpf.Ui.Controls.Button;
-    using Grid = System.Windows.Controls.Grid;
-    using Page = System.Windows.Controls.Page;
-    using TextBlock = System.Windows.Controls.TextBlock;
-    using UserControl = System.Windows.Controls.UserControl;
-
     internal partial class CashDeskView : Page, INavigationPage
     {
-        private void CreateCenterButtonsPanel()
+        public NavigationRouteItem ConnectedNavigationRouteItem { get; set; }
+        public List<KeyValuePair<string, object>> AnotherArgs { get; set; }
+
+        public event EventHandler<object> CashDeskTileClicked = (_, _) => { };
+
+        private readonly Dictionary<int, string> _assignIdentifiersByRateId = new();
+        private readonly Dictionary<int, int> _assignEmployeesByCartIndex = new();
+        private readonly CashDeskViewModel _model = new();
+        private readonly Grid _mainGrid = new();
+
+        private readonly Dictionary<int, int> _lastCountByRateId = new();
+
+        private EnumPaymentType _selectedPaymentType = EnumPaymentType.Cash;
+
+        private readonly ObservableCollection<CenterSummaryRow> _centerSummaryItems =
+        [
+            new CenterSummaryRow { Name = MessagesRepository.Instance.Get("CashDeskView_Total"), Value = 0f },
+            new CenterSummaryRow { Name = MessagesRepository.Instance.Get("CashDeskView_Balance"), Value = 0f },
+            new CenterSummaryRow { Name = MessagesRepository.Instance.Get("CashDeskView_Input"), Value = 0f },
+            new CenterSummaryRow { Name = MessagesRepository.Instance.Get("CashDeskView_ToPay"), Value = 0f }
+        ];
+
+        private string _calcText = string.Empty;
+
+        public CashDeskView()
         {
-            this._centerOuterGrid = new Grid
-            {
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-                Margin = new Thickness(8),
-            };
-            this._centerOuterGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1.85, GridUnitType.Star) });
-            this._centerOuterGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1.15, GridUnitType.Star) });
+            DataContext = _model;
+            CardReader.StartListen();
+            _model.GetEnteredPin = () => _enteredPin;
 
-            this._buttonsRoot = new Grid
-            {
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
+            _mainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(50, GridUnitType.Pixel) });
+            _mainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(2, GridUnitType.Star) });
+            _mainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(0.8, GridUnitType.Star) });
+            _mainGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(2, GridUnitType.Star) });
+            _mainGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(2, GridUnitType.Star) });
+            _mainGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(300, GridUnitType.Pixel) });
 
-            for (var i = 0; i < 4; i++)
-            {
-                this._buttonsRoot.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
-            }
+            CreateTopMenu();
+            CreateTopLeftListView();
+            CreateCenterButtonsPanel();
+            CreateBottomPanel();
+            CreateRightCalculatorPanel();
+            SetDefaultAccount();
 
-            this._row0 = new Grid
-            {
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._row0.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            this._row0.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+            CashDeskTileClicked += OnCashDeskTileClicked;
+            _model.TopLeftItems.CollectionChanged += TopLeftItems_CollectionChanged;
 
-            this._btnCash = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_Cash"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnCash.Click += (_, __) =>
-            {
-                this._selectedPaymentType = EnumPaymentType.Cash;
-                UpdatePaymentButtonsState();
-            };
-            Grid.SetColumn(this._btnCash, 0);
-            this._row0.Children.Add(this._btnCash);
+            UpdateTotalsFromCart();
+            UpdateControlsEnabled();
+            TryOpenShiftOnEnterAsync();
 
-            this._btnCard = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_Card"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnCard.Click += (_, __) =>
-            {
-                this._selectedPaymentType = EnumPaymentType.Card;
-                UpdatePaymentButtonsState();
-            };
-            Grid.SetColumn(this._btnCard, 1);
-            this._row0.Children.Add(this._btnCard);
-
-            this._buttonsRoot.Children.Add(this._row0);
-            Grid.SetRow(this._row0, 0);
-
-            this._row1 = new Grid
-            {
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._row1.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            this._row1.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-
-            this._btnPrepay = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_Prepay"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnPrepay.Click += async (_, __) =>
-            {
-                EnterActionMode(ActionMode.Prepay);
-                await Task.CompletedTask;
-            };
-            this._btnPrepay.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
-            Grid.SetColumn(this._btnPrepay, 0);
-            this._row1.Children.Add(this._btnPrepay);
-
-            this._btnReturn = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_Return"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnReturn.Click += async (_, __) =>
-            {
-                EnterActionMode(ActionMode.Return);
-                await Task.CompletedTask;
-            };
-            this._btnReturn.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksReturnPerform };
-            Grid.SetColumn(this._btnReturn, 1);
-            this._row1.Children.Add(this._btnReturn);
-
-            this._buttonsRoot.Children.Add(this._row1);
-            Grid.SetRow(this._row1, 1);
-
-            this._row2 = new Grid
-            {
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._row2.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            this._row2.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-
-            this._btnPay200 = new Button
-            {
-                Content = $"{MessagesRepository.Instance.Get("CashDeskView_Pay")}: 0.00",
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnPay200.Click += (_, __) =>
-            {
-                EnterActionMode(ActionMode.Pay);
-            };
-            this._btnPay200.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
-            Grid.SetColumn(this._btnPay200, 0);
-            this._row2.Children.Add(this._btnPay200);
-
-            this._btnPayWithRest = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_PayWithRest"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnPayWithRest.Click += (_, __) =>
-            {
-                EnterActionMode(ActionMode.PayWithRest);
-            };
-            this._btnPayWithRest.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
-            Grid.SetColumn(this._btnPayWithRest, 1);
-            this._row2.Children.Add(this._btnPayWithRest);
-
-            this._buttonsRoot.Children.Add(this._row2);
-            Grid.SetRow(this._row2, 2);
-
-            this._row3 = new Grid
-            {
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._row3.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            this._row3.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-
-            this._btnClearCenter = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_ClearCart"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnClearCenter.Click += (_, __) =>
-            {
-                try
-                {
-                    this._model.RCartRatesList.Clear();
-                }
-                catch { }
-            };
-            Grid.SetColumn(this._btnClearCenter, 0);
-            this._row3.Children.Add(this._btnClearCenter);
-
-            this._btnCredit = new Button
-            {
-                Content = MessagesRepository.Instance.Get("CashDeskView_Credit"),
-                Margin = new Thickness(6, 0, 6, 6),
-                CornerRadius = new CornerRadius(6),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-            };
-            this._btnCredit.Click += (_, __) =>
-            {
-                EnterActionMode(ActionMode.Credit);
-            };
-            this._btnCredit.Tag = new ElementTagDataModel { AccessEnumUserPermission = EnumUserPermission.CashDesksActionPerform };
-            Grid.SetColumn(this._btnCredit, 1);
-            this._row3.Children.Add(this._btnCredit);
-
-            this._buttonsRoot.Children.Add(this._row3);
-            Grid.SetRow(this._row3, 3);
-
-            this.UpdateClearButtonState();
-            this.UpdateCreditButtonState();
-
-            if (this._model.RCartRatesList is INotifyCollectionChanged ncc)
-                ncc.CollectionChanged += (_, __) =>
-                {
-                    this.UpdateClearButtonState();
-                    this.UpdateTotalsFromCart();
-                    this.UpdateCreditButtonState();
-                };
-
-            if (this._model.TopLeftItems is INotifyCollectionChanged ncc2)
-                ncc2.CollectionChanged += (_, __) =>
-                {
-                    this.UpdateCreditButtonState();
-                };
-
-            _ = this._centerOuterGrid.Children.Add(this._buttonsRoot);
-            Grid.SetRow(this._buttonsRoot, 0);
-
-            var centerBorder = new Border
-            {
-                BorderThickness = new Thickness(0),
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-                Padding = new Thickness(0),
-            };
-
-            this._centerSfDataGrid = new SfDataGrid
-            {
-                AutoGenerateColumns = false,
-                HeaderRowHeight = 30,
-                RowHeight = 30,
-                HorizontalAlignment = HorizontalAlignment.Stretch,
-                VerticalAlignment = VerticalAlignment.Stretch,
-                Padding = new Thickness(0, 0, 10, 0),
-                FontFamily = FontsController.MainAppFont,
-                AllowSorting = false,
-            };
-            this._centerSfDataGrid.FontSize += 2;
-
-            SfThemesController.AddThemedElement(this._centerSfDataGrid);
-            Controls.ThemesControlsWatcher.SfDataGridThemeWatcher.AddSfDataGrid(new SfDataGridCommonWrapper(this._centerSfDataGrid, BL.Attributes.EnumPages.EnumCashDesks));
-
-            // Column 1: Name/Surname
-            this._nameHeaderColumn = new GridTemplateColumn
-            {
-                MappingName = "Name",
-                HeaderText = MessagesRepository.Instance.Get("CashDeskView_NameSurname"),
-                ColumnSizer = GridLengthUnitType.Star,
-            };
-            var dt = new DataTemplate();
-            var factory = new FrameworkElementFactory(typeof(System.Windows.Controls.Grid));
-            var col0 = new FrameworkElementFactory(typeof(ColumnDefinition));
-            col0.SetValue(ColumnDefinition.WidthProperty, new GridLength(0, GridUnitType.Auto));
-            var col1 = new FrameworkElementFactory(typeof(ColumnDefinition));
-            col1.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Star));
-            var col2 = new FrameworkElementFactory(typeof(ColumnDefinition));
-            col2.SetValue(ColumnDefinition.WidthProperty, new GridLength(0, GridUnitType.Auto));
-            factory.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler((s, e) =>
-            {
-                if (s is System.Windows.Controls.Grid g && g.ColumnDefinitions.Count == 0)
-                {
-                    g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0, GridUnitType.Auto) });
-                    g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-                    g.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(0, GridUnitType.Auto) });
-                }
-            }));
-
-            var txtName = new FrameworkElementFactory(typeof(TextBlock));
-            txtName.SetBinding(TextBlock.TextProperty, new Binding("Name"));
-            txtName.SetValue(Grid.ColumnProperty, 0);
-            txtName.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
-            txtName.SetValue(TextBlock.FontFamilyProperty, FontsController.MainAppFont);
-
-            var txtValue = new FrameworkElementFactory(typeof(TextBlock));
-            var valueB = new Binding("Value") { StringFormat = "F2", ConverterCulture = CultureInfo.CurrentCulture };
-            txtValue.SetBinding(TextBlock.TextProperty, valueB);
-            txtValue.SetValue(Grid.ColumnProperty, 2);
-            txtValue.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
-            txtValue.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Right);
-            txtValue.SetValue(FrameworkElement.MarginProperty, new Thickness(0, 0, 10, 0));
-            txtValue.SetValue(TextBlock.FontFamilyProperty, FontsController.MainAppFont);
-
-            factory.AppendChild(txtName);
-            factory.AppendChild(txtValue);
-            dt.VisualTree = factory;
-            this._nameHeaderColumn.CellTemplate = dt;
-
-            this._centerSfDataGrid.Columns.Add(this._nameHeaderColumn);
-
-            this._centerSfDataGrid.ItemsSource = this._centerSummaryItems;
-            centerBorder.Child = this._centerSfDataGrid;
-            centerBorder.Background = this._centerSfDataGrid.Background;
-
-            _ = this._centerOuterGrid.Children.Add(centerBorder);
-
-            Grid.SetRow(centerBorder, 1);
-            _ = this._mainGrid.Children.Add(this._centerOuterGrid);
-            Grid.SetRow(this._centerOuterGrid, 1);
-            Grid.SetColumn(this._centerOuterGrid, 1);
-
-            this.UpdatePaymentButtonsState();
-            this.UpdatePayToPayButtonUI();
-
-            this.UpdateReturnButtonState();
-            this.UpdateCreditButtonState();
+            Content = _mainGrid;
         }
-    
-        private void UpdateCreditButtonState()
+
+        private void EnterActionMode(ActionMode mode)
         {
-            if (this._btnCredit == null) return;
+            _currentActionMode = mode;
+            // Clear panel but do NOT hide whole bottom grid
+            _row1?.Children.Clear();
+            _row3?.Children.Clear();
+
+            if (_row2 == null) return;
+
+            _row2.Children.Clear();
+
             try
             {
-                var hasTopLeft = false;
-                try
-                {
-                    hasTopLeft = this._model?.TopLeftItems?.Count > 0;
-                }
-                catch
-                {
-                    hasTopLeft = false;
-                }
+                // General rule: disable the whole left scroller and the entire bottom row while an action is active.
+                if (_leftScroller != null) _leftScroller.IsEnabled = false;
+                if (_bottomGrid != null) _bottomGrid.IsEnabled = false;
 
-                var toPay = 0f;
-                try
+                // Enable bottom-right calculator in Prepay and Return (input modes)
+                if (mode == ActionMode.Prepay || mode == ActionMode.Return)
                 {
-                    toPay = this._centerSummaryItems[3].Value;
+                    if (_rightCalcContainer != null) _rightCalcContainer.IsEnabled = true;
                 }
-                catch { }
-
-                this._btnCredit.IsEnabled = hasTopLeft && Math.Abs(toPay) < 0.0001f;
-                this._btnCredit.Visibility = Visibility.Visible;
-            }
-            catch
-            {
-                this._btnCredit.IsEnabled = false;
-            }
-        }
-    
-        private void UpdateReturnButtonState()
-        {
-            try
-            {
-                var payTotal = this._centerSummaryItems[1].Value;
-                if (this._btnReturn != null)
+                else
                 {
-                    this._btnReturn.Visibility = payTotal > 0 ? Visibility.Visible : Visibility.Collapsed;
-                    var canReturnByPayment = this._selectedPaymentType != EnumPaymentType.Card;
-                    this._btnReturn.IsEnabled = payTotal > 0 && canReturnByPayment;
+                    if (_rightCalcContainer != null) _rightCalcContainer.IsEnabled = false;
                 }
             }
             catch { }
-        }
 
-        private string GetActionLabel(ActionMode mode)
-        {
-            return mode switch
+            // PayWithRest and Return always use cash — card payment is never valid for these modes
+            if (mode == ActionMode.PayWithRest || mode == ActionMode.Return)
             {
-                ActionMode.Prepay => MessagesRepository.Instance.Get("CashDeskView_AddPrepay"),
-                ActionMode.Return => MessagesRepository.Instance.Get("CashDeskView_Return"),
-                ActionMode.Pay => MessagesRepository.Instance.Get("CashDeskView_Pay"),
-                ActionMode.PayWithRest => MessagesRepository.Instance.Get("CashDeskView_PayWithRest"),
-                ActionMode.Credit => MessagesRepository.Instance.Get("CashDeskView_Credit"),
-                _ => MessagesRepository.Instance.Get("CashDeskView_Action"),
-            };
-        }
-
-        private string GetActionAmountF2(ActionMode mode)
-        {
-            if (mode == ActionMode.Pay)
-            {
-                var toPay = 0d;
-                var payTotal = 0d;
-                try { toPay = this._centerSummaryItems[3].Value; }
-                catch { toPay = 0; }
-                try { payTotal = this._centerSummaryItems[2].Value; }
-                catch { payTotal = 0; }
-
-                return Math.Max(toPay, payTotal).ToString("F2", CultureInfo.CurrentCulture);
-            }
-
-            if (mode == ActionMode.Credit)
-            {
-                var toPay = 0d;
-                try { toPay = this._centerSummaryItems[0].Value; }
-                catch { toPay = 0; }
-                return toPay.ToString("F2", CultureInfo.CurrentCulture);
-            }
-
-            return this.GetCalcAmountF2();
-        }
-
-        private void UpdatePayToPayButtonUI()
-        {
-            if (this._btnPay200 == null) return;
-
-            var toPay = 0d;
-            var payTotal = 0d;
-            try { toPay = this._centerSummaryItems[3].Value; }
-            catch { toPay = 0; }
-            try { payTotal = this._centerSummaryItems[2].Value; }
-            catch { payTotal = 0; }
-
-            var desired = Math.Max(toPay, payTotal);
-            this._btnPay200.Content = $"{MessagesRepository.Instance.Get("CashDeskView_Pay")}: {desired.ToString("F2", CultureInfo.CurrentCulture)}";
-            this._btnPay200.IsEnabled = desired > 0;
-
-            try
-            {
-                this.UpdatePayWithRestButtonUI();
-            }
-            catch { }
-        }
-
-        private void UpdateClearButtonState()
-        {
-            if (this._btnClearCenter == null) return;
-            try
-            {
-                var count = 0;
-                var coll = this._model?.RCartRatesList;
-                if (coll != null)
+                _selectedPaymentType = EnumPaymentType.Cash;
+                if (_btnCard != null)
                 {
-                    count = coll.Count;
+                    _btnCard.IsEnabled = false;
+                    _btnCard.IsHitTestVisible = false;
+                    _btnCard.Visibility = Visibility.Collapsed;
                 }
-
-                this._btnClearCenter.IsEnabled = count > 0;
-            }
-            catch
-            {
-                this._btnClearCenter.IsEnabled = false;
-            }
-        }
-
-        private void UpdatePaymentButtonsState()
-        {
-            if (this._btnCash == null || this._btnCard == null) return;
-
-            var isPosConfigured = IsPosConfigured();
-            if (!isPosConfigured && this._selectedPaymentType == EnumPaymentType.Card)
-            {
-                this._selectedPaymentType = EnumPaymentType.Cash;
-            }
-
-            if (this._selectedPaymentType == EnumPaymentType.Cash)
-            {
-                this._btnCash.IsEnabled = true;
-                this._btnCash.IsHitTestVisible = false;
-                this._btnCash.Appearance = ControlAppearance.Primary;
-                this._btnCard.IsEnabled = isPosConfigured;
-                this._btnCard.IsHitTestVisible = isPosConfigured;
-                this._btnCard.Appearance = ControlAppearance.Secondary;
-            }
-            else if (this._selectedPaymentType == EnumPaymentType.Card)
-            {
-                this._btnCard.IsEnabled = isPosConfigured;
-                this._btnCard.IsHitTestVisible = isPosConfigured;
-                this._btnCard.Appearance = ControlAppearance.Primary;
-                this._btnCash.IsEnabled = true;
-                this._btnCash.IsHitTestVisible = true;
-                this._btnCash.Appearance = ControlAppearance.Secondary;
+                UpdatePaymentButtonsState();
             }
             else
             {
-                this._btnCash.IsEnabled = true;
-                this._btnCard.IsEnabled = isPosConfigured;
-                this._btnCash.IsHitTestVisible = true;
-                this._btnCard.IsHitTestVisible = isPosConfigured;
-                this._btnCash.Appearance = ControlAppearance.Secondary;
-                this._btnCard.Appearance = ControlAppearance.Secondary;
+                if (_btnCard != null)
+                {
+                    _btnCard.IsEnabled = IsPosConfigured(); // disable if POS not configured
+                    _btnCard.IsHitTestVisible = IsPosConfigured();
+                    _btnCard.Visibility = Visibility.Visible;
+                }
+                UpdatePaymentButtonsState();
             }
 
-            this.UpdatePayWithRestButtonUI();
+            // For input modes (prepay/return) clear rows 1 and 3
+            if (mode == ActionMode.Prepay || mode == ActionMode.Return)
+            {
+                if (_row1 != null) { _row1.Children.Clear(); }
+                if (_row3 != null) { _row3.Children.Clear(); }
+            }
 
-            this.UpdateReturnButtonState();
+            // For Return: reset cart
+            if (mode == ActionMode.Return)
+            {
+                try { _model.RCartRatesList.Clear(); } catch { }
+                UpdateTotalsFromCart();
+            }
+
+            // For Pay: ensure prepayment (negative balance) is added as single line item in cart
+            if (mode == ActionMode.Pay)
+            {
+                try
+                {
+                    bool cartEmpty = (_model?.RCartRatesList?.Count ?? 0) == 0;
+                    double acctBalance = (_selectedAccount?.Balance ?? 0) + (_selectedAccount?.BonusBalance ?? 0);
+                    if (cartEmpty && acctBalance < 0)
+                    {
+                        double amount = Math.Abs(acctBalance);
+                        string prepaymentName = MessagesRepository.Instance.Get("CashDeskView_PrepaymentItemName");
+                        var existing = _model.RCartRatesList.FirstOrDefault(r => r != null && (r.RateId == 0 || string.Equals(r.Name, prepaymentName, StringComparison.OrdinalIgnoreCase)));
+                        if (existing != null)
+                        {
+                            existing.Price = amount;
+                        }
+                        else
+                        {
+                            var prepaymentItem = new UxRate
+                            {
+                                RateId = 0,
+                                Name = prepaymentName,
+                                Price = amount,
+                                RateType = EnumRateType.Rate
+                            };
+                            try { _model.RCartRatesList.Add(prepaymentItem); } catch { }
+                        }
+                        UpdateTotalsFromCart();
+                    }
+                }
+                catch { }
+
+                // If prepayment calculator has value, add it to cart as single line item
+                double centerTotal = 0.0;
+                double centerInput = 0.0;
+                try { centerTotal = _centerSummaryItems[3].Value; } catch { centerTotal = 0.0; }
+                try { centerInput = _centerSummaryItems[2].Value; } catch { centerInput = 0.0; }
+                double centerBalance = centerInput - centerTotal;
+                if (centerBalance > 0)
+                {
+                    // Merge into existing prepayment cart item when present so cart grid stays clean
+                    var existing = _model.RCartRatesList.FirstOrDefault(r => r != null && (r.RateId == 0 || string.Equals(r.Name, MessagesRepository.Instance.Get("CashDeskView_PrepaymentItemName"), StringComparison.OrdinalIgnoreCase)));
+                    if (existing != null)
+                    {
+                        // Add to existing prepayment amount and re-insert the item at its position
+                        existing.Price += centerBalance;
+                        int idx = _model.RCartRatesList.IndexOf(existing);
+                        if (idx >= 0)
+                        {
+                            try { _model.RCartRatesList.RemoveAt(idx); } catch { }
+                            try { _model.RCartRatesList.Insert(Math.Min(idx, _model.RCartRatesList.Count), existing); } catch { }
+                        }
+                    }
+                    else
+                    {
+                        var prepaymentItem = new UxRate
+                        {
+                            RateId = 0,
+                            Name = MessagesRepository.Instance.Get("CashDeskView_PrepaymentItemName"),
+                            Price = centerBalance,
+                            RateType = EnumRateType.Rate
+                        };
+                        try { _model.RCartRatesList.Add(prepaymentItem); } catch { }
+                    }
+
+                    // Reset center input after adding to cart
+                    try { _centerSummaryItems[2].Value = 0f; } catch { }
+                    UpdateTotalsFromCart();
+                }
+            }
+
+            // Central label and confirm button behavior per mode
+            object confirmContent;
+            if (mode == ActionMode.PayWithRest)
+            {
+                double total0 = 0.0;
+                double input0 = 0.0;
+                try { total0 = _centerSummaryItems[3].Value; } catch { total0 = 0.0; }
+                try { input0 = _centerSummaryItems[2].Value; } catch { input0 = 0.0; }
+                double balance0 = input0 - total0;
+                if (balance0 < 0) balance0 = 0;
+                confirmContent = BuildPayWithRestContent(input0, balance0);
+            }
+            else
+            {
+                string modeLabel = GetActionLabel(mode);
+                confirmContent = $"{modeLabel}: {GetActionAmountF2(mode)}";
+            }
+
+            _actionConfirmButton = new UiButton
+            {
+                Content = confirmContent,
+                Margin = new Thickness(6, 0, 6, 6),
+                CornerRadius = new CornerRadius(6),
+                HorizontalAlignment = HorizontalAlignment.Stretch,
+                VerticalAlignment = VerticalAlignment.Stretch
+            };
+            _actionConfirmButton.Click += (_, _) => ConfirmCurrentAction();
+
+            Grid.SetColumn(_actionConfirmButton, 0);
+
+            _actionCancelButton = new UiButton
+            {
+                Content = MessagesRepository.Instance.Get("CommonCancelButton"),
+                Margin = new Thickness(6, 0, 6, 6),
+                CornerRadius = new CornerRadius(6),
+                HorizontalAlignment = HorizontalAlignment.Stretch,
+                VerticalAlignment = VerticalAlignment.Stretch
+            };
+            _actionCancelButton.Click += (_, _) =>
+            {
+                _exitedByCancel = true;
+                ExitActionMode();
+            };
+            Grid.SetColumn(_actionCancelButton, 1);
+
+            _row2.Children.Add(_actionConfirmButton);
+            _row2.Children.Add(_actionCancelButton);
+
+            // If entering Return mode, ensure Confirm is enabled only when center input <= balance
+            UpdateReturnConfirmEnabled();
+
+            // Prepay: ensure Confirm is disabled when input is zero or negative
+            UpdatePrepayConfirmEnabled();
+
+            // AssignIdentifier: Confirm disabled until manual name entered
+            UpdateAssignIdentifierConfirmEnabled();
+        }
+
+        private void ExitActionMode()
+        {
+            if (_exitedByCancel)
+            {
+                _assignIdentifiersByRateId.Clear();
+                _assignEmployeesByCartIndex.Clear();
+                _exitedByCancel = false;
+            }
+            _currentActionMode = null;
+
+            try { UpdateBalanceRowDisplay(); } catch { }
+
+            // ensure card button enabled state restored
+            if (_btnCard != null)
+            {
+                _btnCard.IsEnabled = IsPosConfigured();
+                _btnCard.IsHitTestVisible = IsPosConfigured();
+                _btnCard.Visibility = Visibility.Visible;
+            }
+
+            // Restore UI elements and shift state
+            UpdateControlsEnabled();
+            // rebuild rows with original buttons
+            if (_row1 != null)
+            {
+                _row1.Children.Clear();
+                if (_btnPrepay != null)
+                {
+                    Grid.SetColumn(_btnPrepay, 0);
+                    _row1.Children.Add(_btnPrepay);
+                }
+                if (_btnReturn != null)
+                {
+                    Grid.SetColumn(_btnReturn, 1);
+                    _row1.Children.Add(_btnReturn);
+                }
+            }
+
+            if (_row2 != null)
+            {
+                _row2.Children.Clear();
+                if (_btnPay200 != null)
+                {
+                    Grid.SetColumn(_btnPay200, 0);
+                    _row2.Children.Add(_btnPay200);
+                }
+                if (_btnPayWithRest != null)
+                {
+                    Grid.SetColumn(_btnPayWithRest, 1);
+                    _row2.Children.Add(_btnPayWithRest);
+                }
+            }
+
+            if (_row3 != null)
+            {
+                _row3.Children.Clear();
+                if (_btnClearCenter != null)
+                {
+                    Grid.SetColumn(_btnClearCenter, 0);
+                    _row3.Children.Add(_btnClearCenter);
+                }
+                if (_btnCredit != null)
+                {
+                    Grid.SetColumn(_btnCredit, 1);
+                    _row3.Children.Add(_btnCredit);
+                }
+            }
+
+            UpdatePaymentButtonsState();
+        }
+
+        private void UpdateReturnConfirmEnabled()
+        {
+            try
+            {
+                // Only applicable while action mode is Return and confirm button exists
+                if (_currentActionMode is not ActionMode.Return || _actionConfirmButton == null)
+                    return;
+
+                double centerInput = 0.0;
+                double balance = 0.0;
+                try { centerInput = _centerSummaryItems[2].Value; } catch { centerInput = 0.0; }
+                try { balance = _centerSummaryItems[1].Value; } catch { balance = 0.0; }
+
+                bool validToConfirm = centerInput > 0 && centerInput <= balance;
+                _actionConfirmButton.IsEnabled = validToConfirm;
+            }
+            catch { }
+        }
+
+        // Prepay-specific gating: disable confirm when center input is zero or negative
+        private void UpdatePrepayConfirmEnabled()
+        {
+            try
+            {
+                if (_currentActionMode is not ActionMode.Prepay || _actionConfirmButton == null)
+                    return;
+
+                double centerInput = 0.0;
+                try { centerInput = _centerSummaryItems[2].Value; } catch { centerInput = 0.0; }
+
+                bool enabled = centerInput > 0;
+                _actionConfirmButton.IsEnabled = enabled;
+            }
+            catch { }
+        }
+
+        private void UpdateActionButtonAmount()
+        {
+            if (_actionConfirmButton == null || !_currentActionMode.HasValue) return;
+
+            if (_currentActionMode.Value == ActionMode.PayWithRest)
+            {
+                double total = 0.0;
+                double input = 0.0;
+                try { total = _centerSummaryItems[3].Value; } catch { total = 0.0; }
+                try { input = _centerSummaryItems[2].Value; } catch { input = 0.0; }
+                double balance = input - total;
+                if (balance < 0) balance = 0;
+
+                _actionConfirmButton.Content = BuildPayWithRestContent(input, balance);
+            }
+            else
+            {
+                _actionConfirmButton.Content = $"{GetActionLabel(_currentActionMode.Value)}: {GetActionAmountF2(_currentActionMode.Value)}";
+            }
+
+            // Ensure central action button colors update to match action (red for return/credit)
+            UpdatePayToPayButtonUI();
+            // Also refresh the PayWithRest button UI to keep sub-text layout consistent
+            try { UpdatePayWithRestButtonUI(); } catch { }
+            // If we're in Return mode, update enabled state of confirm button
+            UpdateReturnConfirmEnabled();
+            // If we're in Prepay mode, update enabled state of confirm button
+            UpdatePrepayConfirmEnabled();
+            // If we're in AssignIdentifier mode, update enabled state of confirm button
+            UpdateAssignIdentifierConfirmEnabled();
+        }
+
+        private async Task<bool> TryOpenShiftInternalAsync(int iteration = 0)
+        {
+            int maxAttempts = InitUxRepositories.IsChekBoxEnabled ? InitUxRepositories.CheckBoxNumberOfAttempts : 1;
+            if (iteration >= maxAttempts)
+            {
+                _logger.Warn($"TryOpenShift: the attempt limit {maxAttempts} is reached (iteration {iteration}), giving up; shiftOpen={_isShiftOpen}.");
+                return false;
+            }
+
+            try
+            {
+                int shiftId = UserSessionInfoRepository.Instance?.CashDeskShiftId ?? 0;
+                if (iteration == 0)
+                {
+                    _initialShiftId = shiftId;
+                }
+
+                _logger.Info($"TryOpenShift: iteration {iteration} of {maxAttempts}, local shiftId={shiftId}, checkbox={InitUxRepositories.IsChekBoxEnabled}.");
+                iteration++;
+
+                if (shiftId <= 0 && InitUxRepositories.IsChekBoxEnabled)
+                {
+                    var pinDialog = new PinCodeDialog();
+                    bool? dialogResult = pinDialog.ShowDialog();
+                    if (!dialogResult.GetValueOrDefault(false))
+                    {
+                        _logger.Info("TryOpenShift: the PIN dialog was cancelled.");
+                        return false;
+                    }
+                    _enteredPin = pinDialog.Result;
+                }
+
+                var cashDeskOpenResult = await _model.OpenShiftAsync().ConfigureAwait(true);
+                _isShiftOpen = cashDeskOpenResult.Item1.ActionStatus == EnumCashDeskShiftActionStatusType.Completed;
+                _logger.Info($"TryOpenShift: the server answered actionStatus={cashDeskOpenResult.Item1.ActionStatus}, needReopen={cashDeskOpenResult.Item2}, shiftOpen={_isShiftOpen}.");
+
+                try
+                {
+                    UpdatePaymentButtonsState();
+                }
+                catch (Exception ex)
+                {
+                    _logger.Warn("TryOpenShift: UpdatePaymentButtonsState failed: " + ex.Message, ex);
+                }
+
+                CheckCashDeskOpenResultActionStatus(cashDeskOpenResult.Item1.ActionStatus, shiftId);
+
+                if (cashDeskOpenResult.Item2 || !_isShiftOpen)
+                {
+                    if (iteration != 0)
+                    {
+                        await Task.Delay(500).ConfigureAwait(true);
+                    }
+                    _logger.Info($"TryOpenShift: the shift is not open yet (needReopen={cashDeskOpenResult.Item2}), trying again.");
+                    await TryOpenShiftInternalAsync(iteration).ConfigureAwait(true);
+                }
+
+                if (_btnSelectUser != null)
+                {
+                    _btnSelectUser.IsEnabled = _isShiftOpen;
+                }
+                _btnCashIn.IsEnabled = _isShiftOpen;
+                _btnCashOut.IsEnabled = _isShiftOpen;
+                if (_btnCloseShift != null)
+                {
+                    _btnCloseShift.IsEnabled = _isShiftOpen;
+                }
+                if (_btnOpenShift != null)
+                {
+                    _btnOpenShift.IsEnabled = !_isShiftOpen;
+                }
+
+                UpdateControlsEnabled();
+                _logger.Info($"TryOpenShift: finished, shiftOpen={_isShiftOpen}, shiftId={UserSessionInfoRepository.Instance?.CashDeskShiftId ?? 0}.");
+                return _isShiftOpen;
+            }
+            catch (Exception ex)
+            {
+                _logger.Error($"TryOpenShift failed (iteration {iteration}): {ex.GetType().Name}: {ex.Message}", ex);
+                return false;
+            }
+        }
+
+        private void UpdateControlsEnabled()
+        {
+            bool enabled = _isShiftOpen && _selectedAccount != null;
+            if (_leftScroller != null) _leftScroller.IsEnabled = enabled;
+            if (_centerOuterGrid != null) _centerOuterGrid.IsEnabled = enabled;
+            if (_bottomGrid != null) _bottomGrid.IsEnabled = enabled;
+            if (_rightCalcContainer != null) _rightCalcContainer.IsEnabled = enabled;
+
+            try
+            {
+                _btnCashIn.IsEnabled = _isShiftOpen;
+                _btnCashOut.IsEnabled = _isShiftOpen;
+                if (_btnCloseShift != null) _btnCloseShift.IsEnabled = _isShiftOpen;
+                if (_btnOpenShift != null) _btnOpenShift.IsEnabled = !_isShiftOpen;
+            }
+            catch { }
+
+            try
+            {
+                if (_btnConfirmAccount != null)
+                    _btnConfirmAccount.IsEnabled = _isShiftOpen && _selectedAccount != null;
+            }
+            catch { }
+
+            // Lock the screen while the shift is closed or the POS terminal is busy
+            try
+            {
+                EnsureOverlay();
+                if (!_isShiftOpen || _posBusy)
+                    ShowOverlay();
+                else
+                    HideOverlay();
+            }
+            catch { }
+        }
+
+        public void NavigatedBack()
+        {
+            try
+            {
+                UxAccount sessionAccount = UserSessionInfoRepository.Instance.SelectedUxAccount;
+                if (sessionAccount != null && sessionAccount.AccountId > 0)
+                {
+                    UxAccountsResponse response = ServiceProviderSingleton.Instance.ServiceProvider
+                        .GetRequiredService<GetAccountService>()
+                        .CallApiHubAsync<UxAccountsResponse, UxCommonIdRequest>(new UxCommonIdRequest { Id = sessionAccount.AccountId })
+                        .ConfigureAwait(true).GetAwaiter().GetResult();
+                    UxAccount refreshed = response?.Accounts?.FirstOrDefault();
+                    if (refreshed != null)
+                    {
+                        ApplySelectedAccount(refreshed);
+                        UserSessionInfoRepository.Instance.SelectedUxAccount = refreshed;
+                    }
+                }
+
+                if (_pendingGuestAccountRef != null && _pendingGuestAccountRef.AccountId > 0)
+                {
+                    int guestAccountId = _pendingGuestAccountRef.AccountId;
+                    UxAccountsResponse guestResponse = ServiceProviderSingleton.Instance.ServiceProvider
+                        .GetRequiredService<GetAccountService>()
+                        .CallApiHubAsync<UxAccountsResponse, UxCommonIdRequest>(new UxCommonIdRequest { Id = guestAccountId })
+                        .ConfigureAwait(true).GetAwaiter().GetResult();
+                    UxAccount guestAccount = guestResponse?.Accounts?.FirstOrDefault() ?? _pendingGuestAccountRef;
+                    ApplySelectedAccount(guestAccount);
+                    UserSessionInfoRepository.Instance.SelectedUxAccount = guestAccount;
+                    _pendingGuestAccountRef = null;
+                }
+            }
+            catch { }
+        }
+
+        public void InitNavigation()
+        {
+            CardReader.IsHookedByScreen = true;
+            AttachCardReaderHandler();
+            ApplyScannedCardAccount();
+        }
+
+        public bool NavigatingAway(string destinationRoute)
+        {
+            CardReader.IsHookedByScreen = false;
+            DetachCardReaderHandler();
+            return true;
+        }
+
+        private void AttachCardReaderHandler()
+        {
+            try
+            {
+                CardReader.RemoveListeners();
+                CardReader.CardDataReceived += HandleCardReaderInput;
+            }
+            catch { }
+        }
+
+        private void DetachCardReaderHandler()
+        {
+            try
+            {
+                CardReader.CardDataReceived -= HandleCardReaderInput;
+            }
+            catch { }
+        }
+
+        private async Task TryOpenShiftOnEnterAsync()
+        {
+            await TryOpenShiftInternalAsync(0).ConfigureAwait(true);
+        }
+
+        private void CheckCashDeskOpenResultActionStatus(EnumCashDeskShiftActionStatusType status, int shiftId)
+        {
+            if (status != EnumCashDeskShiftActionStatusType.Completed)
+                return;
+
+            if (_initialShiftId != shiftId)
+            {
+                InfoMessagesManager.AddCompleted(
+                    MessagesRepository.Instance.Get("CashDeskView_ShiftCompleted.Title"),
+                    MessagesRepository.Instance.Get("CashDeskView_ShiftCompleted.Text"));
+            }
         }
     }
 }

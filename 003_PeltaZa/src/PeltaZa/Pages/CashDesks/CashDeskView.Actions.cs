@@ -36,10 +36,10 @@ internal partial class CashDeskView
     /// <summary>
     /// The wallet actions done on the account before the payment is registered.
     /// </summary>
-    private static bool IsPrePaymentAction(AccountDuroTypeAction action) =>
-        action is AccountDuroTypeAction.DailyCredit
-            or AccountDuroTypeAction.EntryDayRemaining
-            or AccountDuroTypeAction.TotalTemptedAmountPay;
+    private static bool IsPrePaymentAction(AccountWalletActionType action) =>
+        action is AccountWalletActionType.DailyCredit
+            or AccountWalletActionType.EntryDayRemaining
+            or AccountWalletActionType.TotalTemptedAmountPay;
 
     #endregion
 }

@@ -427,7 +427,7 @@ namespace PeltaZa.Pages.CashDesks
             if (_selectedAccount == null || _selectedAccount.IsActive == 0)
                 return false;
 
-            var candidates = (_model.AvailableWalletActions ?? Enumerable.Empty<UxAccountDuroType>())
+            var candidates = (_model.AvailableWalletActions ?? Enumerable.Empty<UxAccountWalletAction>())
                 .Select(a => a?.Action)
                 .Where(a => a != null)
                 .Select(a => a!.Value)
@@ -441,7 +441,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 switch (action)
                 {
-                    case AccountDuroTypeAction.DailyCredit:
+                    case AccountWalletActionType.DailyCredit:
                         {
                             var input = _selectedAccount.DailyCredit > 0
                                 ? _selectedAccount.DailyCredit
@@ -464,7 +464,7 @@ namespace PeltaZa.Pages.CashDesks
                             break;
                         }
 
-                    case AccountDuroTypeAction.EntryDayRemaining:
+                    case AccountWalletActionType.EntryDayRemaining:
                         {
                             var delta = _selectedAccount.EntryDaysRemainingQuantity;
                             if (delta <= 0) continue;
@@ -484,7 +484,7 @@ namespace PeltaZa.Pages.CashDesks
                             await RefreshSelectedAccountAsync().ConfigureAwait(true);
                             break;
                         }
-                    case AccountDuroTypeAction.TotalTemptedAmountPay:
+                    case AccountWalletActionType.TotalTemptedAmountPay:
                         {
                             var amount = _selectedAccount.TotalTemptedAmount;
                             if (amount <= 0) continue;

@@ -32,7 +32,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
     public ObservableCollection<UxRate> RCartRatesList { get; } = new();
 
     // Wallet actions offered for the selected account before a payment; the server's contract sends none
-    public List<UxAccountDuroType> AvailableWalletActions { get; } = new();
+    public List<UxAccountWalletAction> AvailableWalletActions { get; } = new();
 
     public const string BackToken = "__BACK_RATE_GROUPS__";
 

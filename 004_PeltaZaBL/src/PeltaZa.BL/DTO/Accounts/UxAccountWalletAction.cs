@@ -3,12 +3,12 @@ namespace PeltaZa.BL.DTO.Accounts
     /// <summary>
     /// A wallet action offered for the selected account at the cash desk.
     /// </summary>
-    public class UxAccountDuroType
+    public class UxAccountWalletAction
     {
-        public AccountDuroTypeAction? Action { get; set; }
+        public AccountWalletActionType? Action { get; set; }
     }
 
-    public enum AccountDuroTypeAction
+    public enum AccountWalletActionType
     {
         DailyCredit,
         EntryDayRemaining,

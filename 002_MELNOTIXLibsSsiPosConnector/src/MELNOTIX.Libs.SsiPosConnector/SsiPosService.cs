@@ -8,7 +8,7 @@ namespace MELNOTIX.Libs.SsiPosConnector;
 public sealed class SsiPurchaseRequest
 {
     public long AmountKopecks { get; init; }
-    public string CurrencyCode { get; init; } = "980";
+    public string CurrencyCode { get; init; } = SsiPosService.CurrencyUah;
     public string MerchantId { get; init; } = string.Empty;
 
     public string TransactionUid { get; init; } = string.Empty;
@@ -19,7 +19,7 @@ public sealed class SsiRefundRequest
     /// <summary>The amount of the refund, in kopecks (UAH * 100).</summary>
     public long AmountKopecks { get; init; }
 
-    public string CurrencyCode { get; init; } = "980";
+    public string CurrencyCode { get; init; } = SsiPosService.CurrencyUah;
     public string MerchantId { get; init; } = string.Empty;
     public string TransactionUid { get; init; } = string.Empty;
 

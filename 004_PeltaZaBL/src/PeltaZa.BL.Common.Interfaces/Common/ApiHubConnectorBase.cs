@@ -82,7 +82,7 @@ public abstract class ApiHubConnectorBase
     {
         foreach (UxResponseError error in errorsList)
         {
-            if (error.ErrorCode == "TarifficationPaused")
+            if (error.ErrorCode == TarifficationPauseMonitor.TarifficationPausedErrorCode)
             {
                 PeltaZa.BL.Global.TarifficationPauseMonitor.Instance?.RefreshAsync();
             }

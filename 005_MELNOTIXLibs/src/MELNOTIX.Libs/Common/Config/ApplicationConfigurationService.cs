@@ -13,12 +13,12 @@ namespace MELNOTIX.Libs.Common.Config
 
 		public string? GetConfigurationValue(string key)
 		{
-			return _configuration["LB_" + key] ?? _configuration[key];
+			return _configuration[AppSettingsUtils.LB_ENVIRONMENT_VARIABLE_PREFIX + key] ?? _configuration[key];
 		}
 
 		public string? GetConnectionString(string key)
 		{
-			return _configuration["LB_" + key] ?? _configuration.GetConnectionString(key);
+			return _configuration[AppSettingsUtils.LB_ENVIRONMENT_VARIABLE_PREFIX + key] ?? _configuration.GetConnectionString(key);
 		}
 	}
 }

@@ -28,11 +28,9 @@ namespace PeltaZa.BL.RequestWrappers
 			{
 				_searchService.NotNull(null, "searchService");
 
-				var convRequest = await _searchService.CallApiHubAsync<UxSearchServiceResponse, UxSearchRequest>(request).ConfigureAwait(true);
+				var searchResponse = await _searchService.CallApiHubAsync<UxSearchServiceResponse, UxSearchRequest>(request).ConfigureAwait(true);
 
-				var result = _mapper.Map<UxSearchResult<T>>(convRequest);
-
-				return result;
+				return _mapper.Map<UxSearchResult<T>>(searchResponse);
 			}
 			catch (Exception ex)
 			{

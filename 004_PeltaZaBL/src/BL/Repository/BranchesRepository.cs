@@ -35,17 +35,17 @@ namespace PeltaZa.BL.Repository
 					BranchCode = "MELNOTIX",
 				};
 			}
-			var group = Branches.FirstOrDefault(b => b.Id == branchId);
-			if (group == null)
+			var branch = Branches.FirstOrDefault(b => b.Id == branchId);
+			if (branch == null)
 			{
-				group = new UxBranchLite
+				branch = new UxBranchLite
 				{
 					Id = -1,
 					Name = "Branch not found",
 					BranchCode = "UN",
 				};
 			}
-			return group;
+			return branch;
 		}
 	}
 }

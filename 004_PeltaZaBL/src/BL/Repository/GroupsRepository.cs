@@ -15,9 +15,9 @@ namespace PeltaZa.BL.Repository
 		}
 		public static GroupsRepository Instance { get; } = new GroupsRepository();
 
-		public void Initialize(IList<UxUserGroupLite> branches)
+		public void Initialize(IList<UxUserGroupLite> userGroups)
 		{
-			UserGroups = branches ?? new List<UxUserGroupLite>();
+			UserGroups = userGroups ?? new List<UxUserGroupLite>();
 		}
 
 		public IList<UxUserGroupLite> Get(EnumUserType maxUserType)

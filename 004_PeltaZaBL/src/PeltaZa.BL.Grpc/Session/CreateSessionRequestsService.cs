@@ -19,8 +19,7 @@ public class CreateSessionRequestsService(IMapper mapper) : ApiHubConnectorBase
         {
             JTHeaders.Initialize();
             using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer!);
-            if (request is UxSessionRequest sessionRequest) request = (TT)(object)sessionRequest;
-            else throw new ArgumentException("Invalid request type.");
+            if (request is not UxSessionRequest sessionRequest) throw new ArgumentException("Invalid request type.");
             var protoRequest = CreateSessionRequestFactory.Create(sessionRequest);
             var response = await GrpcServices.SendRequestAsync(channel, protoRequest).ConfigureAwait(true);
 

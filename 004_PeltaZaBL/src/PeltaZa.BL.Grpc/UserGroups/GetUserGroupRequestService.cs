@@ -43,8 +43,7 @@ public class GetUserGroupRequestService(IMapper mapper) : ApiHubConnectorBase
 
         try
         {
-            var userGroupRequest = _mapper.Map<UserGroupRequest>(request);
-            return userGroupRequest;
+            return _mapper.Map<UserGroupRequest>(request);
         }
         catch (Exception ex)
         {

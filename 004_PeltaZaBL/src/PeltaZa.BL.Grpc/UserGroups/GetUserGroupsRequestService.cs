@@ -17,11 +17,10 @@ public class GetUserGroupsRequestService(IMapper mapper)
         {
             using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer!);
             var getPermissionsResponse = await GrpcServices.SendGetPermissionsRequestAsync(channel);
-            var permissionsByTypesResponse = getPermissionsResponse;
             var getUserGroupsResponse = await GrpcServices.SendGetUserGroupsRequestAsync(channel);
             var wrapper = mapper.Map<GroupsAndPermissionsModelWrapper>(getUserGroupsResponse, opts =>
             {
-                opts.Items["PermissionsResponse"] = permissionsByTypesResponse;
+                opts.Items["PermissionsResponse"] = getPermissionsResponse;
             });
             return wrapper.GroupsAndPermissionsModels;
         }

@@ -45,11 +45,10 @@ public class ManageUserGroupRequestService(IMapper mapper) : ApiHubConnectorBase
 
         try
         {
-            var manageUserGroupRequest = new ManageUserGroupRequest
+            return new ManageUserGroupRequest
             {
                 UserGroup = _mapper.Map<UserGroup>(requestItem)
             };
-            return manageUserGroupRequest;
         }
         catch (Exception ex)
         {

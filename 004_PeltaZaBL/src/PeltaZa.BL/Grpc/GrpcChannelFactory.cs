@@ -14,18 +14,16 @@ namespace PeltaZa.BL.Grpc
                 ConnectTimeout = TimeSpan.FromSeconds(AppConfig.Instance.ApiGrpcTimeoutSeconds)
             };
 
-            var gou = new GrpcChannelOptions
+            var options = new GrpcChannelOptions
             {
                 Credentials = AppConfig.Instance.UseSsl ? global::Grpc.Core.ChannelCredentials.SecureSsl : global::Grpc.Core.ChannelCredentials.Insecure,
                 HttpHandler = httpHandler
             };
 
             if (maxReceiveMessageSize != null)
-                gou.MaxReceiveMessageSize = maxReceiveMessageSize;
+                options.MaxReceiveMessageSize = maxReceiveMessageSize;
 
-            var channel = GrpcChannel.ForAddress(grpcServer, gou);
-
-            return channel;
+            return GrpcChannel.ForAddress(grpcServer, options);
         }
     }
 }

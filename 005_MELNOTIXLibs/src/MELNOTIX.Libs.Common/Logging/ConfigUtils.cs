@@ -30,12 +30,12 @@ namespace MELNOTIX.Libs.Common.Logging
 			{
 				if(!string.IsNullOrEmpty(configSection))
 				{
-					envVariableValue = AppSettingsUtils.AppSettings["LB_" + configSection + "_" +  configKey];
+					envVariableValue = AppSettingsUtils.AppSettings[AppSettingsUtils.LB_ENVIRONMENT_VARIABLE_PREFIX + configSection + "_" +  configKey];
 				}
 
 				if (string.IsNullOrEmpty(envVariableValue))
 				{
-					envVariableValue = AppSettingsUtils.AppSettings["LB_" + configKey];
+					envVariableValue = AppSettingsUtils.AppSettings[AppSettingsUtils.LB_ENVIRONMENT_VARIABLE_PREFIX + configKey];
 				}
 			}
 			catch (Exception e)
@@ -276,9 +276,8 @@ namespace MELNOTIX.Libs.Common.Logging
 		{
 			try
 			{
-				var result = GetAppSetting<string>(configKey, configDefaultVal ,warnOnMissingFromConfig: warnOnMissingFromConfig, configSection: configSection).CommaSeparatedKeyAndValuePairsToStringList(separator: separator, trim: trim)
+				return GetAppSetting<string>(configKey, configDefaultVal ,warnOnMissingFromConfig: warnOnMissingFromConfig, configSection: configSection).CommaSeparatedKeyAndValuePairsToStringList(separator: separator, trim: trim)
 				             ?? new List<KeyValuePair<string, string?>>();
-				return result;
 			}
 			catch (Exception e)
 			{

@@ -97,8 +97,7 @@ namespace MELNOTIX.Libs.Common.Rpc
 
 		public static string GetLanguageCode()
 		{
-			var languageCode = Get(autoCreateNew: false)?.LanguageCode ?? "en";
-			return languageCode;
+			return Get(autoCreateNew: false)?.LanguageCode ?? "en";
 		}
 		
 		public static void SetCultureInfo(string countryCode, string languageCode)

@@ -25,8 +25,7 @@ namespace PeltaZa.BL.Grpc.Accounts
 
             if (protoRequest.TimeZoneOffset == 0)
             {
-                int timeZoneOffset = (int)Math.Round(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalHours);
-                protoRequest.TimeZoneOffset = timeZoneOffset;
+                protoRequest.TimeZoneOffset = (int)Math.Round(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalHours);
             }
 
             var mappedRequest = _mapper.Map<AccountSubscriptionRequest>(protoRequest);

@@ -16,7 +16,7 @@ namespace PeltaZa.BL.Grpc.Messages
     public static class GetUxMessagesService
     {
         private static readonly Logger _logger =
-            new Logger(MethodBase.GetCurrentMethod()?.DeclaringType ?? null);
+            new Logger(MethodBase.GetCurrentMethod()?.DeclaringType);
 
         public static async Task CallApiHubAsync()
         {

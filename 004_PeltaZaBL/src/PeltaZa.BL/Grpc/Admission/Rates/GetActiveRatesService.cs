@@ -19,7 +19,7 @@ namespace PeltaZa.BL.Grpc.Admission.Rates
         {
             using var channel = GrpcChannelFactory.Create(AppConfig.Instance.ApiGrpcServer);
             
-            var protoRequest = await GrpcServices.SendGetActiveRates(channel).ConfigureAwait(false);
+            var protoResponse = await GrpcServices.SendGetActiveRates(channel).ConfigureAwait(false);
             
             if (typeof(T) != typeof(UxRatesResponse))
             {
@@ -28,7 +28,7 @@ namespace PeltaZa.BL.Grpc.Admission.Rates
             
             try
             {
-                return _mapper.Map<T>(protoRequest);
+                return _mapper.Map<T>(protoResponse);
             }
             catch (Exception ex)
             {

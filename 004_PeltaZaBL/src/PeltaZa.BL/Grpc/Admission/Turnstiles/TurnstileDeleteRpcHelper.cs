@@ -31,8 +31,7 @@ namespace PeltaZa.BL.Grpc.Admission.Turnstiles
             CommonIdRequest request,
             Metadata headers)
         {
-            var readyChannel = channel;
-            var invoker = readyChannel.CreateCallInvoker();
+            var invoker = channel.CreateCallInvoker();
 
             var call = invoker.AsyncUnaryCall(
                 _deleteMethod,

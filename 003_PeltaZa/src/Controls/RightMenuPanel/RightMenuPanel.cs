@@ -84,7 +84,7 @@ class RightMenuPanel : UserControl
   {
     var leftColumn = new System.Windows.Controls.ColumnDefinition()
     {
-      Width = new System.Windows.GridLength(45, System.Windows.GridUnitType.Pixel)
+      Width = new System.Windows.GridLength(_gridIconsPanelWidth, System.Windows.GridUnitType.Pixel)
     };
     var rightColumn = new System.Windows.Controls.ColumnDefinition()
     {

@@ -33,7 +33,7 @@ internal static class SfDatagridStyle
         var style = new Style(typeof(GridCell));
         style.Setters.Add(new Setter(Control.PaddingProperty, new Thickness(5, 0, 0, 0)));
         style.Setters.Add(new Setter(Control.BorderThicknessProperty, new Thickness(1)));
-        style.Setters.Add(new Setter(Control.BorderBrushProperty, CreateFrozenBrush(Color.FromArgb(255, 49, 52, 56))));
+        style.Setters.Add(new Setter(Control.BorderBrushProperty, DarkBorderBrushProperty));
         style.Seal();
         return style;
     }
@@ -42,9 +42,9 @@ internal static class SfDatagridStyle
     {
         var style = new Style(typeof(GridHeaderCellControl));
         style.Setters.Add(new Setter(Control.BorderThicknessProperty, new Thickness(1)));
-        style.Setters.Add(new Setter(Control.BorderBrushProperty, CreateFrozenBrush(Color.FromArgb(255, 49, 52, 56))));
+        style.Setters.Add(new Setter(Control.BorderBrushProperty, DarkBorderBrushProperty));
         style.Setters.Add(new Setter(Control.BackgroundProperty, CreateFrozenBrush(Color.FromArgb(255, 22, 22, 22))));
-        style.Setters.Add(new Setter(Control.ForegroundProperty, CreateFrozenBrush(Color.FromArgb(255, 255, 255, 255))));
+        style.Setters.Add(new Setter(Control.ForegroundProperty, CreateFrozenBrush(Colors.White)));
         style.Seal();
         return style;
     }
@@ -54,7 +54,7 @@ internal static class SfDatagridStyle
         var style = new Style(typeof(GridCell));
         style.Setters.Add(new Setter(Control.PaddingProperty, new Thickness(5, 0, 0, 0)));
         style.Setters.Add(new Setter(Control.BorderThicknessProperty, new Thickness(1)));
-        style.Setters.Add(new Setter(Control.BorderBrushProperty, CreateFrozenBrush(Color.FromArgb(255, 235, 236, 240))));
+        style.Setters.Add(new Setter(Control.BorderBrushProperty, LightBorderBrushProperty));
         style.Seal();
         return style;
     }
@@ -64,7 +64,7 @@ internal static class SfDatagridStyle
         var style = new Style(typeof(GridHeaderCellControl));
         style.Setters.Add(new Setter(Control.BackgroundProperty, CreateFrozenBrush(Color.FromArgb(255, 245, 245, 245))));
         style.Setters.Add(new Setter(Control.BorderThicknessProperty, new Thickness(1)));
-        style.Setters.Add(new Setter(Control.BorderBrushProperty, CreateFrozenBrush(Color.FromArgb(255, 235, 236, 240))));
+        style.Setters.Add(new Setter(Control.BorderBrushProperty, LightBorderBrushProperty));
         style.Seal();
         return style;
     }

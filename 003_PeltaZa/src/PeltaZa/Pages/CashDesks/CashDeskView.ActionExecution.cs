@@ -35,7 +35,7 @@ internal partial class CashDeskView : Page, INavigationPage
                     if (confirmAbove > 0)
                     {
                         double total = 0.0d;
-                        try { total = _centerSummaryItems[3].Value; } catch { total = 0.0d; }
+                        try { total = _centerSummaryItems[RowIdxToPay].Value; } catch { total = 0.0d; }
 
                         if (total >= confirmAbove)
                         {
@@ -69,7 +69,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         }
                         var receipt = _model.BuildReceipt(_selectedAccount?.AccountId ?? 0, _assignIdentifiersByRateId, _assignEmployeesByCartIndex);
                         double receiptAmount = 0.0d;
-                        try { receiptAmount = _centerSummaryItems[3].Value; } catch { receiptAmount = 0.0d; }
+                        try { receiptAmount = _centerSummaryItems[RowIdxToPay].Value; } catch { receiptAmount = 0.0d; }
                         // Card payment via the POS terminal (skipped when the POS is not allowed/configured).
                         bool cardPaymentApproved = true;      // always true on other payment type
                         bool posBusyStateApplied = false;
@@ -170,7 +170,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         try { _model.RCartRatesList.Clear(); } catch { }
                         _assignIdentifiersByRateId.Clear();
                         _assignEmployeesByCartIndex.Clear();
-                        _centerSummaryItems[2].Value = 0.0f;
+                        _centerSummaryItems[RowIdxInput].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
                         ClearCalculator();
@@ -188,7 +188,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         }
                         var receipt = _model.BuildReceipt(_selectedAccount?.AccountId ?? 0, _assignIdentifiersByRateId, _assignEmployeesByCartIndex);
                         double receiptAmount = 0.0d;
-                        try { receiptAmount = _centerSummaryItems[3].Value; } catch { receiptAmount = 0.0d; }
+                        try { receiptAmount = _centerSummaryItems[RowIdxToPay].Value; } catch { receiptAmount = 0.0d; }
                         if (receipt?.CartItems != null)
                         {
                             foreach (var ci in receipt.CartItems)
@@ -213,7 +213,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         try { _model.RCartRatesList.Clear(); } catch { }
                         _assignIdentifiersByRateId.Clear();
                         _assignEmployeesByCartIndex.Clear();
-                        _centerSummaryItems[2].Value = 0.0f;
+                        _centerSummaryItems[RowIdxInput].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
                         ClearCalculator();
@@ -225,7 +225,7 @@ internal partial class CashDeskView : Page, INavigationPage
                 case ActionMode.Prepay:
                     {
                         double prepayAmount = 0.0d;
-                        try { prepayAmount = _centerSummaryItems[2].Value; } catch { prepayAmount = 0.0d; }
+                        try { prepayAmount = _centerSummaryItems[RowIdxInput].Value; } catch { prepayAmount = 0.0d; }
                         if (prepayAmount <= 0.0d)
                         {
                             ExitActionMode();
@@ -257,7 +257,7 @@ internal partial class CashDeskView : Page, INavigationPage
                             try { _model.RCartRatesList.Add(newAcc); } catch { }
                         }
 
-                        _centerSummaryItems[2].Value = 0.0f;
+                        _centerSummaryItems[RowIdxInput].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
                         ClearCalculator();
@@ -270,8 +270,8 @@ internal partial class CashDeskView : Page, INavigationPage
                     {
                         double retAmount = 0.0d; // RETURN sum
                         double total = 0.0d; // TOTAL sum
-                        try { retAmount = _centerSummaryItems[2].Value; } catch { retAmount = 0.0d; }
-                        try { total = _centerSummaryItems[1].Value; } catch { total = 0.0d; }
+                        try { retAmount = _centerSummaryItems[RowIdxInput].Value; } catch { retAmount = 0.0d; }
+                        try { total = _centerSummaryItems[RowIdxBalance].Value; } catch { total = 0.0d; }
 
                         if (retAmount <= 0.0d || retAmount > total)
                         {
@@ -305,7 +305,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         };
 
                         await RegisterReceiptAsync(recData).ConfigureAwait(true);
-                        _centerSummaryItems[2].Value = 0.0f;
+                        _centerSummaryItems[RowIdxInput].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
                         ClearCalculator();
@@ -323,7 +323,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         }
                         var receipt = _model.BuildReceipt(_selectedAccount?.AccountId ?? 0, _assignIdentifiersByRateId, _assignEmployeesByCartIndex);
                         double receiptAmount = 0.0d;
-                        try { receiptAmount = _centerSummaryItems[0].Value; } catch { receiptAmount = 0.0d; }
+                        try { receiptAmount = _centerSummaryItems[RowIdxTotal].Value; } catch { receiptAmount = 0.0d; }
                         receipt.ReceiptPaymentInfo = new UxCashDeskReceiptPaymentInfo
                         {
                             PaymentType = EnumPaymentType.Balance,
@@ -337,7 +337,7 @@ internal partial class CashDeskView : Page, INavigationPage
                         try { _model.RCartRatesList.Clear(); } catch { }
                         _assignIdentifiersByRateId.Clear();
                         _assignEmployeesByCartIndex.Clear();
-                        _centerSummaryItems[2].Value = 0.0f;
+                        _centerSummaryItems[RowIdxInput].Value = 0.0f;
                         _calcText = string.Empty;
                         _calcFloat = 0.0f;
                         ClearCalculator();

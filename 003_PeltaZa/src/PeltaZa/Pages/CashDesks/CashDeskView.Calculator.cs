@@ -41,7 +41,7 @@ namespace PeltaZa.Pages.CashDesks
             double input = 0d;
             try
             {
-                total = _centerSummaryItems[3].Value;
+                total = _centerSummaryItems[RowIdxToPay].Value;
             }
             catch
             {
@@ -50,7 +50,7 @@ namespace PeltaZa.Pages.CashDesks
 
             try
             {
-                input = _centerSummaryItems[2].Value;
+                input = _centerSummaryItems[RowIdxInput].Value;
             }
             catch
             {
@@ -204,7 +204,7 @@ namespace PeltaZa.Pages.CashDesks
             try
             {
                 // index 2 bleibt die eingegebene Summe (Input)
-                _centerSummaryItems[2].Value = value;
+                _centerSummaryItems[RowIdxInput].Value = value;
                 // Summenwert bleibt in index 3 (nicht überschreiben)
             }
             catch

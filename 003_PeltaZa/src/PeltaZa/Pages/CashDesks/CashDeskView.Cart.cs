@@ -39,7 +39,7 @@ internal partial class CashDeskView : Page, INavigationPage
     private async void OnCashDeskTileClicked(object sender, Object? e)
     {
         // Sentinel: footer "back" tile pressed in rate-group context.
-        if (e is string s && s == "__BACK_RATE_GROUPS__")
+        if (e is string s && s == CashDeskViewModel.BackToken)
         {
             await _model.LoadActiveRateGroupsAsync().ConfigureAwait(true);
             return;
@@ -76,9 +76,9 @@ internal partial class CashDeskView : Page, INavigationPage
 
         // Post the Total row update asynchronously so it won't block the balance update
         if (Dispatcher.CheckAccess())
-            _centerSummaryItems[0].Value = (float)totalSum;
+            _centerSummaryItems[RowIdxTotal].Value = (float)totalSum;
         else
-            Dispatcher.BeginInvoke(new System.Action(() => _centerSummaryItems[0].Value = (float)totalSum), DispatcherPriority.Render);
+            Dispatcher.BeginInvoke(new System.Action(() => _centerSummaryItems[RowIdxTotal].Value = (float)totalSum), DispatcherPriority.Render);
 
         // Prefer to fetch balances from the selected account if available
         double accBalance = _selectedAccount?.Balance ?? 0.0d;
@@ -87,7 +87,7 @@ internal partial class CashDeskView : Page, INavigationPage
 
         try
         {
-            _centerSummaryItems[1].Value = (float)balanceDisplay;
+            _centerSummaryItems[RowIdxBalance].Value = (float)balanceDisplay;
             var totalAvailable = accBalance + bonus;
             SetBottomPanelBlocked(totalAvailable < 0.0d);
         }
@@ -113,7 +113,7 @@ internal partial class CashDeskView : Page, INavigationPage
             var bonusDebt = Math.Abs(balanceForBonus);
             try
             {
-                _centerSummaryItems[3].Value = (float)bonusDebt;
+                _centerSummaryItems[RowIdxToPay].Value = (float)bonusDebt;
             }
             catch
             {
@@ -161,7 +161,7 @@ internal partial class CashDeskView : Page, INavigationPage
 
         try
         {
-            _centerSummaryItems[3].Value = (float)cartToPayComputed;
+            _centerSummaryItems[RowIdxToPay].Value = (float)cartToPayComputed;
         }
         catch
         {
@@ -179,7 +179,7 @@ internal partial class CashDeskView : Page, INavigationPage
 
     private static readonly Logger _logger = new(typeof(CashDeskView));
 
-    private void OnActionCancelClicked(object _, RoutedEventArgs __) => ConfirmCurrentAction();
+    private void OnActionConfirmClicked(object _, RoutedEventArgs __) => ConfirmCurrentAction();
 
     private void OnCancelActionClicked(object _, RoutedEventArgs __)
     {

@@ -359,7 +359,7 @@ namespace PeltaZa.Pages.CashDesks
                 var toPay = 0f;
                 try
                 {
-                    toPay = this._centerSummaryItems[3].Value;
+                    toPay = this._centerSummaryItems[RowIdxToPay].Value;
                 }
                 catch { }
 
@@ -376,7 +376,7 @@ namespace PeltaZa.Pages.CashDesks
         {
             try
             {
-                var payTotal = this._centerSummaryItems[1].Value;
+                var payTotal = this._centerSummaryItems[RowIdxBalance].Value;
                 if (this._btnReturn != null)
                 {
                     this._btnReturn.Visibility = payTotal > 0 ? Visibility.Visible : Visibility.Collapsed;
@@ -406,9 +406,9 @@ namespace PeltaZa.Pages.CashDesks
             {
                 var toPay = 0d;
                 var payTotal = 0d;
-                try { toPay = this._centerSummaryItems[3].Value; }
+                try { toPay = this._centerSummaryItems[RowIdxToPay].Value; }
                 catch { toPay = 0; }
-                try { payTotal = this._centerSummaryItems[2].Value; }
+                try { payTotal = this._centerSummaryItems[RowIdxInput].Value; }
                 catch { payTotal = 0; }
 
                 return Math.Max(toPay, payTotal).ToString("F2", CultureInfo.CurrentCulture);
@@ -417,7 +417,7 @@ namespace PeltaZa.Pages.CashDesks
             if (mode == ActionMode.Credit)
             {
                 var toPay = 0d;
-                try { toPay = this._centerSummaryItems[0].Value; }
+                try { toPay = this._centerSummaryItems[RowIdxTotal].Value; }
                 catch { toPay = 0; }
                 return toPay.ToString("F2", CultureInfo.CurrentCulture);
             }
@@ -431,9 +431,9 @@ namespace PeltaZa.Pages.CashDesks
 
             var toPay = 0d;
             var payTotal = 0d;
-            try { toPay = this._centerSummaryItems[3].Value; }
+            try { toPay = this._centerSummaryItems[RowIdxToPay].Value; }
             catch { toPay = 0; }
-            try { payTotal = this._centerSummaryItems[2].Value; }
+            try { payTotal = this._centerSummaryItems[RowIdxInput].Value; }
             catch { payTotal = 0; }
 
             var desired = Math.Max(toPay, payTotal);

@@ -419,7 +419,7 @@ namespace PeltaZa.Pages.CashDesks
             topMenuStack.AddElement(_btnCloseShift);
 
 
-            ((System.Windows.Controls.Panel)_mainGrid).Children.Add(topMenuStack);
+            _mainGrid.Children.Add(topMenuStack);
 
             System.Windows.Controls.Grid.SetRow(topMenuStack, 0);
             System.Windows.Controls.Grid.SetColumnSpan(topMenuStack, 2);
@@ -574,7 +574,7 @@ namespace PeltaZa.Pages.CashDesks
             {
                 // 1) Update "Saldo" display row (keeps existing behavior).
                 double shownBalance = GetDisplayedBalance();
-                _centerSummaryItems[1].Value = (float)shownBalance;
+                _centerSummaryItems[RowIdxBalance].Value = (float)shownBalance;
 
                 // 2) Enable/disable bottom panel based on (Balance + Bonus) < 0
                 double totalBalance = (_selectedAccount?.Balance ?? 0.0) + (_selectedAccount?.BonusBalance ?? 0.0);

@@ -187,8 +187,8 @@ namespace PeltaZa.Pages.CashDesks
                 // If prepayment calculator has value, add it to cart as single line item
                 double centerTotal = 0.0;
                 double centerInput = 0.0;
-                try { centerTotal = _centerSummaryItems[3].Value; } catch { centerTotal = 0.0; }
-                try { centerInput = _centerSummaryItems[2].Value; } catch { centerInput = 0.0; }
+                try { centerTotal = _centerSummaryItems[RowIdxToPay].Value; } catch { centerTotal = 0.0; }
+                try { centerInput = _centerSummaryItems[RowIdxInput].Value; } catch { centerInput = 0.0; }
                 double centerBalance = centerInput - centerTotal;
                 if (centerBalance > 0)
                 {
@@ -218,7 +218,7 @@ namespace PeltaZa.Pages.CashDesks
                     }
 
                     // Reset center input after adding to cart
-                    try { _centerSummaryItems[2].Value = 0f; } catch { }
+                    try { _centerSummaryItems[RowIdxInput].Value = 0f; } catch { }
                     UpdateTotalsFromCart();
                 }
             }
@@ -229,8 +229,8 @@ namespace PeltaZa.Pages.CashDesks
             {
                 double total0 = 0.0;
                 double input0 = 0.0;
-                try { total0 = _centerSummaryItems[3].Value; } catch { total0 = 0.0; }
-                try { input0 = _centerSummaryItems[2].Value; } catch { input0 = 0.0; }
+                try { total0 = _centerSummaryItems[RowIdxToPay].Value; } catch { total0 = 0.0; }
+                try { input0 = _centerSummaryItems[RowIdxInput].Value; } catch { input0 = 0.0; }
                 double balance0 = input0 - total0;
                 if (balance0 < 0) balance0 = 0;
                 confirmContent = BuildPayWithRestContent(input0, balance0);
@@ -362,8 +362,8 @@ namespace PeltaZa.Pages.CashDesks
 
                 double centerInput = 0.0;
                 double balance = 0.0;
-                try { centerInput = _centerSummaryItems[2].Value; } catch { centerInput = 0.0; }
-                try { balance = _centerSummaryItems[1].Value; } catch { balance = 0.0; }
+                try { centerInput = _centerSummaryItems[RowIdxInput].Value; } catch { centerInput = 0.0; }
+                try { balance = _centerSummaryItems[RowIdxBalance].Value; } catch { balance = 0.0; }
 
                 bool validToConfirm = centerInput > 0 && centerInput <= balance;
                 _actionConfirmButton.IsEnabled = validToConfirm;
@@ -380,7 +380,7 @@ namespace PeltaZa.Pages.CashDesks
                     return;
 
                 double centerInput = 0.0;
-                try { centerInput = _centerSummaryItems[2].Value; } catch { centerInput = 0.0; }
+                try { centerInput = _centerSummaryItems[RowIdxInput].Value; } catch { centerInput = 0.0; }
 
                 bool enabled = centerInput > 0;
                 _actionConfirmButton.IsEnabled = enabled;
@@ -396,8 +396,8 @@ namespace PeltaZa.Pages.CashDesks
             {
                 double total = 0.0;
                 double input = 0.0;
-                try { total = _centerSummaryItems[3].Value; } catch { total = 0.0; }
-                try { input = _centerSummaryItems[2].Value; } catch { input = 0.0; }
+                try { total = _centerSummaryItems[RowIdxToPay].Value; } catch { total = 0.0; }
+                try { input = _centerSummaryItems[RowIdxInput].Value; } catch { input = 0.0; }
                 double balance = input - total;
                 if (balance < 0) balance = 0;
 

@@ -24,7 +24,7 @@ namespace PeltaZa.Handlers
                 {
                     var b64 = prepared.Base64Data ?? string.Empty;
                     if (!string.IsNullOrWhiteSpace(b64))
-                        XpsPrinterController.PrintBase64Png(b64, 58, prepared.ReceiptId);
+                        XpsPrinterController.PrintBase64Png(b64, (int)BL.Enums.PrinterPageSize.Pos58, prepared.ReceiptId);
                     return;
                 }
 

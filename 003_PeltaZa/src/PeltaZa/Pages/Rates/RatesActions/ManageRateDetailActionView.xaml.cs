@@ -197,7 +197,7 @@ namespace PeltaZa.Pages.Rates.RatesActions
                 IsPositive = true,
                 IsInt = true
             };
-            hoursBox.numberBox.Maximum = 1000;
+            hoursBox.numberBox.Maximum = ManageRateDetailActionModel.MaxAmountHours;
 
             // The binding connects to the helper AmountHours property in the model
             hoursBox.SetBinding(NumberBoxExtended.ValueProperty, new Binding("AmountHours")

@@ -67,7 +67,7 @@ namespace PeltaZa.Pages.Companies.CompaniesActions.ManageCompanies
                     posBankImplementationIndex = (int)posBankImplementationValue;
 
                     // Для ABank (PosBankImplementation == 2) - обязательно MerchantId
-                    if (posBankImplementationIndex == 2)
+                    if (posBankImplementationIndex == (int)global::BRIRAREN.Libs.BookKeeping.EnumPosBankImplementation.ABankSsi)
                     {
                         string? aBankMerchantId = values[9] as string;
 

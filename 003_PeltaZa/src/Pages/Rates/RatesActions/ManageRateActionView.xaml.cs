@@ -130,7 +130,7 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
 
     private void CreateRateType()
     {
-        ComboBox comboBoxRateGroup = new ComboBox()
+        ComboBox comboBoxRateType = new ComboBox()
         {
             Width = 220,
             Height = 40,
@@ -138,17 +138,17 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
         };
 
         List<ValueDisplayPair<EnumRateType, string>> list = EnumUtils.ToList<EnumRateType>(true).Select(enumValue => new ValueDisplayPair<EnumRateType, string>(enumValue, MessagesRepository.Instance.Get($"RateType_{enumValue}"))).ToList();
-        comboBoxRateGroup.ItemsSource = list;
-        comboBoxRateGroup.DisplayMemberPath = "Display";
-        comboBoxRateGroup.SelectedValuePath = "Value";
+        comboBoxRateType.ItemsSource = list;
+        comboBoxRateType.DisplayMemberPath = "Display";
+        comboBoxRateType.SelectedValuePath = "Value";
 
-        comboBoxRateGroup.SetBinding(Selector.SelectedValueProperty, new Binding("uxRate.RateType") { Mode = BindingMode.TwoWay });
+        comboBoxRateType.SetBinding(Selector.SelectedValueProperty, new Binding("uxRate.RateType") { Mode = BindingMode.TwoWay });
 
-        comboBoxRateGroup.SetBinding(IsEnabledProperty,
+        comboBoxRateType.SetBinding(IsEnabledProperty,
             new Binding(nameof(ManageRateActionModel.IsRateTypeEnabled))
             { Source = _model, Mode = BindingMode.OneWay });
 
-        _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageRateActionView_RateType"), comboBoxRateGroup));
+        _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageRateActionView_RateType"), comboBoxRateType));
     }
 
     private bool _isRateTypeEnabled = true;
@@ -270,16 +270,16 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
 
     private void CreateRateGroup()
     {
-        Wpf.Ui.Controls.TextBox textBoxBirthPlace = new Wpf.Ui.Controls.TextBox()
+        Wpf.Ui.Controls.TextBox textBoxRateGroup = new Wpf.Ui.Controls.TextBox()
         {
             Width = 220,
             Height = 40,
             VerticalAlignment = VerticalAlignment.Top
         };
 
-        textBoxBirthPlace.IsEnabled = false;
-        textBoxBirthPlace.SetBinding(System.Windows.Controls.TextBox.TextProperty, "uxRate.RateGroupName");
-        _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageRateActionView_RateGroup"), textBoxBirthPlace));
+        textBoxRateGroup.IsEnabled = false;
+        textBoxRateGroup.SetBinding(System.Windows.Controls.TextBox.TextProperty, "uxRate.RateGroupName");
+        _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageRateActionView_RateGroup"), textBoxRateGroup));
 
         switchButton = new SwitchButton(new SymbolIcon(SymbolRegular.Search24), new SymbolIcon(SymbolRegular.Dismiss24)) { VerticalAlignment = VerticalAlignment.Top };
         switchButton.ClickedFirstState += _model.SearchRateGroupButton_Clicked;

@@ -117,9 +117,9 @@ namespace PeltaZa.Pages.GlobalSettingsPage
                 var existingLangs = values[1] as ObservableCollection<string>;
 
                 bool hasText = !string.IsNullOrWhiteSpace(langName);
-                bool langExists = existingLangs == null || !existingLangs.Contains(langName);
+                bool isNewLang = existingLangs == null || !existingLangs.Contains(langName);
 
-                return hasText && langExists;
+                return hasText && isNewLang;
             }
 
             public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

@@ -233,7 +233,7 @@ internal class UserPageModel : INotifyPropertyChanged
     public UserPageModel()
     {
         _objectsChangeTracker.PropertyChanged += _objectsChangeTracker_PropertyChanged;
-        GetUserGroup();
+        GetUser();
     }
 
     private void _objectsChangeTracker_PropertyChanged(object? sender, PropertyChangedEventArgs e)
@@ -241,13 +241,13 @@ internal class UserPageModel : INotifyPropertyChanged
         PropertyChanged.Invoke(this, new PropertyChangedEventArgs(nameof(HasChanges)));
     }
 
-    public async Task GetUserGroup()
+    public async Task GetUser()
     {
         try
         {
-            GetUserRequestService userGroupService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetUserRequestService>();
+            GetUserRequestService getUserService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetUserRequestService>();
             UxUserRequest req = new UxUserRequest() { UserId = BL.Repository.UserSessionInfoRepository.Instance.CurrentSessionInfo.UserId };
-            UxUserResponse callResult = await userGroupService.CallApiHubAsync<UxUserResponse, UxUserRequest>(req).ConfigureAwait(true);
+            UxUserResponse callResult = await getUserService.CallApiHubAsync<UxUserResponse, UxUserRequest>(req).ConfigureAwait(true);
             user = callResult.User;
 
             _objectsChangeTracker.StartTrack(_user);
@@ -260,7 +260,7 @@ internal class UserPageModel : INotifyPropertyChanged
 
     public async void UpdateUser()
     {
-        UpdateUserRequestService userGroupService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<UpdateUserRequestService>();
+        UpdateUserRequestService updateUserService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<UpdateUserRequestService>();
         var req = new UxUpdateUserRequest(_user);
         req.Password = string.IsNullOrEmpty(_password) ? string.Empty : StringUtils.NewGuid(_password, false);
         if (RequireOtp)
@@ -269,7 +269,7 @@ internal class UserPageModel : INotifyPropertyChanged
             req.OtpRequestInfoId = OtpRequestInfoId;
         }
 
-        UxCommonManageResponse resp = await userGroupService.CallApiHubAsync<UxCommonManageResponse, UxUpdateUserRequest>(req).ConfigureAwait(true);
+        UxCommonManageResponse resp = await updateUserService.CallApiHubAsync<UxCommonManageResponse, UxUpdateUserRequest>(req).ConfigureAwait(true);
         if ((resp?.Ids?.FirstOrDefault() ?? 0) != 0)
         {
             _objectsChangeTracker.StopTrack();

@@ -46,12 +46,12 @@ namespace PeltaZa.Windows.Reports
 			// Toolbar + grid
 			_viewer = new SpreadsheetExtended();
 
-			var today = DateTime.Today.AddDays(1);
+			var tomorrow = DateTime.Today.AddDays(1);
 			_fromPicker = new DatePicker
 			{
 				Margin = new Thickness(8, 5, 4, 5),
 				SelectedDate = DateTime.Today.AddDays(-1),
-				DisplayDateEnd = today,
+				DisplayDateEnd = tomorrow,
 				Width = 200
 			};
 			_fromPicker.SelectedDateChanged += (_, _) => OnDateChanged();
@@ -59,7 +59,7 @@ namespace PeltaZa.Windows.Reports
 			{
 				Margin = new Thickness(4, 5, 8, 5),
 				SelectedDate = DateTime.Today,
-				DisplayDateEnd = today,
+				DisplayDateEnd = tomorrow,
 				Width = 200
 			};
 			_toPicker.SelectedDateChanged += (_, _) => OnDateChanged();
@@ -136,12 +136,12 @@ namespace PeltaZa.Windows.Reports
 				var end = (_toPicker.SelectedDate ?? DateTime.Today).Date;
 
 				// From DatePicker (00:00) we need to add 23:59:59
-				DateTime endExclusive = end.AddDays(1).AddSeconds(-1);
+				DateTime endOfDay = end.AddDays(1).AddSeconds(-1);
 
 				var request = new UxReportRequest
 				{
 					StartDate = start,
-					EndDate = endExclusive
+					EndDate = endOfDay
 				};
 
 				UxReportResponse resp = null;

@@ -104,7 +104,7 @@ namespace PeltaZa.Pages.Accounts.Actions.AdjustAccountBalance
 
         private void CreateAmountRow()
         {
-            var amountGrid = new NumberBoxExtended
+            var amountBox = new NumberBoxExtended
             {
                 Width = 220,
                 Height = 40,
@@ -112,18 +112,18 @@ namespace PeltaZa.Pages.Accounts.Actions.AdjustAccountBalance
                 IsPositive = false,
                 IsInt = false,
             };
-            amountGrid.SetBinding(NumberBoxExtended.ValueProperty, new System.Windows.Data.Binding(nameof(AdjustAccountBalanceModel.Amount))
+            amountBox.SetBinding(NumberBoxExtended.ValueProperty, new System.Windows.Data.Binding(nameof(AdjustAccountBalanceModel.Amount))
             {
                 Source = _model,
                 Mode = System.Windows.Data.BindingMode.TwoWay,
             });
 
-            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("AdjustAccountBalanceView_Amount"), amountGrid));
+            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("AdjustAccountBalanceView_Amount"), amountBox));
         }
 
         private void CreateReasonRow()
         {
-            var reasonGrid = new TextBox
+            var reasonBox = new TextBox
             {
                 Width = 220,
                 Height = 95,
@@ -132,14 +132,14 @@ namespace PeltaZa.Pages.Accounts.Actions.AdjustAccountBalance
                 TextWrapping = System.Windows.TextWrapping.Wrap,
                 AcceptsReturn = true,
             };
-            reasonGrid.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(nameof(AdjustAccountBalanceModel.Reason))
+            reasonBox.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(nameof(AdjustAccountBalanceModel.Reason))
             {
                 Source = _model,
                 Mode = System.Windows.Data.BindingMode.TwoWay,
                 UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged,
             });
 
-            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("AdjustAccountBalanceView_Reason"), reasonGrid)
+            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("AdjustAccountBalanceView_Reason"), reasonBox)
             {
                 DataGridLength = new System.Windows.GridLength(110d, System.Windows.GridUnitType.Pixel)
             });

@@ -30,9 +30,9 @@ namespace PeltaZa.Pages.AssetGroupsPage.Actions.ManageAssetGroup
         }
         public void SaveClicked(object sender, EventArgs e)
         {
-            SaveManufacturer();
+            SaveAssetGroup();
         }
-        private async void SaveManufacturer()
+        private async void SaveAssetGroup()
         {
             var response = await ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<ManageAssetGroupService>().CallApiHubAsync<UxCommonManageResponse, UxAssetGroup>(new UxAssetGroup { Name = _name, AssetGroupId = id }).ConfigureAwait(true);
             var id_ = response?.Ids?.FirstOrDefault();

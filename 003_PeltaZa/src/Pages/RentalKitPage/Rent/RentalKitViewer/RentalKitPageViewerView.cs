@@ -76,7 +76,7 @@ internal class RentalKitPageViewerView : Page, INavigationPage
         searchGridControlUxRentalKit.SelectedItemsArrayChanged += SearchGridControl_SelectedItemsArrayChanged;
         searchGridControlUxRentalKit.SelectedItemChanged += FirstGrid_SelectedItemChanged;
         searchGridControlUxRentalKit.SearchGridControlPatternInfoChanged += (_, _) => { ClearDependentsAndModel(); };
-        searchGridControlUxRentalKit.SearchFunction = SendContentsInRentalKitSearchFunc;
+        searchGridControlUxRentalKit.SearchFunction = SendRentalKitsSearchFunc;
 
         searchGridControlUxRentalKit.AddMenuElement(CreateAddRentalKitButton());
         searchGridControlUxRentalKit.AddMenuElement(CreateEditRentalKitButton());
@@ -397,11 +397,11 @@ internal class RentalKitPageViewerView : Page, INavigationPage
             IsEnabled = false,
             ToolTip = BL.Repository.MessagesRepository.Instance.Get("RentalKitPageView_UnAssign")
         };
-        ((IconicButton)_btnUnAssign).Tag = new ElementTagDataModel()
+        _btnUnAssign.Tag = new ElementTagDataModel()
         {
             AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
-        return (IconicButton)_btnUnAssign;
+        return _btnUnAssign;
     }
 
     #endregion
@@ -465,18 +465,18 @@ internal class RentalKitPageViewerView : Page, INavigationPage
             IsEnabled = false,
             ToolTip = BL.Repository.MessagesRepository.Instance.Get("RentalKitPageView_RemoveAssetFromAssetGroup")
         };
-        ((IconicButton)_btnRemoveAssetFromGroup).Tag = new ElementTagDataModel()
+        _btnRemoveAssetFromGroup.Tag = new ElementTagDataModel()
         {
             AccessEnumUserPermission = EnumUserPermission.RentalKitManage
         };
-        return (IconicButton)_btnRemoveAssetFromGroup;
+        return _btnRemoveAssetFromGroup;
     }
 
     #endregion
 
     #region SearchFunctions
 
-    public async Task<object?> SendContentsInRentalKitSearchFunc(SearchGridControlPatternInfo searchGridControlPatternInfo)
+    public async Task<object?> SendRentalKitsSearchFunc(SearchGridControlPatternInfo searchGridControlPatternInfo)
     {
         var srs = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<BL.RequestWrappers.SearchRequestsSender>();
         return await srs.SendSearchRequest<UxRentalKit>(new UxSearchRequest()

@@ -119,15 +119,15 @@ namespace PeltaZa.Pages.Turnstiles.TurnstilesActions.ManageTurnstiles
 				if (values.Length < 3)
 					return false;
 
-				var allowSave = false;
+				var hasChanges = false;
 
 				if (values[0] is bool b)
-					allowSave = b;
+					hasChanges = b;
 
-				var hasContent = !string.IsNullOrWhiteSpace(values[1]?.ToString());
-				var canSearch = !string.IsNullOrWhiteSpace(values[2]?.ToString());
+				var hasName = !string.IsNullOrWhiteSpace(values[1]?.ToString());
+				var hasDeviceKey = !string.IsNullOrWhiteSpace(values[2]?.ToString());
 
-				return allowSave && hasContent && canSearch;
+				return hasChanges && hasName && hasDeviceKey;
 			}
 
 

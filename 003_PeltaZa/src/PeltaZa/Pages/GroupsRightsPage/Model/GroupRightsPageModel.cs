@@ -69,10 +69,10 @@ namespace PeltaZa.Pages.GroupsRightsPage
             if (SelectedUserGroup == null)
                 return;
 
-            var sessionToServer = mapper.Map<UxUserGroup>(SelectedUserGroup);
+            var uxUserGroup = mapper.Map<UxUserGroup>(SelectedUserGroup);
 
             ManageUserGroupRequestService manageUserGroupRequestService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<ManageUserGroupRequestService>();
-            await manageUserGroupRequestService.CallApiHubAsync<UxCommonManageResponse, UxUserGroup>(sessionToServer).ConfigureAwait(true);
+            await manageUserGroupRequestService.CallApiHubAsync<UxCommonManageResponse, UxUserGroup>(uxUserGroup).ConfigureAwait(true);
             await LoadGroupsWithPermissionsDataModel().ConfigureAwait(true);
         }
 

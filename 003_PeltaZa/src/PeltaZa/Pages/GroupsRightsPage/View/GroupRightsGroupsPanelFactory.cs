@@ -283,7 +283,7 @@ internal static class GroupRightsGroupsPanelFactory {
   /// Copy button clicked
   /// </summary>
   static void CopyButton_Clicked(object? sender, EventArgs e) {
-    _groupRightsPageViewModel.CopyCurrentUser();
+    _groupRightsPageViewModel.CopyCurrentUserGroup();
   }
 
   ///<summary>Remove button</summary>
@@ -311,7 +311,7 @@ internal static class GroupRightsGroupsPanelFactory {
     button.SetBinding(UIElement.IsEnabledProperty, new Binding(nameof(_groupRightsPageViewModel.HasChanges)));
     button.ToolTip = MessagesRepository.Instance.Get("GroupRightsGroupsPanelFactory_Save");
     button.Clicked += (_, _) => {
-      _groupRightsPageViewModel.SaveCurrentUser();
+      _groupRightsPageViewModel.SaveCurrentUserGroup();
     };
     return button;
   }

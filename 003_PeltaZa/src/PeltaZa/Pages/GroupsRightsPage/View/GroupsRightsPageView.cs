@@ -80,11 +80,11 @@ internal class GroupsRightsPageView : Page, PeltaZa.Navigation.NavigationManagem
                 return;
               }
 
-              var usersAdmin = t.Result
+              var userGroups = t.Result
                 .Select(g => new UxUserGroupLite { Id = g.Id, Name = g.Name })
                 .ToList();
 
-              GroupsRepository.Instance.Update(usersAdmin);
+              GroupsRepository.Instance.Update(userGroups);
             } catch { }
           }, TaskScheduler.FromCurrentSynchronizationContext());
     } catch { }

@@ -92,7 +92,7 @@ namespace PeltaZa.Pages.GroupsRightsPage
             }
         }
 
-        public async void CopyCurrentUser()
+        public async void CopyCurrentUserGroup()
         {
             try
             {
@@ -110,7 +110,7 @@ namespace PeltaZa.Pages.GroupsRightsPage
             }
         }
 
-        public void SaveCurrentUser()
+        public void SaveCurrentUserGroup()
         {
             try
             {

@@ -270,7 +270,7 @@ namespace PeltaZa.Pages.UserPage.View
 
                     try
                     {
-                        var logic = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<SendOtpService>();
+                        var sendOtpService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<SendOtpService>();
                         var req = new UxOtpRequest()
                         {
                             Recipient = phone,
@@ -278,7 +278,7 @@ namespace PeltaZa.Pages.UserPage.View
                             OtpActionType = EnumOtpActionType.AccountConfirmation
                         };
 
-                        var resp = await logic.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxOtpRequest>(req);
+                        var resp = await sendOtpService.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxOtpRequest>(req);
 
                         int otpId = resp?.Ids?.FirstOrDefault() is { } id && id > 0 ? id : 0;
 

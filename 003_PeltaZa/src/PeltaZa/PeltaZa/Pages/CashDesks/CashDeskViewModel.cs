@@ -303,7 +303,7 @@ internal class CashDeskViewModel : INotifyPropertyChanged
                 // and attach the identifier (qrCode/barCode)
                 if (r.SellLifecycleActions != null && r.SellLifecycleActions.Count > 0)
                 {
-                    var itemToDecrement = new UxCashDeskReceiptCartItem
+                    var unitItem = new UxCashDeskReceiptCartItem
                     {
                         RateId = r.RateId,
                         Quantity = 1,
@@ -313,17 +313,17 @@ internal class CashDeskViewModel : INotifyPropertyChanged
                     if (identifiersByRateId != null && identifiersByRateId.TryGetValue(r.RateId, out var identifier) &&
                         !string.IsNullOrWhiteSpace(identifier))
                     {
-                        itemToDecrement.AttachedActionData ??= new UxCashDeskReceiptAttachedActionData();
-                        itemToDecrement.AttachedActionData.Identifier = identifier;
+                        unitItem.AttachedActionData ??= new UxCashDeskReceiptAttachedActionData();
+                        unitItem.AttachedActionData.Identifier = identifier;
                     }
 
                     if (employeesByCartIndex != null && employeesByCartIndex.TryGetValue(i, out var employeeId) && employeeId > 0)
                     {
-                        itemToDecrement.AttachedActionData ??= new UxCashDeskReceiptAttachedActionData();
-                        itemToDecrement.AttachedActionData.EmployeeId = employeeId;
+                        unitItem.AttachedActionData ??= new UxCashDeskReceiptAttachedActionData();
+                        unitItem.AttachedActionData.EmployeeId = employeeId;
                     }
 
-                    result.Add(itemToDecrement);
+                    result.Add(unitItem);
                     continue;
                 }
 

@@ -83,7 +83,7 @@ internal class RatesPageView : Page, INavigationPage
 		CreateSfDataTableUxRate();
 		CreateSfDataTableSellLifecycle();
 
-		CreateSfDataTableRentalUxRateDetail();
+		CreateSfDataTableUxRateDetail();
 		CreateSfDataTableUxRateDetailSchedule();
 
 		searchGridControlUxRate?.SearchAutoEmpty();
@@ -458,13 +458,13 @@ internal class RatesPageView : Page, INavigationPage
 
 		editRateButton.Clicked += (_, _) =>
 		{
-			if (_model.SelectedRateItems?.OfType<UxRate>().FirstOrDefault() is { } uxUxRate)
+			if (_model.SelectedRateItems?.OfType<UxRate>().FirstOrDefault() is { } uxRate)
 			{
 				_lastManageType = LastManageType.Rate;
 				GlobalNavigationManager.NavigateAction("/managerateactionview", new List<KeyValuePair<string, object>>
 				{
 					new ("EditWindowMode", EnumEditWindowMode.Edit),
-					new ("RateId", uxUxRate.RateId)
+					new ("RateId", uxRate.RateId)
 				});
 			}
 		};
@@ -566,7 +566,7 @@ internal class RatesPageView : Page, INavigationPage
 		UpdateRateActionButtons();
 	}
 
-	#region CreateSfDataTableRentalUxRateDetail
+	#region CreateSfDataTableUxRateDetail
 
 	private UxRate _selectedRate;
 	private UxRateDetail _selectedRateDetail;
@@ -622,7 +622,7 @@ internal class RatesPageView : Page, INavigationPage
 		searchGridControlUxRateDetailSchedule.Update(schedules);
 	}
 
-	private void CreateSfDataTableRentalUxRateDetail()
+	private void CreateSfDataTableUxRateDetail()
 	{
 		searchGridControlUxRateDetail = new SearchGridControl<UxRateDetail>(true, EnumPages.EnumRates);
 
@@ -639,7 +639,7 @@ internal class RatesPageView : Page, INavigationPage
 		Grid.SetColumn(searchGridControlUxRateDetail, 0);
 	}
 
-	#endregion CreateSfDataTableRentalUxRateDetail
+	#endregion CreateSfDataTableUxRateDetail
 
 	#region CreateSfDataTableUxRateDetailSchedule
 
@@ -728,13 +728,13 @@ internal class RatesPageView : Page, INavigationPage
 
 		button.Clicked += (_, _) =>
 		{
-			if (_model.SelectedRateDetailItems?.OfType<UxRateDetail>().FirstOrDefault() is { } uxUxRateDetail)
+			if (_model.SelectedRateDetailItems?.OfType<UxRateDetail>().FirstOrDefault() is { } uxRateDetail)
 			{
 				_lastManageType = LastManageType.RateDetail;
 				GlobalNavigationManager.NavigateAction("/manageratedetailactionview", new List<KeyValuePair<string, object>>
 				{
 					new ("EditWindowMode", EnumEditWindowMode.Edit),
-					new ("RateDetailId", uxUxRateDetail.RateDetailId)
+					new ("RateDetailId", uxRateDetail.RateDetailId)
 				});
 			}
 		};

@@ -142,7 +142,7 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
 
         private void CreateUnitTypeRow()
         {
-            ComboBox textBox = new ComboBox
+            ComboBox comboBox = new ComboBox
             {
                 Width = 220,
                 Height = 40,
@@ -155,16 +155,16 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
                 Display = MessagesRepository.Instance.Get($"AssetUnitType_{enumValue}")
             }).ToList();
 
-            textBox.ItemsSource = costUnitTypeList;
-            textBox.DisplayMemberPath = "Display";
-            textBox.SelectedValuePath = "Value";
-            textBox.SetBinding(Selector.SelectedValueProperty, "CurrentAsset.UnitType");
-            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageAssetView_UnitType"), textBox));
+            comboBox.ItemsSource = costUnitTypeList;
+            comboBox.DisplayMemberPath = "Display";
+            comboBox.SelectedValuePath = "Value";
+            comboBox.SetBinding(Selector.SelectedValueProperty, "CurrentAsset.UnitType");
+            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageAssetView_UnitType"), comboBox));
         }
 
         private void CreateBasisTypeRow()
         {
-            ComboBox textBox = new ComboBox
+            ComboBox comboBox = new ComboBox
             {
                 Width = 220,
                 Height = 40,
@@ -177,11 +177,11 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAsset
                 Display = MessagesRepository.Instance.Get($"CostBasisType_{enumValue}")
             }).ToList();
 
-            textBox.ItemsSource = costBasisList;
-            textBox.DisplayMemberPath = "Display";
-            textBox.SelectedValuePath = "Value";
-            textBox.SetBinding(Selector.SelectedValueProperty, "CurrentAsset.CostBasisType");
-            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageAssetView_CostBasisType"), textBox));
+            comboBox.ItemsSource = costBasisList;
+            comboBox.DisplayMemberPath = "Display";
+            comboBox.SelectedValuePath = "Value";
+            comboBox.SetBinding(Selector.SelectedValueProperty, "CurrentAsset.CostBasisType");
+            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageAssetView_CostBasisType"), comboBox));
         }
 
         private void CreateManufacturerRow()

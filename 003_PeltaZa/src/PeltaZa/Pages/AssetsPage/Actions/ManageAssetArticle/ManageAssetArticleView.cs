@@ -56,15 +56,15 @@ namespace PeltaZa.Pages.AssetsPage.Actions.ManageAssetArticle
 
         private void CreateIsManufacturerRow()
         {
-            CheckBox textBox = new CheckBox
+            CheckBox checkBox = new CheckBox
             {
                 Width = 220,
                 Height = 40,
                 VerticalAlignment = VerticalAlignment.Top
             };
 
-            textBox.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, "uxAssetArticle.IsManufacturer");
-            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageAssetArticleView_IsManufacturer"), textBox));
+            checkBox.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, "uxAssetArticle.IsManufacturer");
+            _listedRowElements.Add(new ListedRowElement(MessagesRepository.Instance.Get("ManageAssetArticleView_IsManufacturer"), checkBox));
         }
 
         private void CreateSaveButton()

@@ -12,15 +12,15 @@ namespace PeltaZa.Pages.CashDesks.Administration
             if (values == null || values.Length < 4)
                 return false;
 
-            bool isTrackerEnabled = values[0] is bool b ? b : false;
+            bool hasChanges = values[0] is bool b ? b : false;
             bool hasName = !string.IsNullOrWhiteSpace(values[1]?.ToString());
-            var val2 = values[2] is int currencyId ? currencyId : 0;
-            bool hasCurrency = val2 != 0;
+            var companyId = values[2] is int companyIdValue ? companyIdValue : 0;
+            bool hasCompany = companyId != 0;
 
             bool hasProvider = values[3] != null && !values[3].Equals(EnumPaymentProvider.Undefined);
 
             // Все условия должны быть выполнены
-            return isTrackerEnabled && hasName && hasCurrency && hasProvider;
+            return hasChanges && hasName && hasCompany && hasProvider;
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)

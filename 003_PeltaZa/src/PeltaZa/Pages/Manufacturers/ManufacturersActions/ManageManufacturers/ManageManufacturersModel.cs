@@ -37,14 +37,14 @@ namespace PeltaZa.Pages.Manufacturers.ManufacturersActions.ManageManufacturers
 
         private async void SaveManufacturer()
         {
-            ManageManufacturerService partnerService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<ManageManufacturerService>();
+            ManageManufacturerService manageManufacturerService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<ManageManufacturerService>();
             UxManufacturer uxManufacturer = new UxManufacturer()
             {
                 Name = _name,
                 ManufacturerId = _id
             };
 
-            UxCommonManageResponse uxManufacturerManageResponse = await partnerService.CallApiHubAsync<UxCommonManageResponse, UxManufacturer>(uxManufacturer).ConfigureAwait(true);
+            UxCommonManageResponse uxManufacturerManageResponse = await manageManufacturerService.CallApiHubAsync<UxCommonManageResponse, UxManufacturer>(uxManufacturer).ConfigureAwait(true);
 
             if (uxManufacturerManageResponse?.Ids?.FirstOrDefault() > 0)
             {
@@ -54,13 +54,13 @@ namespace PeltaZa.Pages.Manufacturers.ManufacturersActions.ManageManufacturers
 
         private async void GetManufacturer(int id)
         {
-            GetManufacturerService getPaneButtonsService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetManufacturerService>();
-            UxCommonIdsRequest uxButtonPanelsRequest = new UxCommonIdsRequest()
+            GetManufacturerService getManufacturerService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<GetManufacturerService>();
+            UxCommonIdsRequest uxManufacturerRequest = new UxCommonIdsRequest()
             {
                 Ids = [id],
             };
 
-            UxManufacturerResponse uxManufacturerResponse = await getPaneButtonsService.CallApiHubAsync<UxManufacturerResponse, UxCommonIdsRequest>(uxButtonPanelsRequest).ConfigureAwait(true);
+            UxManufacturerResponse uxManufacturerResponse = await getManufacturerService.CallApiHubAsync<UxManufacturerResponse, UxCommonIdsRequest>(uxManufacturerRequest).ConfigureAwait(true);
             if (uxManufacturerResponse?.Manufacturer == null)
             {
                 return;

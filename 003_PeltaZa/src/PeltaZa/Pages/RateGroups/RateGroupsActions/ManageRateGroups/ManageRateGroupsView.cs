@@ -98,10 +98,10 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsActions.ManageRateGroups
 
         public void InitNavigation()
         {
-            var clothTypeId = AnotherArgs.FirstOrDefault(x => x.Key == "EditWindowMode").Value;
-            if (clothTypeId is EnumEditWindowMode us)
+            var editWindowMode = AnotherArgs.FirstOrDefault(x => x.Key == "EditWindowMode").Value;
+            if (editWindowMode is EnumEditWindowMode mode)
             {
-                switch (us)
+                switch (mode)
                 {
                     case EnumEditWindowMode.Add:
                         {
@@ -142,9 +142,9 @@ namespace PeltaZa.Pages.RateGroups.RateGroupsActions.ManageRateGroups
                 return false;
 
             bool hasChanges = values[0] is bool b && b;
-            string? cashbookName = values[1] as string;
+            string? rateGroupName = values[1] as string;
 
-            return hasChanges && !string.IsNullOrWhiteSpace(cashbookName);
+            return hasChanges && !string.IsNullOrWhiteSpace(rateGroupName);
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)

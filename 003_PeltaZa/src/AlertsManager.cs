@@ -52,8 +52,7 @@ namespace PeltaZa.Handlers.Alerts
             messageBox.SecondaryButtonText = MessagesRepository.Instance.Get("CommonOkButton");
             messageBox.CloseButtonText = MessagesRepository.Instance.Get("CommonCancelButton");
 
-            var result = await messageBox.ShowDialogAsync();
-            return result;
+            return await messageBox.ShowDialogAsync();
         }
 
         public static bool ShowUnsavedDataMessageBox()

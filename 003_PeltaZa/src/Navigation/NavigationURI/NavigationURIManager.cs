@@ -10,8 +10,7 @@ namespace PeltaZa.Navigation.NavigationUri
     {
         public static NavigationRouteItem ParseUri(string uri)
         {
-            var navigationItem = new NavigationRouteItem(uri);
-            return navigationItem;  
+            return new NavigationRouteItem(uri);
         }
         public static string ParseUriFromHistoryItems(List<NavigationRouteItem> history)
         {

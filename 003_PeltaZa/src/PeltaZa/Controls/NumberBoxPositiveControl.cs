@@ -27,11 +27,9 @@ namespace PeltaZa.Controls {
                 SetCurrentValue(ValueProperty, Value);
                 SetCurrentValue(System.Windows.Controls.TextBox.TextProperty, Text);
 
-                BindingExpression bindingExpression1 = BindingOperations.GetBindingExpression(this, ValueProperty);
-                bindingExpression1?.UpdateSource();
+                BindingOperations.GetBindingExpression(this, ValueProperty)?.UpdateSource();
 
-                BindingExpression bindingExpression2 = BindingOperations.GetBindingExpression(this, System.Windows.Controls.TextBox.TextProperty);
-                bindingExpression2?.UpdateSource();
+                BindingOperations.GetBindingExpression(this, System.Windows.Controls.TextBox.TextProperty)?.UpdateSource();
             }
             catch {
                 

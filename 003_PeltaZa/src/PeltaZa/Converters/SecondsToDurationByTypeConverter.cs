@@ -50,7 +50,7 @@ namespace PeltaZa.Converters {
             EnumTimeDurationType durationType) {
             return durationType switch {
                 EnumTimeDurationType.Second =>
-                    (int)Math.Round((double)value, MidpointRounding.ToPositiveInfinity),
+                    value,
                 EnumTimeDurationType.Minute => (int)Math.Ceiling(value / 60d),
                 EnumTimeDurationType.Hour => (int)Math.Ceiling(value / 3600d),
                 EnumTimeDurationType.Day => (int)Math.Ceiling(value / 86400d),

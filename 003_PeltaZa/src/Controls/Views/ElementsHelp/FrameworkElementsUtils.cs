@@ -68,8 +68,7 @@ internal static class FrameworkElementsUtils
 
     private static void ElementHelpInit(FrameworkElement child)
     {
-        var Tag = child.Tag;
-        if (Tag is ElementTagDataModel tagData)
+        if (child.Tag is ElementTagDataModel tagData)
         {
             if (tagData.HelpMessageKey != null)
             {

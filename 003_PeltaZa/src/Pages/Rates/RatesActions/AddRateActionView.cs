@@ -63,7 +63,6 @@ internal class AddRateActionView : ListedPage<AddRateActionView.AddRateActionMod
     private IList<EnumSellLifecycleAction> GetFilteredActions()
     {
         return EnumUtils.ToList<EnumSellLifecycleAction>()
-            .Cast<EnumSellLifecycleAction>()
             .ToList()
             .Where(a => !_existingActions.Contains(a))
             .ToList();
@@ -115,14 +114,14 @@ internal class AddRateActionView : ListedPage<AddRateActionView.AddRateActionMod
         {
             if (_model.Action.HasValue)
             {
-                var travelerPartyService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<ManageRateActionService>();
+                var manageRateActionService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<ManageRateActionService>();
                 var request = new UxManageRateActionRequest
                 {
                     RateId = _rateId,
                     SellLifecycleAction = _model.Action.Value,
                     IsEnabled = true
                 };
-                var response = await travelerPartyService.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxManageRateActionRequest>(request).ConfigureAwait(true);
+                var response = await manageRateActionService.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxManageRateActionRequest>(request).ConfigureAwait(true);
                 if ((response?.Ids?.FirstOrDefault() ?? 0) != 0)
                 {
                     StopChangeTracker();

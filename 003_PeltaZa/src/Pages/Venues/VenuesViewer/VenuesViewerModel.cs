@@ -32,7 +32,7 @@ internal class VenuesViewerModel : INotifyPropertyChanged
         var searchRequestWrapper = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<SearchRequestsSender>();
 
         // Send the Search Request
-        var replyDTO = await searchRequestWrapper.SendSearchRequest<UxVenue>(
+        return await searchRequestWrapper.SendSearchRequest<UxVenue>(
             new()
             {
                 IsLiteSearch = false,
@@ -57,8 +57,6 @@ internal class VenuesViewerModel : INotifyPropertyChanged
                     }
                 }
             }).ConfigureAwait(true);
-
-        return replyDTO;
     }
 
     public void SearchGridControl_SelectedItemChanged(object sender, object e)

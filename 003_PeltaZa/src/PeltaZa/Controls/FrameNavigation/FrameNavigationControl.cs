@@ -122,8 +122,7 @@ internal class FrameNavigationControl : UserControl
 
     private void BreadcrumbBar_ItemClicked(BreadCrumBarType sender, BreadcrumbBarItemClickedEventArgs args)
     {
-        object dataContext = args.Item;
-        if (dataContext is NavigationRouteItem navigationRouteItem)
+        if (args.Item is NavigationRouteItem navigationRouteItem)
         {
             if (IsAcceptsNavigate(navigationRouteItem.RoutePath))
             {

@@ -129,8 +129,7 @@ namespace PeltaZa.Controls.LiteSearchModal
         {
 			if(e is T)
 			{
-				T t = (T)e;
-				this.SelectedItem = t;
+				this.SelectedItem = (T)e;
                 this.Close();
             }
         }
@@ -139,8 +138,7 @@ namespace PeltaZa.Controls.LiteSearchModal
         {
 			if(e is T)
 			{
-				T t = (T)e;
-				this.SelectedItem = t;
+				this.SelectedItem = (T)e;
 				PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(SelectedItem)));
 			}
         }

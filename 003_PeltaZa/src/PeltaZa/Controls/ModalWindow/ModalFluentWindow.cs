@@ -150,8 +150,7 @@ window.ShowDialog();";
 
         private void ElementHelpInit(FrameworkElement child)
         {
-            var tag = child.Tag;
-            if (tag is ElementTagDataModel tagData)
+            if (child.Tag is ElementTagDataModel tagData)
             {
                 child.MouseEnter += (s, e) =>
                 {

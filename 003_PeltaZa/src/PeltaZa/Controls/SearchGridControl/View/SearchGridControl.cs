@@ -117,8 +117,7 @@ namespace PeltaZa.Controls.SearchGridControl.View
                 object value = propIdInfo.GetValue(e);
                 if (value is int)
                 {
-                    int id = (int)value;
-                    _lastSelectedItemId = id;
+                    _lastSelectedItemId = (int)value;
                 }
             }
         }
@@ -289,8 +288,7 @@ namespace PeltaZa.Controls.SearchGridControl.View
         private void CountComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             var _countSelectedIndex = ((sender as ComboBox).SelectedIndex);
-            var _countComboBoxItems = CountComboBoxItems[_countSelectedIndex];
-            SelectedPageSize = _countComboBoxItems;
+            SelectedPageSize = CountComboBoxItems[_countSelectedIndex];
             SelectedPageIndex = 1;
             SearchGridControlPatternInfoChanged?.Invoke(this, new SearchGridControlPatternInfo(SearchPatternText, SelectedPageSize, SelectedPageIndex));
 

@@ -87,8 +87,7 @@ namespace PeltaZa.Pages.CashDesks.Administration
                 }
             };
 
-            var result = await searchRequestsSender.SendSearchRequest<UxCashDesk>(searchRequest).ConfigureAwait(true);
-            return result;
+            return await searchRequestsSender.SendSearchRequest<UxCashDesk>(searchRequest).ConfigureAwait(true);
         }
 
         public void SearchGridControl_SelectedItemChanged(object sender, object e)

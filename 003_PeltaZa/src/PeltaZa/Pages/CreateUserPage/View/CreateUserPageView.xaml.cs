@@ -187,7 +187,7 @@ internal class CreateUserPageView : ListedPage<CreateUserPageModel>, INavigation
 
         textBoxConfirm.TextChanged += (_, args) =>
         {
-            var text = (((RoutedEventArgs)args).Source as TextBox)!.Text;
+            var text = (args.Source as TextBox)!.Text;
             _createUserPageModel.InvokeConfirmationPasswordChanging(text);
         };
         ListedRowElement listedRowElementNew = new ListedRowElement(PeltaZa.BL.Repository.MessagesRepository.Instance.Get("CreateUserPageView_PasswordConfirm"),
@@ -225,7 +225,7 @@ internal class CreateUserPageView : ListedPage<CreateUserPageModel>, INavigation
               new Binding("user.Password"));
         textBox.TextChanged += (_, args) =>
         {
-            var text = (((RoutedEventArgs)args).Source as TextBox)!.Text;
+            var text = (args.Source as TextBox)!.Text;
             _createUserPageModel.InvokeIsPasswordChanging(text);
 
 

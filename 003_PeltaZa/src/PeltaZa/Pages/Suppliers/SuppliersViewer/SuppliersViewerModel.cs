@@ -71,8 +71,7 @@ namespace PeltaZa.Pages.Suppliers.SuppliersViewer
                 }
             };
 
-            var response = await requestWrapper.SendSearchRequest<UxSupplier>(searchRequest).ConfigureAwait(true);
-            return response;
+            return await requestWrapper.SendSearchRequest<UxSupplier>(searchRequest).ConfigureAwait(true);
         }
 
         public void SearchGridControl_SelectedItemChanged(object sender, object e)

@@ -319,9 +319,7 @@ namespace PeltaZa.Windows.MainWindow.View
 
         private void _mainNavigationView_Navigating(NavigationView sender, NavigatingCancelEventArgs args)
         {
-            bool res = Navigation.NavigationManagement.GlobalNavigationManager.IsCurrentFrameNavigataionControlAcceptsNavigate();
-
-            args.Cancel = !res;
+            args.Cancel = !Navigation.NavigationManagement.GlobalNavigationManager.IsCurrentFrameNavigataionControlAcceptsNavigate();
         }
 
         private void _mainNavigationView_Navigated(NavigationView sender, NavigatedEventArgs args)

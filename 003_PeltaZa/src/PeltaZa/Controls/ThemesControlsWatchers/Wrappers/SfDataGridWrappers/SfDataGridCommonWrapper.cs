@@ -61,8 +61,7 @@ namespace PeltaZa.Controls.ThemesControlsWatchers.Wrappers.SfDataGridWrappers {
                                                 .FirstOrDefault();
 
                 if (exportColumnAttr != null) {
-                    var translation = MessagesRepository.Instance.Get(exportColumnAttr.DisplayName);
-                    e.Column.HeaderText = translation;
+                    e.Column.HeaderText = MessagesRepository.Instance.Get(exportColumnAttr.DisplayName);
                 }
 
                 if (propInfo.PropertyType.IsEnum) {

@@ -21,13 +21,11 @@ namespace PeltaZa.Navigation.NavigationManagement
         internal DashboardFrameNavigationControlPage(List<NavigationRoute> navigationRoutes)
         {
             NavigationRouteButtonClicked = (a, b) => { return; };
-            var ww = new WrapPanel
+            _wrapPanel = new WrapPanel
             {
                 Orientation = Orientation.Horizontal,
                 Margin = new Thickness(10)
             };
-
-            _wrapPanel = ww;
 
             _navigationRoutes = navigationRoutes;
             foreach (var route in navigationRoutes)
@@ -36,7 +34,7 @@ namespace PeltaZa.Navigation.NavigationManagement
             }
 
             ScrollViewer scrollViewer = new ScrollViewer();
-            scrollViewer.Content = ww;
+            scrollViewer.Content = _wrapPanel;
             Content = scrollViewer;
         }
 

@@ -40,10 +40,9 @@ namespace PeltaZa.Controls.MessageBoxes.RequestLogMessageBox
             _mainGrid.Children.Add(titleBar);
             Grid.SetRow(titleBar, 0);
 
-            string prettyJson = JsonConvert.SerializeObject(
+            PrettyJson = JsonConvert.SerializeObject(
                 JsonConvert.DeserializeObject(text),
                 Newtonsoft.Json.Formatting.Indented);
-            PrettyJson = prettyJson;
             TextEditor textWeb = new TextEditor
             {
                 ShowLineNumbers = true,

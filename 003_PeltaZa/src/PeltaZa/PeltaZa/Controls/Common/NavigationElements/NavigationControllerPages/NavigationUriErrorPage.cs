@@ -6,9 +6,7 @@ namespace PeltaZa.Navigation.NavigationControllerPages
 	{
 		internal NavigationUriErrorPage()
 		{
-			System.Windows.Controls.Page page = this;
-
-			page.Content = new TextBlock
+			Content = new TextBlock
 			{
 				Text = "Uri Error\n(Can not open page)",
 				VerticalAlignment = System.Windows.VerticalAlignment.Center,

@@ -11,12 +11,24 @@ public class VatUtilsTests
     [InlineData(121, EnumVatType.Inclusive, 21, 100)]
     [InlineData(100, EnumVatType.Exclusive, 21, 100)]
     [InlineData(121, EnumVatType.NoVat, 0, 121)]
+    [InlineData(-121, EnumVatType.Inclusive, -21, -100)]
+    [InlineData(-100, EnumVatType.Exclusive, -21, -100)]
     public void CalculateVat_SplitsPriceByVatType(decimal price, EnumVatType vatType, decimal expectedVat, decimal expectedNet)
     {
         var (vat, net) = VatUtils.CalculateVat(21, price, vatType);
 
         Assert.Equal(expectedVat, vat);
         Assert.Equal(expectedNet, net);
+    }
+}
+
+public class EnumUtilsTests
+{
+    [Fact]
+    public void ToStringList_GivesTheValueNames_OrTheirKeys()
+    {
+        Assert.Equal(["NoVat", "Inclusive", "Exclusive"], EnumUtils.ToStringList<EnumVatType>(removeUndefined: true));
+        Assert.Equal(["VatType_NoVat", "VatType_Inclusive", "VatType_Exclusive"], EnumUtils.ToStringList<EnumVatType>(removeUndefined: true, addKey: true));
     }
 }
 

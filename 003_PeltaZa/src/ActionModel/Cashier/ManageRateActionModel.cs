@@ -152,7 +152,10 @@ namespace PeltaZa.ActionModel.Cashier
             BL.Grpc.Admission.Rates.ManageRateService _manageRateService = ServiceProviderSingleton.Instance.ServiceProvider.GetRequiredService<BL.Grpc.Admission.Rates.ManageRateService>();
             var response = await _manageRateService.CallApiHubAsync<BL.DTO.Common.UxCommonManageResponse, UxRate>(uxRate).ConfigureAwait(true);
             if ((response?.Ids?.FirstOrDefault() ?? 0) != 0)
+            {
+                Saved?.Invoke(this, EventArgs.Empty);
                 GlobalNavigationManager.NavigateBack();
+            }
         }
 
         private void UpdateFieldStates()
@@ -322,5 +325,6 @@ namespace PeltaZa.ActionModel.Cashier
         }
 
         public event PropertyChangedEventHandler PropertyChanged = delegate { };
+        public event EventHandler Saved;
     }
 }

@@ -64,7 +64,7 @@ public static class EnumUtils
             addKey
                 ? $"{FormatEnumName(typeof(T).Name)}_{e}"
                 : e.ToString()
-        ).Select(FormatEnumName).ToList();
+        ).ToList();
     }
 
     public static string ToString<T>(T enumValue, bool returnKey = false) where T : Enum

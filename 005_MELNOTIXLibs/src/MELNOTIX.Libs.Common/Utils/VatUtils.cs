@@ -27,13 +27,13 @@ public static class VatUtils
     {
         // price * (vatRate / 100)
         // for example if the price is ¥100 w.i.t 21% tcc vat then vat = ¥21
-        return decimal.Abs(price * vatRate / 100);
+        return price * vatRate / 100;
     }
 
     public static decimal CalculateInclusiveVat(decimal vatRate, decimal price)
     {
         // price * (vatRate / (vatRate + 100))
         // for example if the price is ¥121 w.i.t 21% tcc vat then vat = ¥21
-        return decimal.Abs(price * vatRate / (vatRate + 100));
+        return price * vatRate / (vatRate + 100);
     }
 }

@@ -442,11 +442,8 @@ internal class ManageRateActionView : ListedPage<UxRate>, INavigationPage
 
         _saveButton.SetBinding(IsEnabledProperty, multiBinding);
 
-        _saveButton.Click += (_, _) =>
-        {
-            _model.saveButton_Click(_saveButton, null);
-            _objectsChangeTracker.StartTrack(_model.uxRate);
-        };
+        _model.Saved += (_, _) => _objectsChangeTracker.StartTrack(_model.uxRate);
+        _saveButton.Click += (_, _) => _model.saveButton_Click(_saveButton, null);
 
         _grid.Children.Add(_saveButton);
 

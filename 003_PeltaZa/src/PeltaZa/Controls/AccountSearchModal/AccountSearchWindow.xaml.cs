@@ -203,8 +203,8 @@ namespace PeltaZa.Controls.AccountSearchModal
                  {
                      new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.Identifier, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
                      new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
-                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
-                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PersonName, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern)
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.PhoneNumber, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern),
+                     new UxFieldFilter(BRIRAREN.Libs.Protos.Common.Protos.EnumField.EmailAddress, BRIRAREN.Libs.Protos.Common.Protos.EnumOperator.Like, pattern)
                  }
             };
 

@@ -129,6 +129,7 @@ internal class ManageRateDetailActionModel : INotifyPropertyChanged
 
     // ── INotifyPropertyChanged ──
     public event PropertyChangedEventHandler PropertyChanged = delegate { };
+    public event EventHandler Saved;
 
     public bool IsVenueIdEnabled
     {
@@ -297,7 +298,10 @@ internal class ManageRateDetailActionModel : INotifyPropertyChanged
              GetRequiredService<ManageRateDetailService>().CallApiHubAsync<UxCommonManageResponse, UxRateDetail>(uxRateDetail).ConfigureAwait(true);
 
         if ((response?.Ids?.FirstOrDefault() ?? 0) != 0)
+        {
+            Saved?.Invoke(this, EventArgs.Empty);
             GlobalNavigationManager.NavigateBack(null);
+        }
     }
     public UxRate SelectedRate { get; set; }
 

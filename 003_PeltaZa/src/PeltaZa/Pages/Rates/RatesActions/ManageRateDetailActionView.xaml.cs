@@ -317,7 +317,8 @@ namespace PeltaZa.Pages.Rates.RatesActions
             multiBinding.Bindings.Add(new Binding("CanSave") { Source = _model });
             multiBinding.Bindings.Add(new Binding("HasChanges") { Source = _objectsChangeTracker });
             _saveButton.SetBinding(UIElement.IsEnabledProperty, multiBinding);
-            _saveButton.Click += (_, _) => { _model.saveButton_Click(_saveButton, null); _objectsChangeTracker.StartTrack(_model.uxRateDetail); };
+            _model.Saved += (_, _) => _objectsChangeTracker.StartTrack(_model.uxRateDetail);
+            _saveButton.Click += (_, _) => _model.saveButton_Click(_saveButton, null);
 
             _grid.Children.Add(_saveButton);
             _grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(50) });

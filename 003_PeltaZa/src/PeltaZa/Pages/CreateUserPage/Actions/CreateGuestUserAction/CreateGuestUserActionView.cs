@@ -536,6 +536,8 @@ namespace PeltaZa.Pages.CreateUserPage.Actions.CreateGuestUserAction
                     var updateReq = new UxUpdateUserRequest(updated)
                     {
                         Password = string.Empty,
+                        OtpCode = _model.RequireOtp ? _model.Otp?.Trim() ?? string.Empty : string.Empty,
+                        OtpRequestInfoId = _model.RequireOtp ? _model.OtpRequestInfoId : 0,
                         DiiaDocumentId = _diiaDocumentId ?? string.Empty,
                         Document = _model.PhotoBytes != null && _model.PhotoBytes.Length > 0 ? _model.PhotoBytes : null
                     };
